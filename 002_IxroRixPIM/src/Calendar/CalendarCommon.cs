@@ -1,0 +1,24 @@
+namespace IxroRix.PIM.Calendar
+{
+	/// <summary>
+	/// Summary description for CalendarCommon.
+	/// </summary>
+	public class CalendarCommon
+	{
+		public const string SHOWINFO_SUBJECT = "Subject:";
+		public const string SHOWINFO_NAME = "Description:";
+		public const string SHOWINFO_OCCURS = "Occurs_on:";
+		public const string SHOWINFO_REPEAT = "Repeat_parttern:";
+		public const string SHOWINFO_DATE_START = "Starts_at:";
+		public const string SHOWINFO_DATE_END = "Ends_at:";
+		public const string SHOWINFO_DURATION = "Duration:";
+		public const string SHOWINFO_LOCATION = "Location:";
+		public const string SHOWINFO_DATE_CREATE = "Date_create:";
+		public const string SHOWINFO_DATE_MODIFY = "Last_modify:";
+		public const string SHOWINFO_DATE_TASK = "Task_Date:";
+		public const string SHOWINFO_CONTENT = "Content:";
+		public const string SHOWINFO_PRIORITY = "Priority:";
+		public const string SHOWINFO_STATUS = "Status:";		
+		public const string SHOWINFO_DATE_NOTES = "Day_Notes:";
+	}
+}

@@ -1,0 +1,11 @@
+using System.Data.OleDb;
+
+namespace IxroRix.PIM.DataAccessLayer
+{
+	public class AppointmentGroup : AbstractClass.AppointmentGroup
+	{
+		public AppointmentGroup()
+		{
+		}
+	}
+}

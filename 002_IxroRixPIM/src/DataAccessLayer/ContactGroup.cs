@@ -1,0 +1,12 @@
+using IxroRix.PIM.BusinessLayer.PublicClass;
+
+namespace IxroRix.PIM.DataAccessLayer
+{
+    public class ContactGroup : AbstractClass.ContactGroup
+    {
+        public ContactGroup()
+        {
+
+        }
+    }
+}

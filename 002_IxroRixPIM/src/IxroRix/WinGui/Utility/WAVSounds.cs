@@ -1,0 +1,20 @@
+/*
+ * Declares winmm.dll wave output functions for calls from managed code; TextToSpeech turns speech
+ * off when the device count is zero.
+ */
+using System;
+using System.Runtime.InteropServices;
+
+namespace IxroRix.WinGui.Utility
+{
+    public class WAVSounds
+    {
+        ///Returns the number of waveform-audio output devices present in the system.
+        [DllImport("winmm.dll")]
+        public static extern long waveOutGetNumDevs();
+        [DllImport("winmm.dll")]
+        public static extern int waveOutGetVolume(IntPtr hwo, out long dwVolume);
+        [DllImport("winmm.dll")]
+        public static extern int waveOutSetVolume(IntPtr hwo, long dwVolume);
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+using IxroRix.PIM.License;
+using IxroRix.PIM.Main;
+
+namespace IxroRix.Tests.Program
+{
+	/// <summary>
+	/// The evaluation check, as the program's start runs it: the registration dialog, then the main window
+	/// only while the 45-day evaluation runs.
+	/// </summary>
+	public class LicenseTests
+	{
+		// Where the evaluation monitor records the first day of use of the product that LicenseForm names.
+		private const string EVALUATION_KEY = @"Software\Evaluation\IxroRix Suite 2006";
+
+		[Fact]
+		public void MainWindowFollowsOnlyWhileTheEvaluationRuns()
+		{
+			bool mainShown;
+			Assert.Equal("You are on day 45 of your 45 day evaluation", StartWithFirstUse(44, out mainShown));
+			Assert.True(mainShown);
+
+			Assert.Equal("Your evaluation has expired", StartWithFirstUse(45, out mainShown));
+			Assert.False(mainShown);
+		}
+
+		/// <summary>
+		/// Starts the program with its first use recorded daysAgo days ago, answers the registration dialog with
+		/// Continue, and closes the main window if it comes. Returns what the dialog said.
+		/// </summary>
+		private static string StartWithFirstUse(int daysAgo, out bool mainShown)
+		{
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(EVALUATION_KEY))
+			{
+				key.SetValue("FirstUse", DateTime.Today.AddDays(-daysAgo).ToString("yyyy-MM-dd"));
+			}
+			string message = null;
+			bool shown = false;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				Form[] forms = new Form[Application.OpenForms.Count];
+				Application.OpenForms.CopyTo(forms, 0);
+				foreach (Form form in forms)
+				{
+					if (form is LicenseForm && form.Visible && message == null)
+					{
+						message = ((Label)Field(form, "lblMsgRegister")).Text;
+						((IButtonControl)Field(form, "btnContinue")).PerformClick();
+					}
+					else if (form is MainForm && form.Visible)
+					{
+						shown = true;
+						form.Close();
+					}
+				}
+			};
+			timer.Start();
+			new IxroRixApplication().Run();
+			timer.Stop();
+			mainShown = shown;
+			return message;
+		}
+
+		private static object Field(object owner, string name)
+		{
+			return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+		}
+	}
+}

@@ -1,0 +1,178 @@
+// Stand-in for the outside DevExpress.XtraEditors.BaseEdit: the editor base, a control that hosts one Windows Forms control, keeps EditValue, and takes its settings from its repository item (Properties).
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors {
+	#region BaseEdit
+	[DefaultEvent("EditValueChanged")]
+	public class BaseEdit : Control {
+		RepositoryItem properties;
+		Control inner;
+		object editValue;
+		int lockUpdate, lockSync;
+		string toolTip = String.Empty, toolTipTitle = String.Empty;
+		ToolTipIconType toolTipIconType = ToolTipIconType.None;
+		ToolTip hint;
+		public BaseEdit() {
+			SetStyle(ControlStyles.Selectable, false);
+			this.inner = CreateInnerControl();
+			this.inner.Dock = DockStyle.Fill;
+			this.inner.KeyDown += delegate(object sender, KeyEventArgs e) { OnKeyDown(e); };
+			this.inner.KeyUp += delegate(object sender, KeyEventArgs e) { OnKeyUp(e); };
+			this.inner.KeyPress += delegate(object sender, KeyPressEventArgs e) { OnKeyPress(e); };
+			this.inner.Click += delegate(object sender, EventArgs e) { OnClick(e); };
+			this.inner.DoubleClick += delegate(object sender, EventArgs e) { OnDoubleClick(e); };
+			this.inner.MouseDown += delegate(object sender, MouseEventArgs e) { OnMouseDown(e); };
+			this.inner.MouseUp += delegate(object sender, MouseEventArgs e) { OnMouseUp(e); };
+			Controls.Add(this.inner);
+			Size = DefaultSize;
+		}
+		protected override Size DefaultSize { get { return new Size(100, 20); } }
+		// The Windows Forms control that shows and edits the value.
+		protected virtual Control CreateInnerControl() {
+			return new TextBox();
+		}
+		protected Control InnerControl { get { return inner; } }
+		#region Properties (the repository item)
+		public virtual string EditorTypeName { get { return "BaseEdit"; } }
+		public RepositoryItem Properties {
+			get {
+				if(properties == null) {
+					properties = RepositoryItemRegistrator.CreateRepositoryItem(EditorTypeName, GetType());
+					properties.SetOwnerEdit(this);
+					properties.PropertiesChanged += new EventHandler(OnPropertiesChanged);
+				}
+				return properties;
+			}
+		}
+		void OnPropertiesChanged(object sender, EventArgs e) {
+			if(lockUpdate == 0 && !Properties.IsLoading)
+				SyncFromProperties();
+		}
+		// Applies the repository item's settings to the inner control.
+		protected virtual void OnPropertiesApplied() {
+		}
+		internal void SyncFromProperties() {
+			lockSync++;
+			try {
+				RepositoryItem item = Properties;
+				AppearanceObject appearance = item.Appearance;
+				if(appearance.Options.UseBackColor) inner.BackColor = appearance.BackColor;
+				if(appearance.Options.UseForeColor) inner.ForeColor = appearance.ForeColor;
+				if(appearance.Options.UseFont) inner.Font = appearance.Font;
+				if(!String.IsNullOrEmpty(item.AccessibleName)) inner.AccessibleName = item.AccessibleName;
+				if(!String.IsNullOrEmpty(item.AccessibleDescription)) inner.AccessibleDescription = item.AccessibleDescription;
+				OnPropertiesApplied();
+				UpdateInnerValue();
+			}
+			finally {
+				lockSync--;
+			}
+		}
+		public void BeginUpdate() {
+			lockUpdate++;
+		}
+		public void EndUpdate() {
+			if(--lockUpdate == 0)
+				SyncFromProperties();
+		}
+		protected bool IsSyncing { get { return lockSync != 0 || lockUpdate != 0; } }
+		#endregion
+		#region EditValue
+		public event EventHandler EditValueChanged;
+		public event InvalidValueExceptionEventHandler InvalidValue;
+		[Bindable(true), DefaultValue(null)]
+		public virtual object EditValue {
+			get { return editValue; }
+			set {
+				if(Object.Equals(editValue, value))
+					return;
+				editValue = value;
+				UpdateInnerValue();
+				OnEditValueChanged();
+			}
+		}
+		// Shows EditValue in the inner control.
+		protected virtual void UpdateInnerValue() {
+		}
+		// Takes a value the user entered in the inner control.
+		protected void SetEditValueFromInner(object value) {
+			if(IsSyncing || Object.Equals(editValue, value))
+				return;
+			editValue = value;
+			OnEditValueChanged();
+		}
+		protected virtual void OnEditValueChanged() {
+			if(EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+		}
+		protected virtual void OnInvalidValue(InvalidValueExceptionEventArgs e) {
+			if(InvalidValue != null) InvalidValue(this, e);
+		}
+		// A cancelled validation reports the value as invalid and shows the error next to the editor.
+		protected override void OnValidating(CancelEventArgs e) {
+			base.OnValidating(e);
+			if(!e.Cancel)
+				return;
+			InvalidValueExceptionEventArgs args = new InvalidValueExceptionEventArgs("Invalid value", EditValue);
+			OnInvalidValue(args);
+			if(!String.IsNullOrEmpty(args.ErrorText))
+				Hint.Show(args.ErrorText, inner, 0, Height, 2000);
+		}
+		#endregion
+		#region Tool tips
+		ToolTip Hint {
+			get {
+				if(hint == null)
+					hint = new ToolTip();
+				return hint;
+			}
+		}
+		void UpdateToolTip() {
+			Hint.ToolTipTitle = toolTipTitle;
+			Hint.ToolTipIcon = ToToolTipIcon(toolTipIconType);
+			Hint.SetToolTip(inner, toolTip);
+			Hint.SetToolTip(this, toolTip);
+		}
+		internal static ToolTipIcon ToToolTipIcon(ToolTipIconType type) {
+			switch(type) {
+				case ToolTipIconType.Error:
+				case ToolTipIconType.Hand: return ToolTipIcon.Error;
+				case ToolTipIconType.Warning:
+				case ToolTipIconType.Exclamation: return ToolTipIcon.Warning;
+				case ToolTipIconType.None: return ToolTipIcon.None;
+				default: return ToolTipIcon.Info;
+			}
+		}
+		[DefaultValue("")]
+		public string ToolTip { get { return toolTip; } set { toolTip = value == null ? String.Empty : value; UpdateToolTip(); } }
+		[DefaultValue("")]
+		public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value == null ? String.Empty : value; UpdateToolTip(); } }
+		public ToolTipIconType ToolTipIconType { get { return toolTipIconType; } set { toolTipIconType = value; UpdateToolTip(); } }
+		#endregion
+		public new bool Focus() {
+			return inner.Focus();
+		}
+		public override bool Focused { get { return inner.Focused; } }
+		protected override void OnEnabledChanged(EventArgs e) {
+			base.OnEnabledChanged(e);
+			inner.Enabled = Enabled;
+		}
+		protected override void Dispose(bool disposing) {
+			if(disposing) {
+				if(hint != null) {
+					hint.Dispose();
+					hint = null;
+				}
+				if(properties != null)
+					properties.PropertiesChanged -= new EventHandler(OnPropertiesChanged);
+			}
+			base.Dispose(disposing);
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,94 @@
+// Stand-in for the outside DevExpress.XtraEditors.SimpleButton: a Windows Forms Button (an IButtonControl) with an appearance and a tool tip.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors {
+	#region SimpleButton
+	public class SimpleButton : Button {
+		AppearanceObject appearance = new AppearanceObject();
+		BorderStyles buttonStyle = BorderStyles.Default;
+		HorzAlignment imageAlignment = HorzAlignment.Default;
+		string toolTip = String.Empty, toolTipTitle = String.Empty;
+		ToolTipIconType toolTipIconType = ToolTipIconType.None;
+		ToolTip hint;
+		public SimpleButton() {
+			appearance.Changed += new EventHandler(OnAppearanceChanged);
+		}
+		public AppearanceObject Appearance { get { return appearance; } }
+		void OnAppearanceChanged(object sender, EventArgs e) {
+			if(appearance.Options.UseBackColor) BackColor = appearance.BackColor;
+			if(appearance.Options.UseForeColor) ForeColor = appearance.ForeColor;
+			if(appearance.Options.UseFont) Font = appearance.Font;
+		}
+		public BorderStyles ButtonStyle {
+			get { return buttonStyle; }
+			set {
+				buttonStyle = value;
+				switch(value) {
+					case BorderStyles.NoBorder:
+						FlatStyle = FlatStyle.Flat;
+						FlatAppearance.BorderSize = 0;
+						break;
+					case BorderStyles.Simple:
+					case BorderStyles.Flat:
+					case BorderStyles.UltraFlat:
+					case BorderStyles.HotFlat:
+					case BorderStyles.Office2003:
+						FlatStyle = FlatStyle.Flat;
+						FlatAppearance.BorderSize = 1;
+						break;
+					default:
+						FlatStyle = FlatStyle.Standard;
+						break;
+				}
+			}
+		}
+		// Where the image stands against the text.
+		public HorzAlignment ImageAlignment {
+			get { return imageAlignment; }
+			set {
+				imageAlignment = value;
+				switch(value) {
+					case HorzAlignment.Center:
+						ImageAlign = ContentAlignment.MiddleCenter;
+						TextImageRelation = TextImageRelation.Overlay;
+						break;
+					case HorzAlignment.Far:
+						ImageAlign = ContentAlignment.MiddleRight;
+						TextImageRelation = TextImageRelation.TextBeforeImage;
+						break;
+					default:
+						ImageAlign = ContentAlignment.MiddleLeft;
+						TextImageRelation = TextImageRelation.ImageBeforeText;
+						break;
+				}
+			}
+		}
+		#region Tool tips
+		void UpdateToolTip() {
+			if(hint == null)
+				hint = new ToolTip();
+			hint.ToolTipTitle = toolTipTitle;
+			hint.ToolTipIcon = BaseEdit.ToToolTipIcon(toolTipIconType);
+			hint.SetToolTip(this, toolTip);
+		}
+		[DefaultValue("")]
+		public string ToolTip { get { return toolTip; } set { toolTip = value == null ? String.Empty : value; UpdateToolTip(); } }
+		[DefaultValue("")]
+		public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value == null ? String.Empty : value; UpdateToolTip(); } }
+		public ToolTipIconType ToolTipIconType { get { return toolTipIconType; } set { toolTipIconType = value; UpdateToolTip(); } }
+		#endregion
+		protected override void Dispose(bool disposing) {
+			if(disposing && hint != null) {
+				hint.Dispose();
+				hint = null;
+			}
+			base.Dispose(disposing);
+		}
+	}
+	#endregion
+}

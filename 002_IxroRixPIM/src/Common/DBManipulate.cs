@@ -216,7 +216,7 @@ namespace IxroRix.PIM.Common
 
 
             // Get a Type object for the JRO.JetEngine class.
-            Type TypeJetEngine = Type.GetTypeFromProgID(JetEngine);
+            Type TypeJetEngine = Type.GetType(JetEngine);
             // Create an instance of the object.
             object objJetEngine = Activator.CreateInstance(TypeJetEngine);
 
@@ -228,7 +228,7 @@ namespace IxroRix.PIM.Common
             File.Move(tempfile, mdwfilename);
 
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(objJetEngine);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(objJetEngine)) System.Runtime.InteropServices.Marshal.ReleaseComObject(objJetEngine);
             objJetEngine = null;
 
             return 0;

@@ -448,6 +448,14 @@ namespace DevExpress.XtraScheduler.Native {
             XmlFragmentBuilder builder = new XmlFragmentBuilder();
             return builder.Build(AppointmentSR.RecurrenceInfo, CreateXmlNodeInfoList());
         }
+        public void FromXml(string value) {
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.LoadXml(value);
+            XmlDeserializeHelper helper = new XmlDeserializeHelper(doc.DocumentElement.Attributes);
+            guid = new Guid(helper.DeserializeString("Id", Guid.Empty.ToString()));
+            recurrenceIndex = helper.DeserializeInt("Index", 0);
+        }
         XmlNodeInfo[] CreateXmlNodeInfoList() {
             ArrayList nodeList = new ArrayList();
             nodeList.Add(new XmlNodeInfo(XmlNodeInfoType.Attribute, "Id", apt.RecurrenceInfo.Id));
@@ -457,6 +465,7 @@ namespace DevExpress.XtraScheduler.Native {
     }
 }
 namespace DevExpress.XtraScheduler {
+    using DevExpress.XtraScheduler.Localization;
     [ListBindable(BindableSupport.No)]
     public abstract class PersistentObjectCollection : CollectionBase {
         CollectionChangeEventHandler onCollectionChanged;

@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using DevExpress.XtraScheduler.Data;
 using DevExpress.XtraScheduler.Native;
 using DevExpress.XtraScheduler.Design;
-using DevExpress.XtraScheduler.Data.Helpers;
 
 namespace DevExpress.XtraScheduler {
 	#region MappingInfoBase

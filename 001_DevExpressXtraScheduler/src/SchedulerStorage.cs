@@ -17,7 +17,6 @@ using DevExpress.Utils;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Native;
 using DevExpress.XtraScheduler.Localization;
-using DevExpress.XtraScheduler.Data.Internal;
 using EditorUtils = DevExpress.XtraEditors.Controls.Utils;
 using DevExpress.Utils.Design;
 using DevExpress.XtraScheduler.Data;
@@ -422,7 +421,7 @@ namespace DevExpress.XtraScheduler {
 			if (OnFilterAppointmentAssigned)
 				onFilterAppointment(this, e);
 		}
-		protected internal virtual void RaiseReminderAlert(object sender, ReminderEventArgs e) {
+		protected internal virtual void RaiseReminderAlert(object sender, Native.ReminderEventArgs e) {
 			if (onReminderAlert != null)
 				onReminderAlert(sender, e);
 		}
@@ -542,7 +541,7 @@ namespace DevExpress.XtraScheduler {
 				RefreshData();
 		}
 		#endregion
-		void OnRemindersAlerted(object sender, ReminderEventArgs e) {
+		void OnRemindersAlerted(object sender, Native.ReminderEventArgs e) {
 			RaiseReminderAlert(sender, e);
 		}
 		Data.DataManager GetDataManager(PersistentObject obj) {

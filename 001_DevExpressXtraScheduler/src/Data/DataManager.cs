@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.ComponentModel;
+using DevExpress.Data;
 using DevExpress.XtraScheduler.Localization;
 using DevExpress.XtraScheduler.Native;
 

@@ -565,6 +565,7 @@ namespace DevExpress.XtraScheduler {
 	using System.ComponentModel;
 	using DevExpress.Utils.Design;
 	using System.Collections;
+	using DevExpress.XtraScheduler.Data;
 	#region MappingBase
 	public abstract class MappingBase {
 		public MappingBase() {
@@ -739,7 +740,6 @@ namespace DevExpress.XtraScheduler {
 	using System.Collections;
 	using System.ComponentModel;
 	using DevExpress.Utils;
-	using DevExpress.XtraScheduler.Internal;
 	using DevExpress.Utils.Design;
 	#region CustomFieldMappingBase
 	[TypeConverter(typeof(UniversalTypeConverter))]

@@ -1,13 +1,14 @@
 /*
  * Seven check boxes, one a day of the week, that edit a WeekDays value. The days run from the first
- * day of the week (the culture's when it is System), in one row when the control is wide enough
- * and in two rows otherwise. WeekDaysChanged tells of every change the user makes, and of a new
+ * day of the week (the culture's when it is System), in two rows when the control is high enough
+ * for them and in one row otherwise. WeekDaysChanged tells of every change the user makes, and of a new
  * value set by code.
  */
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraScheduler.Native;
 
@@ -15,8 +16,8 @@ namespace DevExpress.XtraScheduler.UI {
 	#region WeekDaysCheckEdit
 	[ToolboxItem(true)]
 	public class WeekDaysCheckEdit : XtraUserControl, ISupportInitialize {
-		const int MinCheckWidth = 64;
 		const int CheckHeight = 20;
+		const int RowHeight = CheckHeight + 4;
 		#region Fields
 		CheckEdit[] checks = new CheckEdit[DateTimeHelper.DaysInWeek];
 		FirstDayOfWeek firstDayOfWeek = FirstDayOfWeek.System;
@@ -30,9 +31,8 @@ namespace DevExpress.XtraScheduler.UI {
 				check.Properties.Appearance.BackColor = Color.Transparent;
 				check.CheckedChanged += new EventHandler(OnCheckedChanged);
 				checks[i] = check;
-				Controls.Add(check);
 			}
-			LayoutChecks();
+			Controls.AddRange(checks);
 		}
 		#region Properties
 		[DefaultValue(FirstDayOfWeek.System)]
@@ -76,17 +76,17 @@ namespace DevExpress.XtraScheduler.UI {
 			if (lockCount == 0)
 				RaiseWeekDaysChanged();
 		}
-		protected override void OnResize(EventArgs e) {
-			base.OnResize(e);
+		protected override void OnLayout(LayoutEventArgs e) {
+			base.OnLayout(e);
 			LayoutChecks();
 		}
 		void LayoutChecks() {
 			DayOfWeek first = (firstDayOfWeek == FirstDayOfWeek.System) ? DateTimeHelper.FirstDayOfWeek : (DayOfWeek)firstDayOfWeek;
-			int columns = ClientSize.Width >= MinCheckWidth * checks.Length ? checks.Length : 4;
-			int width = Math.Max(MinCheckWidth, ClientSize.Width / columns);
+			int columns = ClientSize.Height >= RowHeight + CheckHeight ? 4 : checks.Length;
+			int width = ClientSize.Width / columns;
 			for (int i = 0; i < checks.Length; i++) {
 				CheckEdit check = checks[((int)first + i) % checks.Length];
-				check.Bounds = new Rectangle(i % columns * width, i / columns * (CheckHeight + 4), width, CheckHeight);
+				check.Bounds = new Rectangle(i % columns * width, i / columns * RowHeight, width, CheckHeight);
 				check.TabIndex = i;
 			}
 		}

@@ -15,9 +15,7 @@ namespace DevExpress.XtraEditors {
 		Control inner;
 		object editValue;
 		int lockUpdate, lockSync;
-		string toolTip = String.Empty, toolTipTitle = String.Empty;
-		ToolTipIconType toolTipIconType = ToolTipIconType.None;
-		ToolTip hint;
+		EditorToolTip toolTip;
 		public BaseEdit() {
 			SetStyle(ControlStyles.Selectable, false);
 			this.inner = CreateInnerControl();
@@ -30,6 +28,7 @@ namespace DevExpress.XtraEditors {
 			this.inner.MouseDown += delegate(object sender, MouseEventArgs e) { OnMouseDown(e); };
 			this.inner.MouseUp += delegate(object sender, MouseEventArgs e) { OnMouseUp(e); };
 			Controls.Add(this.inner);
+			this.toolTip = new EditorToolTip(this, this.inner);
 			Size = DefaultSize;
 		}
 		protected override Size DefaultSize { get { return new Size(100, 20); } }
@@ -121,38 +120,15 @@ namespace DevExpress.XtraEditors {
 			InvalidValueExceptionEventArgs args = new InvalidValueExceptionEventArgs("Invalid value", EditValue);
 			OnInvalidValue(args);
 			if(!String.IsNullOrEmpty(args.ErrorText))
-				Hint.Show(args.ErrorText, inner, 0, Height, 2000);
+				toolTip.ShowMessage(args.ErrorText, inner);
 		}
 		#endregion
 		#region Tool tips
-		ToolTip Hint {
-			get {
-				if(hint == null)
-					hint = new ToolTip();
-				return hint;
-			}
-		}
-		void UpdateToolTip() {
-			Hint.ToolTipTitle = toolTipTitle;
-			Hint.ToolTipIcon = ToToolTipIcon(toolTipIconType);
-			Hint.SetToolTip(inner, toolTip);
-			Hint.SetToolTip(this, toolTip);
-		}
-		internal static ToolTipIcon ToToolTipIcon(ToolTipIconType type) {
-			switch(type) {
-				case ToolTipIconType.Error:
-				case ToolTipIconType.Hand: return ToolTipIcon.Error;
-				case ToolTipIconType.Warning:
-				case ToolTipIconType.Exclamation: return ToolTipIcon.Warning;
-				case ToolTipIconType.None: return ToolTipIcon.None;
-				default: return ToolTipIcon.Info;
-			}
-		}
 		[DefaultValue("")]
-		public string ToolTip { get { return toolTip; } set { toolTip = value == null ? String.Empty : value; UpdateToolTip(); } }
+		public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
 		[DefaultValue("")]
-		public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value == null ? String.Empty : value; UpdateToolTip(); } }
-		public ToolTipIconType ToolTipIconType { get { return toolTipIconType; } set { toolTipIconType = value; UpdateToolTip(); } }
+		public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
+		public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
 		#endregion
 		public new bool Focus() {
 			return inner.Focus();
@@ -164,10 +140,7 @@ namespace DevExpress.XtraEditors {
 		}
 		protected override void Dispose(bool disposing) {
 			if(disposing) {
-				if(hint != null) {
-					hint.Dispose();
-					hint = null;
-				}
+				toolTip.Dispose();
 				if(properties != null)
 					properties.PropertiesChanged -= new EventHandler(OnPropertiesChanged);
 			}

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -20,7 +21,9 @@ namespace DevExpress.XtraEditors {
 	#region ListBoxControl
 	public class ListBoxControl : ListBox, ISupportInitialize {
 		BorderStyles borderStyle = BorderStyles.Default;
+		EditorToolTip toolTip;
 		public ListBoxControl() {
+			toolTip = new EditorToolTip(this);
 			IntegralHeight = false;
 		}
 		public new BorderStyles BorderStyle {
@@ -32,6 +35,18 @@ namespace DevExpress.XtraEditors {
 		public void BeginInit() {
 		}
 		public void EndInit() {
+		}
+		#region Tool tips
+		[DefaultValue("")]
+		public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
+		[DefaultValue("")]
+		public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
+		public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
+		#endregion
+		protected override void Dispose(bool disposing) {
+			if(disposing)
+				toolTip.Dispose();
+			base.Dispose(disposing);
 		}
 	}
 	#endregion
@@ -56,13 +71,27 @@ namespace DevExpress.XtraEditors {
 	#region PictureEdit
 	public class PictureEdit : PictureBox {
 		RepositoryItemPictureEdit properties = new RepositoryItemPictureEdit();
+		EditorToolTip toolTip;
 		public PictureEdit() {
+			toolTip = new EditorToolTip(this);
 			SizeMode = properties.SizeMode;
 			base.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			properties.PropertiesChanged += new EventHandler(OnPropertiesChanged);
 		}
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public RepositoryItemPictureEdit Properties { get { return properties; } }
+		#region Tool tips
+		[DefaultValue("")]
+		public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
+		[DefaultValue("")]
+		public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
+		public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
+		#endregion
+		protected override void Dispose(bool disposing) {
+			if(disposing)
+				toolTip.Dispose();
+			base.Dispose(disposing);
+		}
 		public event EventHandler EditValueChanged;
 		// The edit value is the image, or image data that is read into one.
 		[Bindable(true), DefaultValue(null)]

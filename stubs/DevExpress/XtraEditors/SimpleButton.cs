@@ -12,10 +12,9 @@ namespace DevExpress.XtraEditors {
 		AppearanceObject appearance = new AppearanceObject();
 		BorderStyles buttonStyle = BorderStyles.Default;
 		HorzAlignment imageAlignment = HorzAlignment.Default;
-		string toolTip = String.Empty, toolTipTitle = String.Empty;
-		ToolTipIconType toolTipIconType = ToolTipIconType.None;
-		ToolTip hint;
+		EditorToolTip toolTip;
 		public SimpleButton() {
+			toolTip = new EditorToolTip(this);
 			appearance.Changed += new EventHandler(OnAppearanceChanged);
 		}
 		public AppearanceObject Appearance { get { return appearance; } }
@@ -69,24 +68,15 @@ namespace DevExpress.XtraEditors {
 			}
 		}
 		#region Tool tips
-		void UpdateToolTip() {
-			if(hint == null)
-				hint = new ToolTip();
-			hint.ToolTipTitle = toolTipTitle;
-			hint.ToolTipIcon = BaseEdit.ToToolTipIcon(toolTipIconType);
-			hint.SetToolTip(this, toolTip);
-		}
 		[DefaultValue("")]
-		public string ToolTip { get { return toolTip; } set { toolTip = value == null ? String.Empty : value; UpdateToolTip(); } }
+		public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
 		[DefaultValue("")]
-		public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value == null ? String.Empty : value; UpdateToolTip(); } }
-		public ToolTipIconType ToolTipIconType { get { return toolTipIconType; } set { toolTipIconType = value; UpdateToolTip(); } }
+		public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
+		public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
 		#endregion
 		protected override void Dispose(bool disposing) {
-			if(disposing && hint != null) {
-				hint.Dispose();
-				hint = null;
-			}
+			if(disposing)
+				toolTip.Dispose();
 			base.Dispose(disposing);
 		}
 	}

@@ -81,6 +81,8 @@ namespace DevExpress.XtraEditors {
 				SyncFromProperties();
 		}
 		protected bool IsSyncing { get { return lockSync != 0 || lockUpdate != 0; } }
+		// While the settings are being loaded or updated, the inner control waits for them.
+		bool CanUpdateInner { get { return lockUpdate == 0 && (properties == null || !properties.IsLoading); } }
 		#endregion
 		#region EditValue
 		public event EventHandler EditValueChanged;
@@ -92,7 +94,8 @@ namespace DevExpress.XtraEditors {
 				if(Object.Equals(editValue, value))
 					return;
 				editValue = value;
-				UpdateInnerValue();
+				if(CanUpdateInner)
+					UpdateInnerValue();
 				OnEditValueChanged();
 			}
 		}

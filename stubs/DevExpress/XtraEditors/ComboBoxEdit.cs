@@ -66,6 +66,8 @@ namespace DevExpress.XtraEditors {
 		}
 		protected override void UpdateInnerValue() {
 			int index = FindItemIndex(EditValue);
+			if(index >= ComboBox.Items.Count)
+				index = -1;
 			if(ComboBox.SelectedIndex != index)
 				ComboBox.SelectedIndex = index;
 			if(index < 0 && ComboBox.DropDownStyle == ComboBoxStyle.DropDown)

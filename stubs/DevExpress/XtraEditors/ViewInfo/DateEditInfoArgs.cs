@@ -85,14 +85,14 @@ namespace DevExpress.XtraEditors.ViewInfo {
 			int width = digits.Width + 6;
 			foreach(string name in CultureInfo.CurrentCulture.DateTimeFormat.ShortestDayNames)
 				width = Math.Max(width, Size.Ceiling(g.MeasureString(name, font)).Width + 4);
-			return new Size(width, font.Height + 4);
+			return new Size(width, font.Height + 3);
 		}
 		int ColumnCount { get { return calendar.ShowWeekNumbers ? 8 : 7; } }
 		public Size CalcCalendarSize(Graphics g) {
 			Size cell = CalcCellSize(g, calendar.Font);
 			return new Size(cell.Width * ColumnCount + 8, cell.Height + 6 + cell.Height + 2 + cell.Height * RowCount + 4);
 		}
-		int TodayButtonHeight { get { return calendar.ShowTodayButton ? cellSize.Height + 8 : 0; } }
+		int TodayButtonHeight { get { return calendar.ShowTodayButton ? cellSize.Height + 4 : 0; } }
 		// Fits as many month blocks as the bounds hold, starting at the control's first month.
 		public virtual void CalcViewInfo(Graphics g, Rectangle bounds) {
 			Bounds = bounds;
@@ -114,8 +114,8 @@ namespace DevExpress.XtraEditors.ViewInfo {
 			if(calendar.ShowTodayButton) {
 				string text = calendar.TodayButtonText;
 				int width = Size.Ceiling(g.MeasureString(text, calendar.Font)).Width + 16;
-				int y = top + rows * calendarSize.Height + 2;
-				todayButtonBounds = new Rectangle(bounds.X + (bounds.Width - width) / 2, y, width, cellSize.Height + 4);
+				int y = top + rows * calendarSize.Height + 1;
+				todayButtonBounds = new Rectangle(bounds.X + (bounds.Width - width) / 2, y, width, cellSize.Height + 2);
 			}
 			else
 				todayButtonBounds = Rectangle.Empty;

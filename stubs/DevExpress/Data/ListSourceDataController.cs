@@ -57,7 +57,6 @@ namespace DevExpress.Data {
 				this.newRow = null;
 				SubscribeList();
 				PopulateColumns();
-				RaiseOnBindingListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
 			}
 		}
 		public int ListSourceRowCount { get { return listSource != null ? listSource.Count : 0; } }

@@ -136,6 +136,14 @@ namespace DevExpress.XtraEditors {
 		public new bool Focus() {
 			return inner.Focus();
 		}
+		// Focus given to the editor itself goes on to the inner control.
+		protected override void OnGotFocus(EventArgs e) {
+			base.OnGotFocus(e);
+			inner.Focus();
+		}
+		protected override void Select(bool directed, bool forward) {
+			inner.Select();
+		}
 		public override bool Focused { get { return inner.Focused; } }
 		protected override void OnEnabledChanged(EventArgs e) {
 			base.OnEnabledChanged(e);

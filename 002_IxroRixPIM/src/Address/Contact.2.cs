@@ -10,7 +10,6 @@ using System.Runtime.Serialization.Formatters.Soap;
 
 using IxroRix.PIM.Common;
 using IxroRix.PIM.Calendar;
-using IxroRix.PIM.CustomControl;
 using IxroRix.PIM.DataAccessLayer;
 
 namespace IxroRix.PIM.Address

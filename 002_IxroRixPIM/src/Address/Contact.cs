@@ -5,18 +5,11 @@ namespace IxroRix.PIM.Address
 	using System.Data;
 	using System.Data.OleDb;
 	using System.Windows.Forms;
-	using IxroRix.GUI;
-	using IxroRix.Setting;
-	using IxroRix.AppCommon;
-	using IxroRix.AppServices;
-	using IxroRix.Lib.Security;
 	using IxroRix.PIM.Address;
 	using IxroRix.PIM.Common.CollapsibleSplitter;
 	using TD.SandBar;
 	using DevExpress.XtraEditors;
 	using GridExtensions;
-	using Microsoft.ApplicationBlocks.ExceptionManagement;
-	using blogExtension;
 
 	public partial class Contact : System.Windows.Forms.UserControl
 	{

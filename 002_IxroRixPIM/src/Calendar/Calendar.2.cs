@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using IxroRix.PIM.Main;
 using IxroRix.PIM.Common;
 using IxroRix.PIM.DataAccessLayer;
-using Microsoft.ApplicationBlocks.ExceptionManagement;
 using DevExpress.XtraScheduler;
 
 namespace IxroRix.PIM.Calendar

@@ -6,7 +6,6 @@ using System.Data.OleDb;
 
 using DevExpress.Utils;
 using DevExpress.XtraScheduler;
-using DevExpress.XtraScheduler.Reporting;
 using DevExpress.XtraPrinting;
 
 namespace IxroRix.PIM.Calendar

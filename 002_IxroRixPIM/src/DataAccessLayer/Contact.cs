@@ -1,6 +1,5 @@
 using System.Data.OleDb;
 using System.Xml.Serialization;
-using IxroRix.PIM.BusinessLayer.PublicClass;
 
 namespace IxroRix.PIM.DataAccessLayer
 {

@@ -1,4 +1,3 @@
-using IxroRix.PIM.BusinessLayer.PublicClass;
 
 namespace IxroRix.PIM.DataAccessLayer
 {

@@ -44,9 +44,7 @@ namespace IxroRix.Tests.Program
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
-				Form[] forms = new Form[Application.OpenForms.Count];
-				Application.OpenForms.CopyTo(forms, 0);
-				foreach (Form form in forms)
+				foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
 				{
 					if (form is LicenseForm && form.Visible && message == null)
 					{

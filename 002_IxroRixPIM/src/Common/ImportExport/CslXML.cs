@@ -15,7 +15,6 @@ using System.Windows.Forms;
 
 using System.Runtime.Remoting;
 
-using Microsoft.ApplicationBlocks.ExceptionManagement;
 
 namespace IxroRix.PIM.Common.ImportExport{
 	/// <summary>

@@ -14,14 +14,12 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Diagnostics;
 using System.Data.OleDb;
-using IxroRix.PIM.PIMSetting;
 
 
 
 
 
 
-using Microsoft.ApplicationBlocks.ExceptionManagement;
 
 
 namespace IxroRix.PIM.Common.SendMail

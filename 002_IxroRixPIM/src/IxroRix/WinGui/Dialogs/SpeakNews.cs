@@ -16,7 +16,6 @@ using System.Data;
 using InfoNewsLib;
 using IxroRix.WinGui.Main;
 using InfoNewsLib.Utils;
-using InfoNewsLib.Exception;
 
 namespace IxroRix.WinGui.Dialogs
 {

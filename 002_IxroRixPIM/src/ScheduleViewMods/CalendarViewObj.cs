@@ -1634,7 +1634,7 @@ namespace IxroRix.PIM.ScheduleViewMods
 			// A standard alarm icon is added after the custom icon for any item that has a
 			// reminder.
 			if (apt.HasReminder)
-				c.AddStandard(DevExpress.XtraScheduler.Drawing.AppointmentImageType.ReminderAlarm);														 
+				c.AddStandard(DevExpress.XtraScheduler.Drawing.AppointmentImageType.Reminder);														 
 		}
 
 		private void AddImageByIndex(DevExpress.XtraScheduler.Drawing.AppointmentImageInfoCollection c, int index) 

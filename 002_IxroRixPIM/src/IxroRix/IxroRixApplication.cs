@@ -40,11 +40,12 @@ namespace IxroRix
 		}
 
 		/// <summary>
-		/// Opens the page with the program that the system associates with it.
+		/// Opens the page with the program that the system associates with it, through xdg-open (Mono starts
+		/// no program for a link itself).
 		/// </summary>
 		public void NavigateToUrlInExternalBrowser(string url)
 		{
-			Process.Start(url);
+			Process.Start("xdg-open", url);
 		}
 
 		/// <summary>

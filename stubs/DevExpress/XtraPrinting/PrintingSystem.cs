@@ -118,9 +118,13 @@ namespace DevExpress.XtraPrinting {
 		#endregion
 		#region Printing
 		/// <summary>
-		/// Shows the print dialog and prints the pages it selects.
+		/// Shows the print dialog and prints the pages it selects; says so where there is no printer.
 		/// </summary>
 		public void PrintDlg() {
+			if(PrinterSettings.InstalledPrinters.Count == 0) {
+				MessageBox.Show("No printers are installed.", "Print", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 			using(PrintDocument document = new PrintDocument())
 			using(PrintDialog dialog = new PrintDialog()) {
 				dialog.Document = document;

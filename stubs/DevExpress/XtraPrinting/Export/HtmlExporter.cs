@@ -1,6 +1,7 @@
-// Stand-in for the DevExpress.Printing.Core HTML export: the pages' texts in one table, a row for each line.
+// Stand-in for the DevExpress.Printing.Core HTML export: each page as a box, each text placed in it where the page shows it.
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -9,35 +10,32 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.Printing.Core {
 	public static class HtmlExporter {
 		public static void Export(PrintingSystem printingSystem, string path) {
-			TextGrid grid = new TextGrid(printingSystem);
+			SizeF pageSize = printingSystem.PageSize;
 			StringBuilder html = new StringBuilder();
 			html.AppendLine("<!DOCTYPE html>");
 			html.AppendLine("<html><head><meta charset=\"utf-8\"><title>" + WebUtility.HtmlEncode(Path.GetFileNameWithoutExtension(path)) + "</title></head><body>");
-			html.AppendLine("<table style=\"border-collapse:collapse\">");
-			for(int r = 0; r < grid.Rows.Count; r++) {
-				if(r > 0 && grid.StartsPage(r))
-					html.AppendLine("<tr style=\"page-break-before:always\"><td colspan=\"" + grid.ColumnCount + "\"><hr></td></tr>");
-				html.Append("<tr>");
-				int column = 0;
-				foreach(TextItem item in grid.Rows[r]) {
-					int itemColumn = grid.Column(item);
-					if(itemColumn < column)
-						continue;
-					if(itemColumn > column)
-						html.Append("<td colspan=\"" + (itemColumn - column) + "\"></td>");
-					int span = grid.ColumnSpan(item);
-					html.Append("<td colspan=\"" + span + "\" style=\"" + Style(item) + "\">");
+			foreach(List<TextItem> page in PageText.Collect(printingSystem)) {
+				html.AppendLine("<div style=\"position:relative;overflow:hidden;margin:8px auto;border:1px solid gray;page-break-after:always;"
+					+ Box(new RectangleF(PointF.Empty, pageSize)) + "\">");
+				foreach(TextItem item in page) {
+					html.Append("<div style=\"position:absolute;overflow:hidden;box-sizing:border-box;padding:0 " + Pixels(VisualBrick.TextPadding) + ";"
+						+ Box(item.Bounds) + Style(item) + "\">");
 					AppendText(html, item);
-					html.Append("</td>");
-					column = itemColumn + span;
+					html.AppendLine("</div>");
 				}
-				html.AppendLine("</tr>");
+				html.AppendLine("</div>");
 			}
-			html.AppendLine("</table></body></html>");
+			html.AppendLine("</body></html>");
 			File.WriteAllText(path, html.ToString(), new UTF8Encoding(false));
 		}
+		static string Pixels(float value) {
+			return value.ToString("0.#", CultureInfo.InvariantCulture) + "px";
+		}
+		static string Box(RectangleF bounds) {
+			return "left:" + Pixels(bounds.X) + ";top:" + Pixels(bounds.Y) + ";width:" + Pixels(bounds.Width) + ";height:" + Pixels(bounds.Height) + ";";
+		}
 		static string Style(TextItem item) {
-			StringBuilder style = new StringBuilder("vertical-align:top;");
+			StringBuilder style = new StringBuilder();
 			if(item.Alignment != StringAlignment.Near)
 				style.Append(item.Alignment == StringAlignment.Center ? "text-align:center;" : "text-align:right;");
 			style.Append("color:" + Html(item.ForeColor) + ";");
@@ -46,7 +44,8 @@ namespace DevExpress.Printing.Core {
 			if(item.Sides == BorderSide.All)
 				style.Append("border:1px solid black;");
 			if(item.Font != null)
-				style.Append("font-family:'" + item.Font.Name + "';font-size:" + item.Font.SizeInPoints + "pt;" + (item.Font.Bold ? "font-weight:bold;" : "") + (item.Font.Underline ? "text-decoration:underline;" : ""));
+				style.Append("font-family:'" + item.Font.Name + "';font-size:" + item.Font.SizeInPoints.ToString(CultureInfo.InvariantCulture) + "pt;"
+					+ (item.Font.Bold ? "font-weight:bold;" : "") + (item.Font.Underline ? "text-decoration:underline;" : ""));
 			return style.ToString();
 		}
 		/// <summary>

@@ -1,4 +1,5 @@
 // Stand-in for the DevExpress.Printing.Core PDF export: each page's texts, fills and borders where the page has them, written by PDFsharp.
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.XtraPrinting;
@@ -45,6 +46,12 @@ namespace DevExpress.Printing.Core {
 			XFontStyleEx style = (font.Bold ? XFontStyleEx.Bold : XFontStyleEx.Regular) | (font.Italic ? XFontStyleEx.Italic : XFontStyleEx.Regular);
 			// The font is given in pixels, as the page is drawn in pixels.
 			XFont pdfFont = new XFont(font.FontFamily.Name, font.SizeInPoints / PointsPerPixel, style);
+			// The page was laid out with the screen font's widths and line spacing: a larger PDF font
+			// is made smaller to break and stack its lines where the page does.
+			double scale = Math.Min(Measurer.Graphics.MeasureString(item.Text, font).Width / graphics.MeasureString(item.Text, pdfFont).Width,
+				font.GetHeight(Measurer.Graphics) / pdfFont.GetHeight());
+			if(scale < 1)
+				pdfFont = new XFont(font.FontFamily.Name, pdfFont.Size * scale, style);
 			bounds.Inflate(-VisualBrick.TextPadding, 0);
 			if(bounds.Width <= 0 || bounds.Height <= 0)
 				return;

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress.Printing.Core export model: the text of each page, and a grid of it for the table formats.
+// Stand-in for the DevExpress.Printing.Core export model: the text of each page, and a grid of it for the spreadsheet.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -71,10 +71,8 @@ namespace DevExpress.Printing.Core {
 	class TextGrid {
 		readonly List<float> columns = new List<float>();
 		readonly List<List<TextItem>> rows = new List<List<TextItem>>();
-		readonly List<int> pageStarts = new List<int>();
 		public TextGrid(PrintingSystem printingSystem) {
 			foreach(List<TextItem> page in PageText.Collect(printingSystem)) {
-				pageStarts.Add(rows.Count);
 				foreach(List<TextItem> line in PageText.Lines(page)) {
 					rows.Add(line);
 					foreach(TextItem item in line)
@@ -89,23 +87,8 @@ namespace DevExpress.Printing.Core {
 		}
 		public List<List<TextItem>> Rows { get { return rows; } }
 		public int ColumnCount { get { return columns.Count; } }
-		/// <summary>
-		/// Whether the row is the first of a page.
-		/// </summary>
-		public bool StartsPage(int row) {
-			return pageStarts.Contains(row);
-		}
 		public int Column(TextItem item) {
 			return columns.IndexOf(Left(item));
-		}
-		/// <summary>
-		/// The number of columns that start within the item's width, at least one.
-		/// </summary>
-		public int ColumnSpan(TextItem item) {
-			int span = 1;
-			for(int column = Column(item) + 1; column < columns.Count && columns[column] < Math.Round(item.Bounds.Right); column++)
-				span++;
-			return span;
 		}
 		/// <summary>
 		/// The width of a column in pixels: up to the next column, or the width of its texts in the

@@ -96,12 +96,19 @@ namespace DevExpress.XtraPrinting {
 		internal virtual Font TextFont { get { return null; } }
 		internal virtual Color TextColor { get { return Color.Black; } }
 		internal virtual BrickStringFormat TextFormat { get { return null; } }
-		internal static void DrawText(Graphics gr, string text, Font font, Color color, BrickStringFormat format, RectangleF rect) {
+		/// <summary>
+		/// A text sized to its content (sizedToText) stays on one line: drawn at another scale than
+		/// it was measured at, it may come out a little wider.
+		/// </summary>
+		internal static void DrawText(Graphics gr, string text, Font font, Color color, BrickStringFormat format, RectangleF rect, bool sizedToText) {
 			if(string.IsNullOrEmpty(text) || font == null)
 				return;
+			format = format ?? new BrickStringFormat();
+			if(sizedToText)
+				format = format.ChangeFormatFlags(format.FormatFlags | StringFormatFlags.NoWrap);
 			rect.Inflate(-TextPadding, 0);
 			using(Brush brush = new SolidBrush(color))
-				gr.DrawString(text, font, brush, rect, (format ?? new BrickStringFormat()).Value);
+				gr.DrawString(text, font, brush, rect, format.Value);
 		}
 		internal static SizeF MeasureText(string text, Font font, BrickStringFormat format, float width) {
 			if(string.IsNullOrEmpty(text) || font == null)
@@ -139,7 +146,7 @@ namespace DevExpress.XtraPrinting {
 			return text;
 		}
 		internal override void DrawContent(Graphics gr, RectangleF rect, int pageNumber, int pageCount) {
-			DrawText(gr, text, font, foreColor, stringFormat, rect);
+			DrawText(gr, text, font, foreColor, stringFormat, rect, Rect.Width <= 0);
 		}
 		internal override SizeF MeasureContent(int pageNumber, int pageCount) {
 			return MeasureText(text, font, stringFormat, Rect.Width);
@@ -199,7 +206,7 @@ namespace DevExpress.XtraPrinting {
 			return string.Format(CultureInfo.CurrentCulture, format, pageNumber, pageCount);
 		}
 		internal override void DrawContent(Graphics gr, RectangleF rect, int pageNumber, int pageCount) {
-			DrawText(gr, GetText(pageNumber, pageCount), font, foreColor, stringFormat, rect);
+			DrawText(gr, GetText(pageNumber, pageCount), font, foreColor, stringFormat, rect, autoWidth || Rect.Width <= 0);
 		}
 		internal override SizeF MeasureContent(int pageNumber, int pageCount) {
 			return MeasureText(GetText(pageNumber, pageCount), font, stringFormat, autoWidth ? 0 : Rect.Width);

@@ -16,6 +16,7 @@ namespace DevExpress.XtraPrinting {
 	/// </summary>
 	public class PrintingSystem : Component, ISupportInitialize, IPrintingSystem, IAccessible {
 		const float PixelsPerHundredth = 0.96f;
+		const float PrintResolution = 200;
 		readonly List<Brick> bricks = new List<Brick>();
 		readonly List<float> pageBreaks = new List<float>();
 		List<DocumentPage> pages = new List<DocumentPage>();
@@ -147,11 +148,15 @@ namespace DevExpress.XtraPrinting {
 			int pageIndex = somePages ? Math.Max(0, settings.FromPage - 1) : 0;
 			int lastIndex = somePages ? Math.Min(pages.Count - 1, settings.ToPage - 1) : pages.Count - 1;
 			document.PrintPage += delegate(object sender, PrintPageEventArgs e) {
-				// A world unit of 1/96 inch keeps the bricks' pixels and their fonts' points in step.
-				e.Graphics.PageUnit = GraphicsUnit.Inch;
-				e.Graphics.PageScale = 1f / 96f;
-				e.Graphics.TranslateTransform(-e.PageSettings.HardMarginX * PixelsPerHundredth, -e.PageSettings.HardMarginY * PixelsPerHundredth);
-				PagePainter.DrawPage(e.Graphics, this, pageIndex);
+				// The page goes to the printer as a picture: fonts keep their size on every printer's
+				// graphics that way. The printer's graphics count in hundredths of an inch from the
+				// corner of its printable area.
+				using(Bitmap image = PagePainter.DrawPageImage(this, pageIndex, PrintResolution)) {
+					SizeF size = PageSize;
+					e.Graphics.PageUnit = GraphicsUnit.Display;
+					e.Graphics.DrawImage(image, new RectangleF(-e.PageSettings.HardMarginX, -e.PageSettings.HardMarginY,
+						size.Width / PixelsPerHundredth, size.Height / PixelsPerHundredth));
+				}
 				pageIndex++;
 				e.HasMorePages = pageIndex <= lastIndex;
 			};

@@ -44,7 +44,7 @@ namespace DevExpress.Printing.Core {
 			if(item.Sides == BorderSide.All)
 				style.Append("border:1px solid black;");
 			if(item.Font != null)
-				style.Append("font-family:'" + item.Font.Name + "';font-size:" + item.Font.SizeInPoints.ToString(CultureInfo.InvariantCulture) + "pt;"
+				style.Append("font-family:'" + (item.Font.OriginalFontName ?? item.Font.Name) + "';font-size:" + item.Font.SizeInPoints.ToString(CultureInfo.InvariantCulture) + "pt;"
 					+ (item.Font.Bold ? "font-weight:bold;" : "") + (item.Font.Underline ? "text-decoration:underline;" : ""));
 			return style.ToString();
 		}

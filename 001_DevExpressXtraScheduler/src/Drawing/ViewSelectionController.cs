@@ -329,7 +329,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 				}
 			}
 			else {
-				this.selectionInterval = interval;
+				this.selectionInterval = (TimeInterval)interval.Clone();
 				Forward = true;
 			}
 		}

@@ -60,6 +60,24 @@ namespace DevExpress.XtraScheduler.Native {
 			r.Width -= width;
 			return r;
 		}
+		public static Rectangle[] SplitHorizontally(Rectangle r, int count) {
+			Rectangle[] result = new Rectangle[count];
+			for (int i = 0; i < count; i++) {
+				int left = r.X + r.Width * i / count;
+				int right = r.X + r.Width * (i + 1) / count;
+				result[i] = new Rectangle(left, r.Y, right - left, r.Height);
+			}
+			return result;
+		}
+		public static Rectangle[] SplitVertically(Rectangle r, int count) {
+			Rectangle[] result = new Rectangle[count];
+			for (int i = 0; i < count; i++) {
+				int top = r.Y + r.Height * i / count;
+				int bottom = r.Y + r.Height * (i + 1) / count;
+				result[i] = new Rectangle(r.X, top, r.Width, bottom - top);
+			}
+			return result;
+		}
 		public static bool HasNonEmptyIntersection(Rectangle r1, Rectangle r2) {
 			if (r1.Width == 0 || r1.Height == 0)
 				return false;

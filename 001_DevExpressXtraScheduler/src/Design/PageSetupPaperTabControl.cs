@@ -1057,7 +1057,7 @@ namespace DevExpress.XtraScheduler.Design {
 			if(PrintStyle == null) return;
 			PrintStyle.PageSettings = null;
 		}
-		void OnPrintingSystem_AfterChange(object sender, ChangeEventArgs e) {
+		void OnPrintingSystem_AfterChange(object sender, DevExpress.XtraPrinting.ChangeEventArgs e) {
 			switch(e.EventName) {
 				case "PageSettingsChanged":
 				case "AfterMarginsChange":

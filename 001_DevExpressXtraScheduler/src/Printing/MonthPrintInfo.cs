@@ -1,7 +1,7 @@
 /*
  * Adapts the month layout for printing. Colors and fonts are converted or taken from the monthly
  * print style. The painter is reused after being sized to the printer page. With one month per
- * page, cells outside the printed month are hidden. Unless the layout is single week per page,
+ * page, cells outside the printed month are hidden. Unless the layout is one page,
  * appointment bars are broken at Thursday cells.
  */
 using System.Drawing;
@@ -60,9 +60,9 @@ namespace DevExpress.XtraScheduler.Printing {
 			return false;
 		}
 		protected internal override bool ShouldBreakAppointmentRect(WeekViewCell info) {
-			// Single week per page never breaks bars; every other layout breaks them at cells
+			// A one-page layout never breaks bars; every other layout breaks them at cells
 			// starting on Thursday.
-			if (View.PrintStyle.Layout == MonthlyPrintLayout.SingleWeekPerPage)
+			if (View.PrintStyle.Layout == PageLayout.OnePage)
 				return false;
 			return info.Interval.Start.DayOfWeek == System.DayOfWeek.Thursday;
 		}

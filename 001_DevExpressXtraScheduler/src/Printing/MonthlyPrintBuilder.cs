@@ -23,8 +23,8 @@ namespace DevExpress.XtraScheduler.Printing {
 		}
 		protected override int GetElementHorzPages() {
 			MonthlyPrintStyle style = this.PrintStyle as MonthlyPrintStyle;
-			// Every layout except single week per page spans two horizontal pages.
-			return (style.Layout == MonthlyPrintLayout.SingleWeekPerPage) ? 1 : 2;
+			// Every layout except one page spans two horizontal pages.
+			return (style.Layout == PageLayout.OnePage) ? 1 : 2;
 		}
 		protected override ObjectInfoArgsEx GetContentInfo(SchedulerPrintStyle printStyle, Rectangle elementBounds, TimeInterval interval) {
 			PrintInfoCollectionArgs colArgs = new PrintInfoCollectionArgs();
@@ -32,7 +32,7 @@ namespace DevExpress.XtraScheduler.Printing {
 			// style untouched.
 			MonthlyPrintStyle monthStyle = (MonthlyPrintStyle)printStyle.Clone();
 			MonthPrintViewBuilder builder = new MonthPrintViewBuilder(new PrintInfoArgs(this.Printer, monthStyle));
-			if (monthStyle.Layout == MonthlyPrintLayout.SingleWeekPerPage) {
+			if (monthStyle.Layout == PageLayout.OnePage) {
 				builder.InitializeMonthBuilder(interval.Start.Date, elementBounds, WeekViewInfoPart.All);
 				colArgs.Add(builder.BuildPrintInfo());
 			}

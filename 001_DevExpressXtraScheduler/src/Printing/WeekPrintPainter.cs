@@ -41,7 +41,7 @@ namespace DevExpress.XtraScheduler.Printing {
 			return new HorizontalWeekDayHeaderPrintPainter(LookAndFeel);
 		}
 		public override void DrawObject(ObjectInfoArgs info) {
-			cache = ((GraphicsInfoArgs)info).Cache;
+			cache = info.Cache;
 			((WeekViewAppointmentPrintPainter)AppointmentPainter).ColorConverter = ((WeekPrintInfo)View.ViewInfo).ColorConverter;
 			Draw(info);
 			WeekPrintInfo vInfo = ((ViewInfoArgs)info).ViewInfo as WeekPrintInfo;

@@ -17,7 +17,7 @@ namespace DevExpress.XtraScheduler.Printing {
 		}
 		protected override int GetElementHorzPages() {
 			WeeklyPrintStyle wprintStyle = (WeeklyPrintStyle)PrintStyle;
-			if (wprintStyle.Layout != PrintLayout.OnePageByWidth)
+			if (wprintStyle.Layout != PageLayout.OnePage)
 				return 2;
 			else
 				return 1;
@@ -30,7 +30,7 @@ namespace DevExpress.XtraScheduler.Printing {
 			dprintStyle.PrintTime = wprintStyle.PrintTime;
 			DayPrintViewBuilder dayBuilder = new DayPrintViewBuilder(new PrintInfoArgs(Printer,dprintStyle));
 			int days = wprintStyle.PrintWeekends ? 7 : 5;
-			int daysInRow = wprintStyle.Layout == PrintLayout.OnePageByWidth ? days : days / 2;
+			int daysInRow = wprintStyle.Layout == PageLayout.OnePage ? days : days / 2;
 			if (daysInRow == days) {
 				dayBuilder.InitializeDaysBuilder(interval.Start.Date, dprintStyle, elementBounds, daysInRow);
 				summary.Add(dayBuilder.BuildPrintInfo());
@@ -54,7 +54,7 @@ namespace DevExpress.XtraScheduler.Printing {
 			WeeklyPrintStyle wPrintStyle = (WeeklyPrintStyle)wprintStyle.Clone();
 			WeekPrintViewBuilder weekViewBuilder = new WeekPrintViewBuilder(new PrintInfoArgs(Printer, wPrintStyle));
 			int days = wprintStyle.PrintWeekends ? 7 : 5;
-			int daysInRow = wprintStyle.Layout == PrintLayout.OnePageByWidth ? days : days / 2;
+			int daysInRow = wprintStyle.Layout == PageLayout.OnePage ? days : days / 2;
 			if (daysInRow == days) {
 				weekViewBuilder.InitializeWeekBuilder(interval.Start.Date, elementBounds, WeekViewInfoPart.All);
 				summary.Add(weekViewBuilder.BuildPrintInfo());

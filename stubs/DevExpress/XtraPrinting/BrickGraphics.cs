@@ -66,7 +66,7 @@ namespace DevExpress.XtraPrinting {
 		/// The size of text wrapped at width, in the current font and format.
 		/// </summary>
 		public SizeF MeasureString(string text, int width) {
-			return VisualBrick.MeasureText(text, font, stringFormat, width);
+			return TextBrick.MeasureText(text, font, stringFormat, width);
 		}
 		#endregion
 		#region IAccessible

@@ -48,7 +48,6 @@ namespace DevExpress.XtraPrinting {
 	/// A brick with a background and borders; drawn by BrickGraphics.DrawRect as a plain rectangle.
 	/// </summary>
 	public class VisualBrick : Brick {
-		internal const float TextPadding = 2;
 		BorderSide sides = BorderSide.None;
 		Color backColor = Color.Transparent;
 		Color borderColor = Color.Black;
@@ -79,23 +78,63 @@ namespace DevExpress.XtraPrinting {
 		}
 		internal virtual void DrawContent(Graphics gr, RectangleF rect, int pageNumber, int pageCount) {
 		}
+	}
+	#endregion
+	#region PageVisualBrick
+	/// <summary>
+	/// A brick of the page margins: Alignment and LineAlignment place it in its margin area on each
+	/// page; Url makes it a link in the exports that have links.
+	/// </summary>
+	public abstract class PageVisualBrick : VisualBrick {
+		BrickAlignment alignment = BrickAlignment.Near;
+		BrickAlignment lineAlignment = BrickAlignment.Near;
+		string url;
+		string hint;
+		public BrickAlignment Alignment { get { return alignment; } set { alignment = value; } }
+		public BrickAlignment LineAlignment { get { return lineAlignment; } set { lineAlignment = value; } }
+		public string Url { get { return url; } set { url = value; } }
+		public string Hint { get { return hint; } set { hint = value; } }
+	}
+	#endregion
+	#region TextBrick
+	/// <summary>
+	/// A text in a box, as drawn by BrickGraphics.DrawString. A brick without a width is as wide
+	/// as its text.
+	/// </summary>
+	public class TextBrick : PageVisualBrick {
+		internal const float TextPadding = 2;
+		string text;
+		Font font;
+		Color foreColor = Color.Black;
+		BrickStringFormat stringFormat;
+		public string Text { get { return text; } set { text = value; } }
+		public Font Font { get { return font; } set { font = value; } }
+		public Color ForeColor { get { return foreColor; } set { foreColor = value; } }
+		public BrickStringFormat StringFormat { get { return stringFormat; } set { stringFormat = value; } }
+		internal virtual bool SizedToText { get { return Rect.Width <= 0; } }
+		internal override void Prepare(BrickGraphics graph) {
+			if(font == null)
+				font = graph.Font;
+			if(stringFormat == null)
+				stringFormat = graph.StringFormat;
+		}
 		/// <summary>
-		/// The text the brick shows on the given page, or null.
+		/// The text the brick shows on the given page.
 		/// </summary>
 		internal virtual string GetText(int pageNumber, int pageCount) {
-			return null;
+			return text;
+		}
+		internal override void DrawContent(Graphics gr, RectangleF rect, int pageNumber, int pageCount) {
+			DrawText(gr, GetText(pageNumber, pageCount), font, foreColor, stringFormat, rect, SizedToText);
+		}
+		internal override SizeF MeasureContent(int pageNumber, int pageCount) {
+			return MeasureText(GetText(pageNumber, pageCount), font, stringFormat, SizedToText ? 0 : Rect.Width);
 		}
 		internal override void CollectText(RectangleF rect, int pageNumber, int pageCount, List<TextItem> items) {
-			string text = GetText(pageNumber, pageCount);
-			if(string.IsNullOrEmpty(text))
-				return;
-			PageVisualBrick pageBrick = this as PageVisualBrick;
-			BrickStringFormat format = TextFormat ?? new BrickStringFormat();
-			items.Add(new TextItem(text, rect, TextFont, TextColor, format.Value.Alignment, backColor, sides, pageBrick != null ? pageBrick.Url : null));
+			string pageText = GetText(pageNumber, pageCount);
+			if(!string.IsNullOrEmpty(pageText))
+				items.Add(new TextItem(pageText, rect, font, foreColor, (stringFormat ?? new BrickStringFormat()).Value.Alignment, BackColor, Sides, Url));
 		}
-		internal virtual Font TextFont { get { return null; } }
-		internal virtual Color TextColor { get { return Color.Black; } }
-		internal virtual BrickStringFormat TextFormat { get { return null; } }
 		/// <summary>
 		/// A text sized to its content (sizedToText) stays on one line: drawn at another scale than
 		/// it was measured at, it may come out a little wider.
@@ -120,67 +159,15 @@ namespace DevExpress.XtraPrinting {
 		}
 	}
 	#endregion
-	#region TextBrick
-	/// <summary>
-	/// A text in a box, as drawn by BrickGraphics.DrawString.
-	/// </summary>
-	public class TextBrick : VisualBrick {
-		string text;
-		Font font;
-		Color foreColor = Color.Black;
-		BrickStringFormat stringFormat;
-		public string Text { get { return text; } set { text = value; } }
-		public Font Font { get { return font; } set { font = value; } }
-		public Color ForeColor { get { return foreColor; } set { foreColor = value; } }
-		public BrickStringFormat StringFormat { get { return stringFormat; } set { stringFormat = value; } }
-		internal override Font TextFont { get { return font; } }
-		internal override Color TextColor { get { return foreColor; } }
-		internal override BrickStringFormat TextFormat { get { return stringFormat; } }
-		internal override void Prepare(BrickGraphics graph) {
-			if(font == null)
-				font = graph.Font;
-			if(stringFormat == null)
-				stringFormat = graph.StringFormat;
-		}
-		internal override string GetText(int pageNumber, int pageCount) {
-			return text;
-		}
-		internal override void DrawContent(Graphics gr, RectangleF rect, int pageNumber, int pageCount) {
-			DrawText(gr, text, font, foreColor, stringFormat, rect, Rect.Width <= 0);
-		}
-		internal override SizeF MeasureContent(int pageNumber, int pageCount) {
-			return MeasureText(text, font, stringFormat, Rect.Width);
-		}
-	}
-	#endregion
-	#region PageVisualBrick
-	/// <summary>
-	/// A brick of the page margins: Alignment and LineAlignment place it in its margin area on each
-	/// page; Url makes it a link in the exports that have links.
-	/// </summary>
-	public abstract class PageVisualBrick : VisualBrick {
-		BrickAlignment alignment = BrickAlignment.Near;
-		BrickAlignment lineAlignment = BrickAlignment.Near;
-		string url;
-		string hint;
-		public BrickAlignment Alignment { get { return alignment; } set { alignment = value; } }
-		public BrickAlignment LineAlignment { get { return lineAlignment; } set { lineAlignment = value; } }
-		public string Url { get { return url; } set { url = value; } }
-		public string Hint { get { return hint; } set { hint = value; } }
-	}
-	#endregion
 	#region PageInfoBrick
 	/// <summary>
 	/// Text that changes with the page: Format is filled with the page number ({0}) and the page
 	/// count ({1}) as PageInfo says. AutoWidth sizes the brick to its text on each page.
 	/// </summary>
-	public class PageInfoBrick : PageVisualBrick {
+	public class PageInfoBrick : TextBrick {
 		PageInfo pageInfo = PageInfo.None;
 		string format = string.Empty;
 		bool autoWidth;
-		Font font;
-		Color foreColor = Color.Black;
-		BrickStringFormat stringFormat;
 		public PageInfoBrick() {
 		}
 		internal PageInfoBrick(PageInfo pageInfo) {
@@ -188,28 +175,11 @@ namespace DevExpress.XtraPrinting {
 		}
 		public string Format { get { return format; } set { format = value ?? string.Empty; } }
 		public bool AutoWidth { get { return autoWidth; } set { autoWidth = value; } }
-		public Color ForeColor { get { return foreColor; } set { foreColor = value; } }
-		public Font Font { get { return font; } set { font = value; } }
-		public BrickStringFormat StringFormat { get { return stringFormat; } set { stringFormat = value; } }
-		internal override Font TextFont { get { return font; } }
-		internal override Color TextColor { get { return foreColor; } }
-		internal override BrickStringFormat TextFormat { get { return stringFormat; } }
-		internal override void Prepare(BrickGraphics graph) {
-			if(font == null)
-				font = graph.Font;
-			if(stringFormat == null)
-				stringFormat = graph.StringFormat;
-		}
+		internal override bool SizedToText { get { return autoWidth || base.SizedToText; } }
 		internal override string GetText(int pageNumber, int pageCount) {
 			if(pageInfo == PageInfo.None)
 				return format;
 			return string.Format(CultureInfo.CurrentCulture, format, pageNumber, pageCount);
-		}
-		internal override void DrawContent(Graphics gr, RectangleF rect, int pageNumber, int pageCount) {
-			DrawText(gr, GetText(pageNumber, pageCount), font, foreColor, stringFormat, rect, autoWidth || Rect.Width <= 0);
-		}
-		internal override SizeF MeasureContent(int pageNumber, int pageCount) {
-			return MeasureText(GetText(pageNumber, pageCount), font, stringFormat, autoWidth ? 0 : Rect.Width);
 		}
 	}
 	#endregion

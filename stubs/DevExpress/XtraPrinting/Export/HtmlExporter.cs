@@ -18,7 +18,7 @@ namespace DevExpress.Printing.Core {
 				html.AppendLine("<div style=\"position:relative;overflow:hidden;margin:8px auto;border:1px solid gray;page-break-after:always;"
 					+ Box(new RectangleF(PointF.Empty, pageSize)) + "\">");
 				foreach(TextItem item in page) {
-					html.Append("<div style=\"position:absolute;overflow:hidden;box-sizing:border-box;padding:0 " + Pixels(VisualBrick.TextPadding) + ";"
+					html.Append("<div style=\"position:absolute;overflow:hidden;box-sizing:border-box;padding:0 " + Pixels(TextBrick.TextPadding) + ";"
 						+ Box(item.Bounds) + Style(item) + "\">");
 					AppendText(html, item);
 					html.AppendLine("</div>");

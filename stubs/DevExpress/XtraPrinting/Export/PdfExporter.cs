@@ -52,7 +52,7 @@ namespace DevExpress.Printing.Core {
 				font.GetHeight(Measurer.Graphics) / pdfFont.GetHeight());
 			if(scale < 1)
 				pdfFont = new XFont(font.FontFamily.Name, pdfFont.Size * scale, style);
-			bounds.Inflate(-VisualBrick.TextPadding, 0);
+			bounds.Inflate(-TextBrick.TextPadding, 0);
 			if(bounds.Width <= 0 || bounds.Height <= 0)
 				return;
 			XTextFormatter formatter = new XTextFormatter(graphics);

@@ -98,10 +98,14 @@ namespace DevExpress.XtraScheduler.Localization {
 		MenuCmd_GotoDate,
 		MenuCmd_CustomizeTimeRuler,
 		MenuCmd_SwitchViewMenu,
+		MenuCmd_SwitchToDayView,
 		MenuCmd_SwitchToWorkWeekView,
 		MenuCmd_SwitchToWeekView,
+		MenuCmd_SwitchToMonthView,
+		ViewDisplayName_Day,
 		ViewDisplayName_WorkDays,
 		ViewDisplayName_Week,
+		ViewDisplayName_Month,
 		Msg_InternalError,
 		Msg_IsNotValid,
 		Msg_NoMappingForObject,
@@ -236,10 +240,14 @@ namespace DevExpress.XtraScheduler.Localization {
 				case SchedulerStringId.MenuCmd_GotoDate: return "&Go to Date...";
 				case SchedulerStringId.MenuCmd_CustomizeTimeRuler: return "Customize Time Ruler...";
 				case SchedulerStringId.MenuCmd_SwitchViewMenu: return "Change View To";
+				case SchedulerStringId.MenuCmd_SwitchToDayView: return "&Day View";
 				case SchedulerStringId.MenuCmd_SwitchToWorkWeekView: return "Wo&rk Week View";
 				case SchedulerStringId.MenuCmd_SwitchToWeekView: return "&Week View";
+				case SchedulerStringId.MenuCmd_SwitchToMonthView: return "&Month View";
+				case SchedulerStringId.ViewDisplayName_Day: return "Day Calendar";
 				case SchedulerStringId.ViewDisplayName_WorkDays: return "Work Week Calendar";
 				case SchedulerStringId.ViewDisplayName_Week: return "Week Calendar";
+				case SchedulerStringId.ViewDisplayName_Month: return "Month Calendar";
 				case SchedulerStringId.Msg_InternalError: return "Internal error!";
 				case SchedulerStringId.Msg_IsNotValid: return "'{0}' is not a valid value for '{1}'";
 				case SchedulerStringId.Msg_NoMappingForObject: return "The following required mappings for the object are not assigned: {0}";

@@ -6,7 +6,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
 using DevExpress.XtraScheduler.Native;
-using DevExpress.XtraScheduler.Xml;
 
 #endregion
 

@@ -9,7 +9,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraScheduler.Native;
-using DevExpress.XtraScheduler.Xml;
 using DevExpress.XtraEditors;
 #endregion
 

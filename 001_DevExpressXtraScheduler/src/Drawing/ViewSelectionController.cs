@@ -9,7 +9,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraScheduler.Native;
-using DevExpress.XtraScheduler.Xml;
 using DevExpress.XtraEditors;
 #endregion
 
@@ -329,7 +328,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 				}
 			}
 			else {
-				this.selectionInterval = interval;
+				this.selectionInterval = (TimeInterval)interval.Clone();
 				Forward = true;
 			}
 		}

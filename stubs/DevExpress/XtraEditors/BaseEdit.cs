@@ -81,6 +81,8 @@ namespace DevExpress.XtraEditors {
 				SyncFromProperties();
 		}
 		protected bool IsSyncing { get { return lockSync != 0 || lockUpdate != 0; } }
+		// While the settings are being loaded or updated, the inner control waits for them.
+		bool CanUpdateInner { get { return lockUpdate == 0 && (properties == null || !properties.IsLoading); } }
 		#endregion
 		#region EditValue
 		public event EventHandler EditValueChanged;
@@ -92,7 +94,8 @@ namespace DevExpress.XtraEditors {
 				if(Object.Equals(editValue, value))
 					return;
 				editValue = value;
-				UpdateInnerValue();
+				if(CanUpdateInner)
+					UpdateInnerValue();
 				OnEditValueChanged();
 			}
 		}
@@ -132,6 +135,14 @@ namespace DevExpress.XtraEditors {
 		#endregion
 		public new bool Focus() {
 			return inner.Focus();
+		}
+		// Focus given to the editor itself goes on to the inner control.
+		protected override void OnGotFocus(EventArgs e) {
+			base.OnGotFocus(e);
+			inner.Focus();
+		}
+		protected override void Select(bool directed, bool forward) {
+			inner.Select();
 		}
 		public override bool Focused { get { return inner.Focused; } }
 		protected override void OnEnabledChanged(EventArgs e) {

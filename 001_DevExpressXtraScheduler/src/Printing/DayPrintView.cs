@@ -13,10 +13,8 @@ using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Drawing.Helpers;
 using DevExpress.XtraScheduler.Drawing;
 using DevExpress.XtraScheduler;
-using DevExpress.XtraScheduler.State;
 using DevExpress.XtraScheduler.Localization;
 using DevExpress.XtraScheduler.Native;
-using DevExpress.XtraScheduler.Commands;
 #endregion
 
 namespace DevExpress.XtraScheduler.Printing {

@@ -1,8 +1,8 @@
 /*
  * The paint style and painters of the printed views. The print paint style gives the day, week
  * and month print views their print painters on the flat look. The header painters fill their
- * backgrounds plainly with the header appearance, which the print style's colour converter has
- * already turned into print colours. The day print painter draws the print painters' appointments,
+ * backgrounds and caption lines plainly, without gradients, with the header appearances, which the
+ * print style's colour converter has already turned into print colours. The day print painter draws the print painters' appointments,
  * then lists at the foot of each day the appointments that fall outside the printed time of day.
  */
 using System.Drawing;
@@ -30,7 +30,10 @@ namespace DevExpress.XtraScheduler.Drawing {
 			: base(lookAndFeel) {
 		}
 		protected override void DrawBackground() {
-			DrawBackgroundBase();
+			Header.HeaderCaptionAppearance.FillRectangle(Header.Cache, Header.Bounds);
+		}
+		protected override void DrawCaptionLine() {
+			Header.HeaderCaptionLineAppearance.FillRectangle(Header.Cache, Header.CaptionLineRect);
 		}
 	}
 	#endregion
@@ -40,7 +43,10 @@ namespace DevExpress.XtraScheduler.Drawing {
 			: base(lookAndFeel) {
 		}
 		protected override void DrawBackground() {
-			DrawBackgroundBase();
+			Header.HeaderCaptionAppearance.FillRectangle(Header.Cache, Header.Bounds);
+		}
+		protected override void DrawCaptionLine() {
+			Header.HeaderCaptionLineAppearance.FillRectangle(Header.Cache, Header.CaptionLineRect);
 		}
 	}
 	#endregion
@@ -50,13 +56,14 @@ namespace DevExpress.XtraScheduler.Drawing {
 			: base(lookAndFeel) {
 		}
 		protected override void DrawBackground() {
-			DrawBackgroundBase();
+			Header.HeaderCaptionAppearance.FillRectangle(Header.Cache, Header.Bounds);
 		}
 	}
 	#endregion
 
 	#region DayPrintPainter
 	public class DayPrintPainter : DayViewPainterFlat {
+		DayViewTimeLineAppointmentPrintPainter timeLinePainter;
 		public DayPrintPainter(DayPrintView view)
 			: base(view) {
 		}
@@ -77,7 +84,8 @@ namespace DevExpress.XtraScheduler.Drawing {
 			return new DayViewAppointmentPrintPainter(View);
 		}
 		protected override DayViewTimeLineAppointmentPainter CreateTimeLineAptPainter() {
-			return new DayViewTimeLineAppointmentPrintPainter(View.Control);
+			timeLinePainter = new DayViewTimeLineAppointmentPrintPainter(View.Control);
+			return timeLinePainter;
 		}
 		/// <summary>
 		/// The appointment painters convert to the print style's colours; the view is framed in
@@ -86,7 +94,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 		public override void DrawObject(ObjectInfoArgs info) {
 			PrintColorConverter colorConverter = PrintInfo.ColorConverter;
 			((DayViewAppointmentPrintPainter)AppointmentPainter).ColorConverter = colorConverter;
-			((DayViewTimeLineAppointmentPrintPainter)TimeLineAptPainter).ColorConverter = colorConverter;
+			timeLinePainter.ColorConverter = colorConverter;
 			Draw(info);
 			DrawExtendedArea(info.Cache);
 			info.Cache.DrawRectangle(info.Cache.GetPen(Color.Black), PrintInfo.Bounds);

@@ -15,7 +15,6 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Localization;
 using DevExpress.Utils;
 using DevExpress.XtraScheduler.Drawing;
-using DevExpress.XtraScheduler.Commands;
 using DevExpress.XtraScheduler.Native;
 using DevExpress.XtraEditors;
 

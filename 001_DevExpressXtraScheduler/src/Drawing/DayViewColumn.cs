@@ -18,7 +18,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Design;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Drawing.Helpers;
-using DevExpress.XtraScheduler.Xtra;
 #endregion
 namespace DevExpress.XtraScheduler.Drawing {
 	#region DayViewColumn

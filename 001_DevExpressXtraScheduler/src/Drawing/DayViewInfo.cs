@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 using DevExpress.XtraScheduler.Localization;
-using DevExpress.XtraScheduler.Internal;
 
 namespace DevExpress.XtraScheduler.Drawing {
 	#region DayViewInfo

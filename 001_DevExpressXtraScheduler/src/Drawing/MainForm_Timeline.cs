@@ -3,7 +3,6 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.XtraScheduler.Drawing.Horizontal;
 using DevExpress.Utils.Drawing;
 using System.Drawing;
 using DevExpress.XtraEditors;

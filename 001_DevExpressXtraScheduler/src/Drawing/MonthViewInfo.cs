@@ -4,7 +4,6 @@
  * Appointment infos and layout calculators are replaced by month variants. ShouldHideContent is a
  * hook that keeps every cell visible here and is overridden for printing.
  */
-using DevExpress.XtraScheduler.Drawing.Commands;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraScheduler;

@@ -9,7 +9,6 @@
  */
 using System.Collections;
 using System.Drawing;
-using DevExpress.XtraScheduler.Drawing.Commands;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Native;
 using DevExpress.Utils.Drawing;

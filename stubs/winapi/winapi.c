@@ -2,8 +2,8 @@
    Mono reaches it through the <dllmap> entries of the assemblies' .config files. Each function takes the
    arguments as the code's import declares them (Mono passes CharSet.Auto strings as UTF-8 here):
    - kernel32 GetDateFormat: formats a SYSTEMTIME with a Windows date picture in the locale of an LCID;
-   - winmm PlaySound: plays a wave file with ALSA's aplay where it is installed; waveOutGetNumDevs counts
-     the sound cards' playback devices; waveOutGetVolume/waveOutSetVolume keep the volume that is set;
+   - winmm PlaySound: plays a wave file with ALSA's aplay where it is installed; waveOutGetNumDevs reports
+     one wave device, this stand-in's own; waveOutGetVolume/waveOutSetVolume keep the volume that is set;
    - wininet InternetGetConnectedState: connected while a network interface other than loopback is up;
      InternetDial/InternetHangup: there is no dialler, so a dial succeeds only on a connection that is
      already up, and hanging up releases the handle the dial gave. */
@@ -277,19 +277,10 @@ int PlaySound(const char *pszSound, int fdwSound)
 	return 1;
 }
 
-/* The playback devices of the machine's sound cards, as /proc/asound/pcm lists them. */
+/* The stand-in is a wave device of its own, whatever sound cards the machine has. */
 int64_t waveOutGetNumDevs(void)
 {
-	char line[512];
-	int64_t count = 0;
-	FILE *f = fopen("/proc/asound/pcm", "r");
-	if (!f)
-		return 0;
-	while (fgets(line, sizeof(line), f))
-		if (strstr(line, "playback"))
-			count++;
-	fclose(f);
-	return count;
+	return 1;
 }
 
 int waveOutGetVolume(void *hwo, int64_t *pdwVolume)

@@ -20,7 +20,6 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Drawing;
 using DevExpress.XtraScheduler.Native;
 using DevExpress.Utils.Accessibility;
-using DevExpress.XtraScheduler.Services;
 namespace DevExpress.XtraScheduler
 {
 	#region TimeRuler

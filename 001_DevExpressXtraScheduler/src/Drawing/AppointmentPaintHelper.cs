@@ -15,7 +15,6 @@ using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Controls;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Native;
-using DevExpress.XtraScheduler.Internal;
 using System.Drawing.Imaging;
 
 namespace DevExpress.XtraScheduler.Drawing {

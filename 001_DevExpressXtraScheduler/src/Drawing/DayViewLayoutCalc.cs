@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using DevExpress.Utils.Drawing;
-using DevExpress.XtraScheduler.Internal;
 using DevExpress.XtraScheduler.Native;
 using DevExpress.XtraScheduler.Localization;
 using DevExpress.XtraScheduler.Drawing;

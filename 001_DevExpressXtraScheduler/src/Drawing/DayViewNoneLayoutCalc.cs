@@ -1,7 +1,6 @@
 using System.Drawing;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraScheduler.Drawing;
-using DevExpress.XtraScheduler.Internal;
 using DevExpress.XtraScheduler.Native;
 namespace DevExpress.XtraScheduler.Drawing {
 	#region DayViewNoneLayoutCalc

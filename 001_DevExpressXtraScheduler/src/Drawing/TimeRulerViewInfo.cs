@@ -14,7 +14,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraScheduler.Native;
 using System.Globalization;
-using DevExpress.XtraScheduler.Services;
 using DevExpress.XtraScheduler.Localization;
 using System.Web.UI.WebControls;
 using DevExpress.Utils.Accessibility;

@@ -125,7 +125,7 @@ namespace DevExpress.XtraScheduler.Printing {
 			if (image == null || srcW <= 0 || srcH <= 0 || IsEmpty(Clip(g, dest)))
 				return;
 			Bitmap part = new Bitmap(srcW, srcH);
-			using (Graphics partGraphics = Graphics.FromImage(part))
+			using (Graphics partGraphics = System.Drawing.Graphics.FromImage(part))
 				partGraphics.DrawImage(image, new Rectangle(0, 0, srcW, srcH), srcX, srcY, srcW, srcH, unit, attr);
 			PageImageBrick brick = new PageImageBrick();
 			brick.Image = helper.Printer.ColorConverter.ConvertImage(part);

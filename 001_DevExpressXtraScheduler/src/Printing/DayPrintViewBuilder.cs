@@ -19,6 +19,7 @@ namespace DevExpress.XtraScheduler.Printing {
 			printStyle.StartRangeDate = startDate;
 			printStyle.EndRangeDate = startDate.AddDays(nDays);
 			DayPrintView printView = new DayPrintView(printStyle, Control);
+			printView.DayCount = nDays;
 			return printView;
 		}
 		protected override void PostCreateView(SchedulerViewBase view) {

@@ -27,12 +27,13 @@ namespace DevExpress.XtraScheduler.Printing {
 			// WeekSpan.
 			monthEndDate = DateTimeHelper.Floor(monthEndDate, DateTimeHelper.WeekSpan);
 			TimeInterval interval = new TimeInterval(monthStartDate, monthEndDate);
-			// The view and its view info get the same interval.
-			this.VisibleIntervals.SetContent(interval);
+			// The weeks follow the control's first day of week and the style's weekend
+			// compression; the view and its view info get the same interval.
+			this.CompressWeekend = printStyle.CompressWeekend;
+			CreateDefaultVisibleIntervals(interval);
 			this.ViewInfo.VisibleIntervals.SetContent(interval);
 			this.startDate = monthStartDate;
 			this.GroupType = control.GroupType;
-			this.CompressWeekend = printStyle.CompressWeekend;
 			this.ShowWeekend = printStyle.PrintWeekends;
 			// Set after all the setup, so ShouldRecalc reports true from here on, until
 			// ShouldRecalcFlag is changed.

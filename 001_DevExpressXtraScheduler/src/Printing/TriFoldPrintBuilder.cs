@@ -1,9 +1,10 @@
 /*
  * Builds tri-fold printouts: a page for each day of the printed range, with the day's caption band
  * at the top and the rest folded in three. Each third holds the calendar its section option names:
- * the day itself, or under a caption band of its own the week the day falls in or the month of the
- * day. The calendars are the daily, weekly and monthly print views, with the fonts and colour
- * converter of the tri-fold style.
+ * the day itself, or under a caption band of its own the week the day falls in (laid out as the
+ * weekly style lays it out, Saturday and Sunday together at its end) or the month of the day. The
+ * calendars are the daily, weekly and monthly print views, with the fonts and colour converter of
+ * the tri-fold style.
  */
 using System;
 using System.Drawing;
@@ -44,7 +45,7 @@ namespace DevExpress.XtraScheduler.Printing {
 		void AddSection(PrintInfoCollectionArgs element, PrintStyleSectionKind kind, Rectangle bounds, DateTime date) {
 			switch (kind) {
 				case PrintStyleSectionKind.WeeklyCalendar:
-					DateTime weekStart = DateTimeHelper.GetStartOfWeekUI(date, Control.FirstDayOfWeek);
+					DateTime weekStart = DateTimeHelper.GetStartOfWeekUI(date, Control.FirstDayOfWeek, true);
 					element.Add(GetHeaderInfo(ref bounds, weekStart, DateTimeHelper.WeekSpan));
 					WeekPrintViewBuilder weekBuilder = new WeekPrintViewBuilder(new PrintInfoArgs(Printer, CopyStyleOptions(new WeeklyPrintStyle(false))));
 					weekBuilder.InitializeWeekBuilder(weekStart, bounds, WeekViewInfoPart.All);

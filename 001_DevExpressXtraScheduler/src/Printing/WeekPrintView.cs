@@ -20,7 +20,7 @@ namespace DevExpress.XtraScheduler.Printing {
 			Appearance.HeaderCaption.Assign(appearance.HeaderCaption);
 			Appearance.HeaderCaptionLine.Assign(appearance.HeaderCaptionLine);
 			TimeInterval interval = new TimeInterval(printStyle.StartRangeDate, duration);
-			this.VisibleIntervals.SetContent(interval);
+			CreateDefaultVisibleIntervals(interval);
 			ViewInfo.VisibleIntervals.SetContent(interval);
 			this.GroupType = control.GroupType;
 			this.shouldRecalc = true;

@@ -65,7 +65,7 @@ namespace DevExpress.XtraScheduler.Printing {
 		}
 		public override void DrawLine(Graphics g, Pen pen, Point p1, Point p2) {
 			RectangleF rect = RectangleF.FromLTRB(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y));
-			if (!g.IsVisible(p1) && !g.IsVisible(p2))
+			if (IsEmpty(Clip(g, RectangleF.Inflate(rect, 1, 1))))
 				return;
 			helper.AddBrick(new LineBrick(pen, p1, p2, rect), rect);
 		}

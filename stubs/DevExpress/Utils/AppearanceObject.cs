@@ -173,8 +173,8 @@ namespace DevExpress.Utils {
 			}
 			return g.MeasureString(text, Font, width, sf);
 		}
-		public SizeF CalcDefaultTextSize(Graphics g) {
-			return CalcTextSize(g, "Wg", 0);
+		public Size CalcDefaultTextSize(Graphics g) {
+			return Size.Ceiling(CalcTextSize(g, "Wg", 0));
 		}
 		#endregion
 	}

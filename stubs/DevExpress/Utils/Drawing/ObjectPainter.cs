@@ -109,7 +109,7 @@ namespace DevExpress.Utils.Drawing {
 			AppearanceObject appearance = GetStyle(e);
 			if(appearance == null)
 				return base.CalcObjectMinBounds(e);
-			Size size = appearance.CalcDefaultTextSize(e.Graphics).ToSize();
+			Size size = appearance.CalcDefaultTextSize(e.Graphics);
 			return CalcBoundsByClientRectangle(e, new Rectangle(e.Bounds.Location, new Size(0, size.Height)));
 		}
 	}

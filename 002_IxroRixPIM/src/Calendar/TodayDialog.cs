@@ -872,7 +872,7 @@ namespace IxroRix.PIM.Calendar
         /// <summary>
         /// Shared by all four export items. The Tag text "0" to "3" selects PDF, RTF, Excel or
         /// HTML. Each export writes a fixed file name in an Export folder under the startup path,
-        /// replacing the previous file. It then opens the file with the program Windows associates
+        /// replacing the previous file. It then opens the file with the program the system associates
         /// with its extension.
         /// </summary>
         private void menuButtonItem1_Activate(object sender, System.EventArgs e)
@@ -890,7 +890,7 @@ namespace IxroRix.PIM.Calendar
                         {
                         strFileName = System.Windows.Forms.Application.StartupPath + "\\Export\\TodoListInToday.pdf";
                             _printingSystem.ExportToPdf(strFileName);
-                            System.Diagnostics.Process.Start(strFileName);
+                            System.Diagnostics.Process.Start("xdg-open", strFileName.Replace('\\', '/'));
                         }
                         catch {}
                         break;
@@ -901,7 +901,7 @@ namespace IxroRix.PIM.Calendar
                         {
                             strFileName = System.Windows.Forms.Application.StartupPath + "\\Export\\TodoListInToday.rtf";
                             _printingSystem.ExportToRtf(strFileName);
-                            System.Diagnostics.Process.Start(strFileName);
+                            System.Diagnostics.Process.Start("xdg-open", strFileName.Replace('\\', '/'));
                         }
                         catch {}
                         break;
@@ -912,7 +912,7 @@ namespace IxroRix.PIM.Calendar
                         {
                             strFileName = System.Windows.Forms.Application.StartupPath + "\\Export\\TodoListInToday.xls";
                             _printingSystem.ExportToXls(strFileName);
-                            System.Diagnostics.Process.Start(strFileName);
+                            System.Diagnostics.Process.Start("xdg-open", strFileName.Replace('\\', '/'));
                         }
                         catch {}
                         break;
@@ -923,7 +923,7 @@ namespace IxroRix.PIM.Calendar
                         {
                             strFileName = System.Windows.Forms.Application.StartupPath + "\\Export\\TodoListInToday.html";
                             _printingSystem.ExportToHtml(strFileName);
-                            System.Diagnostics.Process.Start(strFileName);
+                            System.Diagnostics.Process.Start("xdg-open", strFileName.Replace('\\', '/'));
                         }
                         catch {}
                         break;

@@ -59,7 +59,10 @@ namespace IxroRix.Tests.Program
 				}
 			};
 			timer.Start();
-			new IxroRixApplication().Run();
+			using (new IxroRix.Tests.Database.TestDatabase())
+			{
+				new IxroRixApplication().Run();
+			}
 			timer.Stop();
 			mainShown = shown;
 			return message;

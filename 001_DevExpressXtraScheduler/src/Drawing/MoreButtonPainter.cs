@@ -1,9 +1,8 @@
 /*
- * Paints the more buttons that stand for appointments with no room to show. A button shows the
- * arrow image of MoreButton, or, where the image is missing, an arrow drawn as a triangle that
- * points up or down as the button's GoUp says. The skin painter takes the arrow colour from the
- * skin; the printed views use MoreItemsPainter, which marks the cell with an ellipsis instead of a
- * button.
+ * Paints the more buttons that stand for appointments with no room to show: the up or down arrow
+ * image of MoreButton, as the button's GoUp says. The skin painter draws the arrow itself in the
+ * skin's border colour; the printed views use MoreItemsPainter, which marks the cell with an
+ * ellipsis instead of a button.
  */
 using System;
 using System.Drawing;
@@ -14,36 +13,17 @@ using DevExpress.Utils.Drawing;
 namespace DevExpress.XtraScheduler.Drawing {
 	#region MoreButtonPainter
 	public class MoreButtonPainter : ObjectPainter {
-		static readonly Size ArrowSize = new Size(13, 9);
 		public MoreButtonPainter() {
 		}
 		protected static Image GetImage(MoreButton button) {
 			return button.GoUp ? MoreButton.MoreButtonUp : MoreButton.MoreButtonDown;
 		}
 		public virtual Rectangle CalcObjectMinBounds(MoreButton button) {
-			Image image = GetImage(button);
-			return new Rectangle(Point.Empty, image != null ? image.Size : ArrowSize);
-		}
-		protected virtual Color GetArrowColor() {
-			return SystemColors.ControlDarkDark;
+			return new Rectangle(Point.Empty, GetImage(button).Size);
 		}
 		public override void DrawObject(ObjectInfoArgs e) {
 			MoreButton button = (MoreButton)e;
-			Image image = GetImage(button);
-			if (image != null)
-				button.Cache.Graphics.DrawImage(image, button.Bounds);
-			else
-				DrawArrow(button);
-		}
-		void DrawArrow(MoreButton button) {
-			Rectangle r = button.Bounds;
-			Point[] points;
-			if (button.GoUp)
-				points = new Point[] { new Point(r.Left, r.Bottom - 1), new Point(r.Right - 1, r.Bottom - 1), new Point(r.Left + r.Width / 2, r.Top) };
-			else
-				points = new Point[] { new Point(r.Left, r.Top), new Point(r.Right - 1, r.Top), new Point(r.Left + r.Width / 2, r.Bottom - 1) };
-			GraphicsCache cache = button.Cache;
-			cache.Paint.FillPolygon(cache.Graphics, cache.GetSolidBrush(GetArrowColor()), points);
+			button.Cache.Graphics.DrawImage(GetImage(button), button.Bounds);
 		}
 	}
 	#endregion
@@ -53,8 +33,17 @@ namespace DevExpress.XtraScheduler.Drawing {
 		public MoreButtonSkinPainter(UserLookAndFeel lookAndFeel) {
 			this.lookAndFeel = lookAndFeel;
 		}
-		protected override Color GetArrowColor() {
-			return SchedulerSkins.GetSkin(lookAndFeel)[SchedulerSkins.SkinBorder].Border.All;
+		public override void DrawObject(ObjectInfoArgs e) {
+			MoreButton button = (MoreButton)e;
+			Rectangle r = button.Bounds;
+			Point[] points;
+			if (button.GoUp)
+				points = new Point[] { new Point(r.Left, r.Bottom - 1), new Point(r.Right - 1, r.Bottom - 1), new Point(r.Left + r.Width / 2, r.Top) };
+			else
+				points = new Point[] { new Point(r.Left, r.Top), new Point(r.Right - 1, r.Top), new Point(r.Left + r.Width / 2, r.Bottom - 1) };
+			GraphicsCache cache = button.Cache;
+			Color color = SchedulerSkins.GetSkin(lookAndFeel)[SchedulerSkins.SkinBorder].Border.All;
+			cache.Paint.FillPolygon(cache.Graphics, cache.GetSolidBrush(color), points);
 		}
 	}
 	#endregion

@@ -53,7 +53,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 		/// </summary>
 		public virtual Rectangle CalcObjectMinBounds(SchedulerHeader header) {
 			Graphics graphics = header.Cache != null ? header.Cache.Graphics : null;
-			int textHeight = (int)Math.Ceiling(header.HeaderCaptionAppearance.CalcDefaultTextSize(graphics).Height);
+			int textHeight = Size.Ceiling(header.HeaderCaptionAppearance.CalcDefaultTextSize(graphics)).Height;
 			int height = textHeight + CaptionTopOffset + CaptionBottomOffset + CaptionLineWidth + TopBorderWidth + BottomBorderWidth;
 			return new Rectangle(header.Bounds.Location, new Size(header.Bounds.Width, height));
 		}

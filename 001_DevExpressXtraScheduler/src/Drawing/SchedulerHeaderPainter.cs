@@ -5,7 +5,7 @@
  * painter reports, and the painter draws into them in a fixed order: the background, the caption
  * line, the separator, the borders and the caption. The header painted is kept in Header while a
  * header is laid out or drawn, so that the drawing steps take no parameters. A vertical resource
- * header gets its caption written downwards, and a group separator is drawn without caption line.
+ * header gets its caption written upwards, and a group separator is drawn without caption line.
  * The style painters below change only the background or the borders; the colours come from the
  * header appearances that each style's view painter gives as defaults.
  */
@@ -16,6 +16,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
+using DevExpress.Utils.Paint;
 using DevExpress.XtraScheduler.Native;
 
 namespace DevExpress.XtraScheduler.Drawing {
@@ -115,8 +116,30 @@ namespace DevExpress.XtraScheduler.Drawing {
 				return;
 			}
 			using (StringFormat format = (StringFormat)appearance.TextOptions.GetStringFormat().Clone()) {
-				format.FormatFlags |= StringFormatFlags.DirectionVertical;
-				Header.Cache.DrawString(Header.Caption, appearance.Font, appearance.GetForeBrush(Header.Cache), Header.CaptionRect, format);
+				if (Header.Cache.Paint != XPaint.Graphics) {
+					format.FormatFlags |= StringFormatFlags.DirectionVertical;
+					Header.Cache.DrawString(Header.Caption, appearance.Font, appearance.GetForeBrush(Header.Cache), Header.CaptionRect, format);
+					return;
+				}
+				DrawRotatedCaption(appearance, format);
+			}
+		}
+		/// <summary>
+		/// Writes the caption upwards on the screen, turned about the centre of the caption
+		/// rectangle; other paints take the caption with its vertical direction instead.
+		/// </summary>
+		void DrawRotatedCaption(AppearanceObject appearance, StringFormat format) {
+			Rectangle r = Header.CaptionRect;
+			Graphics graphics = Header.Cache.Graphics;
+			GraphicsState state = graphics.Save();
+			try {
+				graphics.TranslateTransform(r.X + r.Width / 2f, r.Y + r.Height / 2f);
+				graphics.RotateTransform(-90);
+				Rectangle rotated = new Rectangle(-r.Height / 2, -r.Width / 2, r.Height, r.Width);
+				Header.Cache.DrawString(Header.Caption, appearance.Font, appearance.GetForeBrush(Header.Cache), rotated, format);
+			}
+			finally {
+				graphics.Restore(state);
 			}
 		}
 		#endregion

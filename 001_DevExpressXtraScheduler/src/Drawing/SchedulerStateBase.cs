@@ -90,8 +90,12 @@ namespace DevExpress.XtraScheduler.Drawing {
 		}
 		public virtual void Dispose() {
 		}
+		/// <summary>
+		/// The layout under the mouse, without the appointments: a selection, drag or resize works
+		/// with the cells. The normal state also hits appointments.
+		/// </summary>
 		public virtual SchedulerHitInfo CalcHitInfo(MouseEventArgs e) {
-			SchedulerHitInfo info = ViewInfo.CalcHitInfo(new Point(e.X, e.Y), false);
+			SchedulerHitInfo info = ViewInfo.CalcHitInfo(new Point(e.X, e.Y), true);
 			info.MouseArgs = e;
 			return info;
 		}

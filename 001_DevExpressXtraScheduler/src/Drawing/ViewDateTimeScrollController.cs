@@ -239,7 +239,13 @@ namespace DevExpress.XtraScheduler.Drawing {
 			dateTimeScrollBar.Maximum = maximum - 1;
 			dateTimeScrollBar.SmallChange = 1;
 			dateTimeScrollBar.LargeChange = View.WeekCount;
-			dateTimeScrollBar.Value = position;
+			IsProcessing++;
+			try {
+				dateTimeScrollBar.Value = position;
+			}
+			finally {
+				IsProcessing--;
+			}
 			return true;
 		}
 	}

@@ -30,17 +30,17 @@ namespace IxroRix.PIM.Calendar
 
 				switch (_groupType)
 				{
-					case GroupType.CALENDAR:
-					case GroupType.UPCOMING:
-                    case GroupType.EVENTS:
-					case GroupType.APPOINTMENTS:
-					case GroupType.EVENT_BY_DATE:	
-					case GroupType.REGBIN:
-					case GroupType.RECYCLE_APPT:
-					case GroupType.RECYCLE_EVENT:
-					case GroupType.RECYCLE_TASK:
-					case GroupType.RECYCLE_NOTE:
-					case GroupType.ORTHER:
+					case Calendar.GroupType.CALENDAR:
+					case Calendar.GroupType.UPCOMING:
+                    case Calendar.GroupType.EVENTS:
+					case Calendar.GroupType.APPOINTMENTS:
+					case Calendar.GroupType.EVENT_BY_DATE:	
+					case Calendar.GroupType.REGBIN:
+					case Calendar.GroupType.RECYCLE_APPT:
+					case Calendar.GroupType.RECYCLE_EVENT:
+					case Calendar.GroupType.RECYCLE_TASK:
+					case Calendar.GroupType.RECYCLE_NOTE:
+					case Calendar.GroupType.ORTHER:
 												
 						// AVGroupID
 						dataGridColumnStyle_AVGroupID.MappingName = "AVGroupID";
@@ -227,7 +227,7 @@ namespace IxroRix.PIM.Calendar
 						dataGridTableStyleCols.Add(dataGridColumnStyle_AVGroupID);
 					
 						break;
-					case GroupType.NOTES:
+					case Calendar.GroupType.NOTES:
 					{	
 						dataGridColumnStyle_AVGroupID.MappingName = "AVGroupID";
 						dataGridColumnStyle_AVGroupID.HeaderText = ""; 
@@ -1049,7 +1049,7 @@ namespace IxroRix.PIM.Calendar
 		{
 			IxroRix.PIM.Common.Registry reg = new IxroRix.PIM.Common.Registry();
 			DataGridColumnStyle ds = (DataGridColumnStyle)sender;
-			reg.SetValue("ContactGrid", ds.MappingName, ds.Width);
+			reg.SetValue("CalendarGrid", ds.MappingName, ds.Width);
 		}
 
 		private static void SetDataGridColStyle_Calendar(ref int nWidth, string _keyName, IxroRix.PIM.Common.Registry _reg)

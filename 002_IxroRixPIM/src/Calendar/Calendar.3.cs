@@ -419,7 +419,7 @@ namespace IxroRix.PIM.Calendar
                 this.schedulerStorage.Appointments.Clear();
                 this.scheduleControl.Storage = this.schedulerStorage;
 
-                using (IxroRix.PIM.Common.AppointmentForm.AppointmentForm fmAppointmentForm = new IxroRix.PIM.Common.AppointmentForm.AppointmentForm(scheduleControl, newAppt, false, true))
+                using (IxroRix.PIM.Common.AppointmentForm.AppointmentForm fmAppointmentForm = new IxroRix.PIM.Common.AppointmentForm.AppointmentForm(this.scheduleControl, newAppt, false, true))
                 {
                     string strValue = String.Empty;
 

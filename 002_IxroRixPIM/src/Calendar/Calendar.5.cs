@@ -421,7 +421,8 @@ namespace IxroRix.PIM.Calendar
 		private void ShowCurInfo(int nCurRow)
 		{
 			this.ResetCurInfo(true);
-			DataRow dr = SetDataFromDataGridToDataRowWhenDoubleClick(nCurRow);
+			CurrencyManager myCurrencyManager = (CurrencyManager) this.BindingContext[this.dgCalendarView.DataSource, this.dgCalendarView.DataMember];
+			DataRow dr = ((DataView)myCurrencyManager.List)[nCurRow].Row;
 
 			StringBuilder sbRtf = new StringBuilder(HeaderRTFFormat);
 			sbRtf.Append("\\f0\\fs18 ");
@@ -541,10 +542,10 @@ namespace IxroRix.PIM.Calendar
 			return al;
 		}
 
+		/// <summary>The item of the grid's row as the shared dataset holds it, with all its columns.</summary>
 		private DataRow SetDataFromDataGridToDataRowWhenDoubleClick(int nRow)
 		{
-			CurrencyManager myCurrencyManager = (CurrencyManager) this.BindingContext[this.dgCalendarView.DataSource, this.dgCalendarView.DataMember];
-			DataRow[] Rows = ((DataView)myCurrencyManager.List).Table.Select("ID =" + this.dgCalendarView[nRow, 1].ToString());
+			DataRow[] Rows = MainForm.dsCA.CalendarAppointment.Select("ID =" + this.dgCalendarView[nRow, 1].ToString());
 			return Rows[0];
 		}
 

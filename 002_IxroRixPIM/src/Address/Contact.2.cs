@@ -415,12 +415,6 @@ namespace IxroRix.PIM.Address
 		}
 
 		#region Context Menu Manipulate
-		private enum GroupType
-		{
-			Contact, /// user add its self contact
-			RecyleBin
-		};
-		
 		private void ContextMenuManipulate(Contact.GroupType _groupType)
 		{
 			GroupType type = _groupType;

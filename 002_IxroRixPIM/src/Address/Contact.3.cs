@@ -93,7 +93,7 @@ namespace IxroRix.PIM.Address
 							strActiveStr = dgContact[dgContact.CurrentRowIndex, (int)ColumnsIndex.Email_Address].ToString();
 							if (strActiveStr != string.Empty)
 							{
-								System.Diagnostics.Process.Start("mailto:" + strActiveStr);
+								System.Diagnostics.Process.Start("xdg-open", "mailto:" + strActiveStr);
 							}
 							else
 							{
@@ -115,7 +115,7 @@ namespace IxroRix.PIM.Address
 							strActiveStr = dgContact[dgContact.CurrentRowIndex, (int)ColumnsIndex.Email_Address2].ToString();
 							if (strActiveStr != string.Empty)
 							{
-								System.Diagnostics.Process.Start("mailto:" + strActiveStr);
+								System.Diagnostics.Process.Start("xdg-open", "mailto:" + strActiveStr);
 							}
 							else
 							{
@@ -262,7 +262,7 @@ namespace IxroRix.PIM.Address
 		{
 			if(lblCTEmail1.Text.Trim().Length > 0)
 			{
-				System.Diagnostics.Process.Start("mailto:"+lblCTEmail1.Text.Trim());
+				System.Diagnostics.Process.Start("xdg-open", "mailto:"+lblCTEmail1.Text.Trim());
 			}
 		}
 		#endregion
@@ -272,7 +272,7 @@ namespace IxroRix.PIM.Address
 		{
 			if(lblCTEmail2.Text.Trim().Length > 0)
 			{
-				System.Diagnostics.Process.Start("mailto:"+lblCTEmail2.Text.Trim());
+				System.Diagnostics.Process.Start("xdg-open", "mailto:"+lblCTEmail2.Text.Trim());
 			}
 		}
 		#endregion

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
+using GroupType = IxroRix.PIM.Calendar.Calendar.GroupType;
 
 namespace IxroRix.PIM.Calendar
 {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Web;
 using IxroRix.PIM.Common;
+using GroupType = IxroRix.PIM.Calendar.Calendar.GroupType;
 namespace IxroRix.PIM.Calendar
 {
 	public class DataGridIconTextColumn : DataGridTextBoxColumn

@@ -20,12 +20,16 @@ namespace IxroRix.Tests.Program
 		[Fact]
 		public void MainWindowFollowsOnlyWhileTheEvaluationRuns()
 		{
-			bool mainShown;
-			Assert.Equal("You are on day 45 of your 45 day evaluation", StartWithFirstUse(44, out mainShown));
-			Assert.True(mainShown);
+			// The main window reads the contact groups from the program's database.
+			using (new IxroRix.Tests.Database.TestDatabase())
+			{
+				bool mainShown;
+				Assert.Equal("You are on day 45 of your 45 day evaluation", StartWithFirstUse(44, out mainShown));
+				Assert.True(mainShown);
 
-			Assert.Equal("Your evaluation has expired", StartWithFirstUse(45, out mainShown));
-			Assert.False(mainShown);
+				Assert.Equal("Your evaluation has expired", StartWithFirstUse(45, out mainShown));
+				Assert.False(mainShown);
+			}
 		}
 
 		/// <summary>

@@ -448,7 +448,7 @@ namespace IxroRix.PIM.Common.SendMail
 				
 				// The shell opens the URI with the program registered for mailto. The button's
 				// DialogResult then closes the dialog with OK.
-				Process.Start(strMailTo);
+				Process.Start("xdg-open", strMailTo);
 			}
 
 			catch

@@ -308,10 +308,10 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			param.SourceVersion = DataRowVersion.Original;
 			param = command.Parameters.Add(Parameters.ContactGroupName);
 			param.SourceColumn = "ContactGroupName";
-			param.SourceVersion = DataRowVersion.Original;
+			param.SourceVersion = DataRowVersion.Current;
 			param = command.Parameters.Add(Parameters.ParentGroupID);
 			param.SourceColumn = "ParentGroupID";
-			param.SourceVersion = DataRowVersion.Original;
+			param.SourceVersion = DataRowVersion.Current;
 			
 			return command;
 		}

@@ -6,7 +6,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
 using DevExpress.XtraScheduler.Native;
-using DevExpress.XtraScheduler.Xml;
 
 #endregion
 
@@ -240,7 +239,13 @@ namespace DevExpress.XtraScheduler.Drawing {
 			dateTimeScrollBar.Maximum = maximum - 1;
 			dateTimeScrollBar.SmallChange = 1;
 			dateTimeScrollBar.LargeChange = View.WeekCount;
-			dateTimeScrollBar.Value = position;
+			IsProcessing++;
+			try {
+				dateTimeScrollBar.Value = position;
+			}
+			finally {
+				IsProcessing--;
+			}
 			return true;
 		}
 	}

@@ -1,76 +1,118 @@
+/*
+ * The typed dataset of the calendar: the items (CalendarAppointment), their links to the calendar
+ * groups (AppointmentGroup), the groups themselves (CalendarGroup), and the task statuses and
+ * priorities. The columns are those of the database tables (Data\Calendar.sql), with the types that
+ * the adapters fill in. MainForm.dsCA holds the one that every calendar module shares.
+ */
 using System;
 using System.Data;
 
 namespace IxroRix.PIM.Common
 {
-	/// <summary>
-	/// Typed data set of the organizer: the tables CalendarAppointment, AppointmentGroup, CalendarGroup,
-	/// TaskStatus and TaskPriority of the database, with their columns as the database holds them.
-	/// </summary>
 	public class CalendarData : DataSet
 	{
+		private CalendarAppointmentDataTable tableCalendarAppointment;
+		private DataTable tableAppointmentGroup;
+		private CalendarGroupDataTable tableCalendarGroup;
+		private DataTable tableTaskStatus;
+		private DataTable tableTaskPriority;
+
 		public CalendarData()
 		{
 			this.DataSetName = "CalendarData";
-			this.Tables.Add(new CalendarAppointmentDataTable());
-			this.Tables.Add(new AppointmentGroupDataTable());
-			this.Tables.Add(new CalendarGroupDataTable());
-			this.Tables.Add(new TaskStatusDataTable());
-			this.Tables.Add(new TaskPriorityDataTable());
+			this.tableCalendarAppointment = new CalendarAppointmentDataTable();
+			this.Tables.Add(this.tableCalendarAppointment);
+
+			this.tableAppointmentGroup = new DataTable("AppointmentGroup");
+			AddKey(this.tableAppointmentGroup, "ID");
+			this.tableAppointmentGroup.Columns.Add("GroupID", typeof(int));
+			this.tableAppointmentGroup.Columns.Add("CalendarAppointmentID", typeof(int));
+			this.Tables.Add(this.tableAppointmentGroup);
+
+			this.tableCalendarGroup = new CalendarGroupDataTable();
+			this.Tables.Add(this.tableCalendarGroup);
+
+			this.tableTaskStatus = new DataTable("TaskStatus");
+			this.tableTaskStatus.Columns.Add("TaskStatusID", typeof(short));
+			this.tableTaskStatus.Columns.Add("TaskStatusName", typeof(string));
+			this.Tables.Add(this.tableTaskStatus);
+
+			this.tableTaskPriority = new DataTable("TaskPriority");
+			this.tableTaskPriority.Columns.Add("TaskPriorityID", typeof(short));
+			this.tableTaskPriority.Columns.Add("TaskPriorityName", typeof(string));
+			this.Tables.Add(this.tableTaskPriority);
 		}
 
+		#region Tables
 		public CalendarAppointmentDataTable CalendarAppointment
 		{
-			get { return (CalendarAppointmentDataTable)this.Tables["CalendarAppointment"]; }
+			get { return this.tableCalendarAppointment; }
 		}
 
-		public AppointmentGroupDataTable AppointmentGroup
+		public DataTable AppointmentGroup
 		{
-			get { return (AppointmentGroupDataTable)this.Tables["AppointmentGroup"]; }
+			get { return this.tableAppointmentGroup; }
 		}
 
 		public CalendarGroupDataTable CalendarGroup
 		{
-			get { return (CalendarGroupDataTable)this.Tables["CalendarGroup"]; }
+			get { return this.tableCalendarGroup; }
 		}
 
-		public TaskStatusDataTable TaskStatus
+		public DataTable TaskStatus
 		{
-			get { return (TaskStatusDataTable)this.Tables["TaskStatus"]; }
+			get { return this.tableTaskStatus; }
 		}
 
-		public TaskPriorityDataTable TaskPriority
+		public DataTable TaskPriority
 		{
-			get { return (TaskPriorityDataTable)this.Tables["TaskPriority"]; }
+			get { return this.tableTaskPriority; }
+		}
+		#endregion
+
+		/// <summary>
+		/// An autonumber key: new rows count down from -1 until the database gives them their number,
+		/// which the adapters' RowUpdated handlers write back into the row.
+		/// </summary>
+		private static DataColumn AddKey(DataTable table, string name)
+		{
+			DataColumn column = table.Columns.Add(name, typeof(int));
+			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
+			table.PrimaryKey = new DataColumn[] { column };
+			return column;
 		}
 
-		/// <summary>A table whose first column is its key, numbered by the database.</summary>
-		public class KeyedDataTable : DataTable
+		#region CalendarAppointmentDataTable
+		public class CalendarAppointmentDataTable : DataTable
 		{
-			protected KeyedDataTable(string tableName, string keyName, bool isAutoIncrement, object[] columns) : base(tableName)
+			public CalendarAppointmentDataTable() : base("CalendarAppointment")
 			{
-				DataColumn key = this.Columns.Add(keyName, isAutoIncrement ? typeof(int) : typeof(short));
-				key.AutoIncrement = isAutoIncrement;
-				this.PrimaryKey = new DataColumn[] { key };
-				for (int i = 0; i < columns.Length; i += 2)
-				{
-					this.Columns.Add((string)columns[i], (Type)columns[i + 1]);
-				}
-			}
-		}
-
-		public class CalendarAppointmentDataTable : KeyedDataTable
-		{
-			public CalendarAppointmentDataTable() : base("CalendarAppointment", "ID", true, new object[] {
-				"Status", typeof(short), "Subject", typeof(string), "Description", typeof(string),
-				"Label", typeof(short), "StartTime", typeof(DateTime), "EndTime", typeof(DateTime),
-				"Location", typeof(string), "AllDay", typeof(bool), "Duration", typeof(string),
-				"EventType", typeof(short), "RecurrenceInfo", typeof(string), "ReminderInfo", typeof(string),
-				"DateAdd", typeof(DateTime), "DateModify", typeof(DateTime), "RepeatString", typeof(string),
-				"AVGroupID", typeof(int), "Priority", typeof(short), "TaskStatus", typeof(short),
-				"TypeOfData", typeof(short), "ID2", typeof(int), "Deleted", typeof(bool),
-				"Memo", typeof(string), "DoneTask", typeof(bool)})
-			{
+				AddKey(this, "ID");
+				this.Columns.Add("Status", typeof(short));
+				this.Columns.Add("Subject", typeof(string));
+				this.Columns.Add("Description", typeof(string));
+				this.Columns.Add("Label", typeof(short));
+				this.Columns.Add("StartTime", typeof(DateTime));
+				this.Columns.Add("EndTime", typeof(DateTime));
+				this.Columns.Add("Location", typeof(string));
+				this.Columns.Add("AllDay", typeof(bool)).DefaultValue = false;
+				this.Columns.Add("Duration", typeof(string));
+				this.Columns.Add("EventType", typeof(short));
+				this.Columns.Add("RecurrenceInfo", typeof(string));
+				this.Columns.Add("ReminderInfo", typeof(string));
+				this.Columns.Add("DateAdd", typeof(DateTime));
+				this.Columns.Add("DateModify", typeof(DateTime));
+				this.Columns.Add("RepeatString", typeof(string));
+				this.Columns.Add("AVGroupID", typeof(int));
+				this.Columns.Add("Priority", typeof(short));
+				this.Columns.Add("TaskStatus", typeof(short));
+				this.Columns.Add("TypeOfData", typeof(short));
+				this.Columns.Add("ID2", typeof(int));
+				this.Columns.Add("Deleted", typeof(bool)).DefaultValue = false;
+				this.Columns.Add("Memo", typeof(string));
+				this.Columns.Add("DoneTask", typeof(bool)).DefaultValue = false;
 			}
 
 			public DataRow NewCalendarAppointmentRow()
@@ -78,38 +120,20 @@ namespace IxroRix.PIM.Common
 				return this.NewRow();
 			}
 		}
+		#endregion
 
-		public class AppointmentGroupDataTable : KeyedDataTable
+		#region CalendarGroupDataTable
+		public class CalendarGroupDataTable : DataTable
 		{
-			public AppointmentGroupDataTable() : base("AppointmentGroup", "ID", true, new object[] {
-				"GroupID", typeof(int), "CalendarAppointmentID", typeof(int)})
+			public CalendarGroupDataTable() : base("CalendarGroup")
 			{
+				AddKey(this, "GroupID");
+				this.Columns.Add("GroupName", typeof(string));
+				this.Columns.Add("GroupConst", typeof(short));
+				this.Columns.Add("GroupLevel", typeof(short));
+				this.Columns.Add("GroupParentID", typeof(int));
 			}
 		}
-
-		public class CalendarGroupDataTable : KeyedDataTable
-		{
-			public CalendarGroupDataTable() : base("CalendarGroup", "GroupID", true, new object[] {
-				"GroupName", typeof(string), "GroupConst", typeof(short), "GroupLevel", typeof(short),
-				"GroupParentID", typeof(int)})
-			{
-			}
-		}
-
-		public class TaskStatusDataTable : KeyedDataTable
-		{
-			public TaskStatusDataTable() : base("TaskStatus", "TaskStatusID", false, new object[] {
-				"TaskStatusName", typeof(string)})
-			{
-			}
-		}
-
-		public class TaskPriorityDataTable : KeyedDataTable
-		{
-			public TaskPriorityDataTable() : base("TaskPriority", "TaskPriorityID", false, new object[] {
-				"TaskPriorityName", typeof(string)})
-			{
-			}
-		}
+		#endregion
 	}
 }

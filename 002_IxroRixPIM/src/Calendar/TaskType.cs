@@ -1,7 +1,9 @@
+using System;
+
 namespace IxroRix.PIM.Calendar
 {
 	/// <summary>
-	/// The kind of a calendar item, as the TypeOfData column holds it.
+	/// The kind of a calendar item as the TypeOfData column holds it.
 	/// </summary>
 	public enum TaskType
 	{
@@ -11,9 +13,4 @@ namespace IxroRix.PIM.Calendar
 		FINANCE = 3,
 		APPOINTMENT = 4
 	}
-
-	/// <summary>
-	/// Gives the image list index of the icon that stands for a kind of calendar group.
-	/// </summary>
-	public delegate int delegateGetIconIndexForRow(Calendar.GroupType _groupType);
 }

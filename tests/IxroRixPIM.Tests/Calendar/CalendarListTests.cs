@@ -240,7 +240,7 @@ namespace IxroRix.Tests.Calendar
 					return;
 				}
 			}
-			Assert.True(false, "no row " + subject);
+			Assert.Fail("no row " + subject);
 		}
 
 		private void Click(string menuItem)

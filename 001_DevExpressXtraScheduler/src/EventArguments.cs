@@ -171,19 +171,6 @@ namespace DevExpress.XtraScheduler {
 	}
 	#endregion
 	#endregion
-	#region ReminderEventArgs
-	/// <summary>
-	/// Unlike most classes here, this one and ShowFormEventArgs, AppointmentEventArgs and
-	/// TimeIntervalEventArgs do not derive from EventArgs.
-	/// </summary>
-	public class ReminderEventArgs {
-		ReminderAlertNotificationCollection alertNotifications;
-		public ReminderEventArgs(ReminderAlertNotificationCollection alertNotifications) {
-			this.alertNotifications = alertNotifications;
-		}
-		public ReminderAlertNotificationCollection AlertNotifications { get { return alertNotifications; } }
-	}
-	#endregion
 	#region AppointmentEventArgs
 	public class AppointmentEventArgs {
 		Appointment apt;

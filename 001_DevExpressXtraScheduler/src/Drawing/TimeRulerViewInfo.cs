@@ -139,6 +139,49 @@ namespace DevExpress.XtraScheduler.Drawing {
 			}
 		}
 		public abstract int CalcWidth();
+		/// <summary>
+		/// Lays out the frame of the ruler: the header beside the day headers, the content beside
+		/// the time cells, the borders, the client area and the current time marker. The subclasses
+		/// then add the captions and separator lines of the visible rows.
+		/// </summary>
+		public override void LayoutChanged() {
+			timeCaptions.Clear();
+			timeSeparatorLines.Clear();
+			currentDaylightInterval = SchedulerTimeZoneHelper.CurrentTimeZone.GetDaylightChanges(Date.Year);
+			rulerDaylightInterval = Ruler.TimeZone.GetDaylightChanges(Date.Year);
+			Rectangle bounds = Bounds;
+			DayViewRowCollection rows = Info.VisibleRows;
+			int top = rows.Count > 0 ? rows[0].Bounds.Top : Info.DataBounds.Top;
+			headerBounds = new Rectangle(bounds.X, bounds.Y, bounds.Width, top - bounds.Y);
+			contentBounds = new Rectangle(bounds.X, top, bounds.Width, bounds.Bottom - top);
+			clientBounds = Painter.GetObjectClientRectangle(this);
+			headerCaptionBounds = new Rectangle(clientBounds.X, bounds.Y, clientBounds.Width, headerBounds.Height);
+			topBorderRect = new Rectangle(bounds.X, top, bounds.Width, 1);
+			int borderWidth = Rightmost ? 0 : Painter.RightBorderWidth;
+			rightBorderRect = new Rectangle(bounds.Right - borderWidth, bounds.Y, borderWidth, bounds.Height);
+			CalcCurrentTimeBounds(rows);
+		}
+		/// <summary>
+		/// The line lies at the current time of day within its row; the marker area above it is as
+		/// high as the painter's indicator. Both are empty when the time is out of sight.
+		/// </summary>
+		void CalcCurrentTimeBounds(DayViewRowCollection rows) {
+			currentTimeRect = Rectangle.Empty;
+			currentTimeLineRect = Rectangle.Empty;
+			TimeSpan now = DateTime.Now.TimeOfDay;
+			int count = rows.Count;
+			for (int i = 0; i < count; i++) {
+				TimeOfDayInterval interval = rows[i].Interval;
+				if (now < interval.Start || now >= interval.End)
+					continue;
+				Rectangle row = rows[i].Bounds;
+				int y = row.Top + (int)((now - interval.Start).Ticks * row.Height / interval.Duration.Ticks);
+				int height = Painter.CalcCurrentTimeIndicatorHeight(this);
+				currentTimeRect = new Rectangle(clientBounds.X, y - height, clientBounds.Width, height);
+				currentTimeLineRect = new Rectangle(Bounds.X, y, Bounds.Width, 1);
+				return;
+			}
+		}
 		protected TimeSeparatorLine CreateTimeSeparatorViewInfo(Rectangle rect, AppearanceObject appearance, string skinElementName) {
 			TimeSeparatorLine obj = new TimeSeparatorLine();
 			obj.Bounds = rect;

@@ -167,7 +167,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 			DayOfWeek firstDay = View.Control.FirstDayOfWeek;
 			DateTime today = DateTime.Today;
 			DateTime from = today; from = from.AddMonths(-6);
-			from = DateTimeHelper.GetStartOfWeekUI(from, firstDay);
+			from = View.CalcVisibleInterval(from).Start;
 			DateTime to = today; to = to.AddMonths(+6); to = to.AddDays(7);
 			to = DateTimeHelper.GetStartOfWeekUI(to, firstDay);
 			return new TimeInterval(from, to);
@@ -225,7 +225,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 			DayOfWeek firstDay = View.Control.FirstDayOfWeek;
 			DateTime today = DateTime.Today;
 			DateTime from = today; from = from.AddYears(-1);
-			from = DateTimeHelper.GetStartOfWeekUI(from, firstDay);
+			from = View.CalcVisibleInterval(from).Start;
 			DateTime to = today; to = to.AddYears(+1); to = to.AddDays(7);
 			to = DateTimeHelper.GetStartOfWeekUI(to, firstDay);
 			return new TimeInterval(from, to);

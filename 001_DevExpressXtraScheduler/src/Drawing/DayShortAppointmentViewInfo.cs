@@ -56,6 +56,10 @@ namespace DevExpress.XtraScheduler.Drawing {
 					return;
 				timeLineRect = value;
 				timeLineRect.Width = View.TimeLineWidth;
+				// The selection bars lie just above and below the appointment, as high as the strip
+				// is wide.
+				topSelectionRect = new Rectangle(value.X, value.Y - View.TimeLineWidth, value.Width, View.TimeLineWidth);
+				bottomSelectionRect = new Rectangle(value.X, value.Bottom, value.Width, View.TimeLineWidth);
 				base.Bounds = value; 
 			}
 		}

@@ -137,7 +137,7 @@ namespace DevExpress.XtraScheduler.Printing
 			}
 		}
 		void CreateRulers(Rectangle allDayAreaBounds, int rulerWidth) {
-			Rectangle rulerRect = new Rectangle(Bounds.X, Bounds.Y, rulerWidth, DataBounds.Height + allDayAreaBounds.Height + allDayAreaBounds.Y);
+			Rectangle rulerRect = new Rectangle(Bounds.X, Bounds.Y, rulerWidth, DataBounds.Height + allDayAreaBounds.Height + allDayAreaBounds.Y - Bounds.Y);
 			CreateRulersInfo(ref rulerRect, true);
 			CalcRulersLayout();
 		}

@@ -116,7 +116,19 @@ namespace DevExpress.XtraScheduler.Printing {
 					rect.Height -= offset;
 				}
 			}
-			helper.AddBrick(brick, rect);
+			helper.AddBrick(brick, AddTextPadding(g, rect));
+		}
+		/// <summary>
+		/// A text brick keeps a padding at either side of its text: the brick is made that much
+		/// wider, within the clip and the pages across that the text stands on, so the text has the
+		/// room it has on the screen.
+		/// </summary>
+		RectangleF AddTextPadding(Graphics g, RectangleF rect) {
+			float pageWidth = Math.Max(1, helper.Printer.PageSize.Width);
+			float left = (float)Math.Floor(rect.Left / pageWidth) * pageWidth;
+			float right = (float)Math.Ceiling(rect.Right / pageWidth) * pageWidth;
+			RectangleF padded = Clip(g, RectangleF.Inflate(rect, TextBrick.TextPadding, 0));
+			return RectangleF.FromLTRB(Math.Max(left, padded.Left), padded.Top, Math.Min(right, padded.Right), padded.Bottom);
 		}
 		/// <summary>
 		/// The part of the image to draw is copied out and converted to the printer's colours.

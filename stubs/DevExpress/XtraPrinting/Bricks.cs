@@ -102,7 +102,7 @@ namespace DevExpress.XtraPrinting {
 	/// as its text.
 	/// </summary>
 	public class TextBrick : PageVisualBrick {
-		internal const float TextPadding = 2;
+		public const float TextPadding = 2;
 		string text;
 		Font font;
 		Color foreColor = Color.Black;

@@ -139,42 +139,6 @@ namespace DevExpress.XtraScheduler.Drawing {
 			}
 		}
 		public abstract int CalcWidth();
-		/// <summary>
-		/// Lays out the parts that the subclasses and the painter read: the header beside the day
-		/// headers, the content beside the rows, the client area inside the ruler's span, the
-		/// borders and the current time mark, and the daylight intervals GetActualTime uses. The
-		/// captions and separator lines are cleared for the subclass to add again.
-		/// </summary>
-		public override void LayoutChanged() {
-			base.LayoutChanged();
-			timeCaptions.Clear();
-			timeSeparatorLines.Clear();
-			currentDaylightInterval = SchedulerTimeZoneHelper.CurrentTimeZone.GetDaylightChanges(Date.Year);
-			rulerDaylightInterval = Ruler.AdjustForDaylightSavingTime ? Ruler.TimeZone.GetDaylightChanges(Date.Year) : null;
-			clientBounds = Painter.GetObjectClientRectangle(this);
-			DayViewRowCollection rows = Info.VisibleRows;
-			int contentTop = rows.Count > 0 ? rows[0].Bounds.Top : Bounds.Top;
-			headerBounds = Rectangle.FromLTRB(Bounds.Left, Bounds.Top, Bounds.Right, contentTop);
-			headerCaptionBounds = Rectangle.FromLTRB(clientBounds.Left, Bounds.Top, clientBounds.Right, contentTop);
-			contentBounds = Rectangle.FromLTRB(Bounds.Left, contentTop, Bounds.Right, Bounds.Bottom);
-			rightBorderRect = Rectangle.FromLTRB(Bounds.Right - Painter.RightBorderWidth, Bounds.Top, Bounds.Right, Bounds.Bottom);
-			topBorderRect = new Rectangle(Bounds.Left, contentTop, Bounds.Width, 1);
-			CalcCurrentTimeRects(rows, DateTime.Now.TimeOfDay);
-		}
-		void CalcCurrentTimeRects(DayViewRowCollection rows, TimeSpan now) {
-			currentTimeRect = Rectangle.Empty;
-			currentTimeLineRect = Rectangle.Empty;
-			for (int i = 0; i < rows.Count; i++) {
-				DayViewRow row = rows[i];
-				if (!row.Interval.Contains(now) || row.Interval.Duration.Ticks <= 0)
-					continue;
-				int y = row.Bounds.Top + (int)(row.Bounds.Height * (now - row.Interval.Start).Ticks / row.Interval.Duration.Ticks);
-				int height = Painter.CalcCurrentTimeIndicatorHeight(this);
-				currentTimeRect = new Rectangle(clientBounds.Left, y - height / 2, clientBounds.Width, height);
-				currentTimeLineRect = new Rectangle(Bounds.Left, y, Bounds.Width, 1);
-				return;
-			}
-		}
 		protected TimeSeparatorLine CreateTimeSeparatorViewInfo(Rectangle rect, AppearanceObject appearance, string skinElementName) {
 			TimeSeparatorLine obj = new TimeSeparatorLine();
 			obj.Bounds = rect;

@@ -11,6 +11,8 @@ namespace DevExpress.XtraScheduler {
 	public class ResourceNavigator : XtraUserControl {
 		#region Fields
 		ScrollBarBase resourceScrollBar;
+		SchedulerControl schedulerControl;
+		int updateCount;
 		#endregion
 		public ResourceNavigator() {
 			this.Visible = false;
@@ -35,10 +37,16 @@ namespace DevExpress.XtraScheduler {
 			}
 		}
 		#endregion
+		/// <summary>
+		/// The control whose active view's resources the navigator pages.
+		/// </summary>
+		internal SchedulerControl SchedulerControl { get { return schedulerControl; } set { schedulerControl = value; } }
 		#region Updating
 		void BeginUpdate() {
+			updateCount++;
 		}
 		void EndUpdate() {
+			updateCount--;
 		}
 		#endregion
 		#region Scroll bar operations
@@ -49,6 +57,7 @@ namespace DevExpress.XtraScheduler {
 				resourceScrollBar = new HScrollBar();
 			resourceScrollBar.LookAndFeel.ParentLookAndFeel = this.LookAndFeel;
 			resourceScrollBar.ScrollBarAutoSize = true;
+			resourceScrollBar.ValueChanged += new EventHandler(OnScrollBarValueChanged);
 			Controls.Add(resourceScrollBar);
 			SizeToScrollBar();
 		}
@@ -57,6 +66,28 @@ namespace DevExpress.XtraScheduler {
 			Controls.Remove(resourceScrollBar);
 			resourceScrollBar.Dispose();
 			resourceScrollBar = null;
+		}
+		#endregion
+		#region Paging
+		/// <summary>
+		/// The scroll bar runs over the view's visible resources, a page at a time, with its thumb on
+		/// the view's first resource.
+		/// </summary>
+		internal void UpdateScrollBar(SchedulerViewBase view) {
+			BeginUpdate();
+			try {
+				resourceScrollBar.Minimum = 0;
+				resourceScrollBar.Maximum = Math.Max(0, view.VisibleResources.Count - 1);
+				resourceScrollBar.SmallChange = 1;
+				resourceScrollBar.LargeChange = Math.Max(1, view.ResourcesPerPage);
+				resourceScrollBar.Value = view.FirstVisibleResourceIndex;
+			} finally {
+				EndUpdate();
+			}
+		}
+		void OnScrollBarValueChanged(object sender, EventArgs e) {
+			if (updateCount == 0 && schedulerControl != null)
+				schedulerControl.ActiveView.FirstVisibleResourceIndex = resourceScrollBar.Value;
 		}
 		#endregion
 		#region Layout

@@ -212,6 +212,15 @@ namespace DevExpress.XtraScheduler {
 		protected internal bool ShouldShowResourceNavigator() {
 			return CanShowResources && ResourcesPerPage > 0 && ResourcesPerPage < VisibleResources.Count;
 		}
+		/// <summary>
+		/// The control's resource navigator shows while the view pages its resources, across the
+		/// view or, where the resources stand one above the other, down its side.
+		/// </summary>
+		protected internal void UpdateResourceNavigator(ResourceNavigator navigator) {
+			navigator.Vertical = IsVerticalResourceNavigator;
+			navigator.UpdateScrollBar(this);
+			navigator.Visible = ShouldShowResourceNavigator();
+		}
 		#endregion
 		#region Appointments
 		/// <summary>

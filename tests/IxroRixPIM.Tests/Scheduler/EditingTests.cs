@@ -64,6 +64,9 @@ namespace IxroRix.Tests.Scheduler
 				// The appointment menu's delete command deletes the appointment under the mouse.
 				Point onDentist = SchedulerForm.Center(form.Find("Dentist").Bounds);
 				input.HandleMouseDown(Mouse(MouseButtons.Right, onDentist, 1));
+				DayShortAppointmentViewInfo selected = (DayShortAppointmentViewInfo)form.Find("Dentist");
+				Assert.True(selected.Selected && selected.TopSelectionRect.Bottom == selected.Bounds.Top && selected.BottomSelectionRect.Height > 0,
+					"the selected appointment shows its selection bars");
 				control.OnContextMenu(onDentist);
 				Item(menu, SchedulerMenuItemId.DeleteAppointment).GenerateClickEvent();
 				Assert.False(form.Storage.Appointments.Contains(dentist));

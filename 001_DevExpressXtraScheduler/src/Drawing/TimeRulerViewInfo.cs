@@ -1,6 +1,6 @@
 /*
- * Base layout data for one time ruler column of a day view. Subclasses fill the bounds rectangles
- * and the caption and separator lists, building each item with CreateTimeCaption and
+ * Base layout data for one time ruler column of a day view. LayoutChanged fills the bounds
+ * rectangles; subclasses fill the caption and separator lists, building each item with CreateTimeCaption and
  * CreateTimeSeparatorViewInfo, and the painter reads them. Setting BackgroundAppearance rebuilds a
  * derived large-hour appearance with a doubled font, which Dispose releases. GetActualTime shifts
  * times from the current scheduler time zone to the ruler's zone, and the web methods emit the

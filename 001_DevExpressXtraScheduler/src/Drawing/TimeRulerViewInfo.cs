@@ -148,7 +148,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 			timeCaptions.Clear();
 			timeSeparatorLines.Clear();
 			currentDaylightInterval = SchedulerTimeZoneHelper.CurrentTimeZone.GetDaylightChanges(Date.Year);
-			rulerDaylightInterval = Ruler.TimeZone.GetDaylightChanges(Date.Year);
+			rulerDaylightInterval = Ruler.AdjustForDaylightSavingTime ? Ruler.TimeZone.GetDaylightChanges(Date.Year) : null;
 			Rectangle bounds = Bounds;
 			DayViewRowCollection rows = Info.VisibleRows;
 			int top = rows.Count > 0 ? rows[0].Bounds.Top : Info.DataBounds.Top;

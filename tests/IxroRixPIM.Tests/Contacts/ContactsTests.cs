@@ -7,6 +7,7 @@ using Xunit;
 using IxroRix.PIM.Address;
 using IxroRix.PIM.Common;
 using IxroRix.PIM.Common.SendMail;
+using IxroRix.PIM.Main;
 using IxroRix.Tests.Database;
 
 namespace IxroRix.Tests.Contacts
@@ -155,6 +156,52 @@ namespace IxroRix.Tests.Contacts
 				Environment.SetEnvironmentVariable("PATH", oldPath);
 				Directory.Delete(opener, true);
 			}
+		}
+
+		/// <summary>
+		/// A user group of the tree is renamed in the database, and deleting it keeps its contacts with their
+		/// other groups.
+		/// </summary>
+		[Fact]
+		public void GroupRenamedAndDeletedFromTheTree()
+		{
+			using (new TestDatabase())
+			{
+				int friends = AddGroup("Friends");
+				int work = AddGroup("Work");
+				int ann = AddContact("Ann", "ann@example.com");
+				Contact pane = new Contact();
+				pane.GroupID = 1;
+				pane.UpdateGroup(ann, friends + "," + work, ConnectionString.GetConnectionString());
+				using (MainForm main = new MainForm(new IxroRixApplication()))
+				{
+					main.Show();
+					TreeView tree = (TreeView)Field(main, "tvNavigator");
+					TreeNode node = FindNode(tree.Nodes, "Friends");
+					typeof(MainForm).GetMethod("RenameContactGroup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] {friends, "Pals"});
+					Assert.Equal("Pals", Scalar("SELECT ContactGroupName FROM ContactGroup WHERE ContactGroupID = " + friends));
+
+					tree.SelectedNode = node;
+					Answer(delegate { ((MenuItem)Field(main, "menuDeleteContactGroup")).PerformClick(); },
+						MessageBoxAnswer(DialogResult.Yes, "Delete the group \"Friends\"? Its contacts stay in the address book."));
+					Assert.Null(FindNode(tree.Nodes, "Friends"));
+				}
+				Assert.Equal(0, Scalar("SELECT Count(*) FROM ContactGroup WHERE ContactGroupID = " + friends));
+				Assert.Equal(new int[] {1, work}, Groups(ann));
+			}
+		}
+
+		private static TreeNode FindNode(TreeNodeCollection nodes, string text)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				TreeNode found = node.Text == text ? node : FindNode(node.Nodes, text);
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
 		}
 
 		#region The pane, as the tree shows a group in it

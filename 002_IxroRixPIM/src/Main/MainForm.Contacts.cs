@@ -317,6 +317,11 @@ namespace IxroRix.PIM.Main
 			{
 				contactList.ShowDialog(this);
 			}
+			// The picker may have added contacts.
+			if (IsContactModuleActive())
+			{
+				m_contact.LoadGirdByTreeNodeID();
+			}
 		}
 		#endregion
 	}

@@ -162,8 +162,8 @@ namespace IxroRix.PIM.Address
         /// </summary>
         private string m_listCheckedGroup = string.Empty;
         /// <summary>
-        /// One-shot flag: while it is set, the next Closing event is cancelled and the dialog stays
-        /// open. btnOK_Click keeps the dialog open by not closing it instead.
+        /// One-shot flag set by btnOK_Click when validation fails, so that the next Closing event
+        /// is cancelled and the dialog stays open.
         /// </summary>
         private bool blCancelClosing = false;
 
@@ -409,6 +409,7 @@ namespace IxroRix.PIM.Address
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Image = ((System.Drawing.Image)(resources.GetObject("btnOK.Image")));
             this.btnOK.ImageIndex = 8;
             this.btnOK.Location = new System.Drawing.Point(568, 485);
@@ -1560,6 +1561,9 @@ namespace IxroRix.PIM.Address
             // Otherwise nothing is written to the record.
             if (txtFirst.Text.Trim() == "" && txtMid.Text.Trim() == "" && txtLast.Text.Trim() == "")
             {
+                // btnOK carries DialogResult.OK, so the form still tries to close after this
+                // handler returns. The flag makes ContactForm_Closing cancel that one close.
+                this.blCancelClosing = true;
                 System.Windows.Forms.MessageBox.Show("Full name is empty.", "IxroRix.PIM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;			
             }
@@ -1638,9 +1642,6 @@ namespace IxroRix.PIM.Address
                     m_listCheckedGroup = (m_listCheckedGroup == string.Empty ? m_hashGroup[i].ToString() : m_listCheckedGroup + "," + m_hashGroup[i].ToString());
                 }
             }
-            // The dialog closes with OK only once the contact is written: a button's DialogResult
-            // would close it under Mono before this handler runs.
-            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -2041,7 +2042,7 @@ namespace IxroRix.PIM.Address
 
         private void ContactForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Cancels exactly one close while the flag is set, then clears the flag so that
+            // Cancels exactly one close after a failed OK validation, then clears the flag so that
             // Cancel or a later close works normally.
             if (blCancelClosing == true)
             {

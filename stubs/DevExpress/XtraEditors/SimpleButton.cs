@@ -67,6 +67,26 @@ namespace DevExpress.XtraEditors {
 				}
 			}
 		}
+		// On Windows the Click handlers run before the dialog looks at the DialogResult it was given, so a
+		// handler can still keep it open (a Closing handler cancels). Mono closes the dialog as soon as the
+		// result is set: the handlers run first here, then the form gets the button's result.
+		protected override void OnClick(EventArgs e) {
+			DialogResult result = DialogResult;
+			if(result == DialogResult.None) {
+				base.OnClick(e);
+				return;
+			}
+			DialogResult = DialogResult.None;
+			try {
+				base.OnClick(e);
+			}
+			finally {
+				DialogResult = result;
+			}
+			Form form = FindForm();
+			if(form != null)
+				form.DialogResult = result;
+		}
 		#region Tool tips
 		[DefaultValue("")]
 		public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }

@@ -152,7 +152,10 @@ namespace DevExpress.XtraScheduler.Drawing {
 				DayViewRow row = ViewInfo.Rows[i];
 				// create cell
 				TableCell c = new TableCell();
-				c.Text = "-";
+				// An appointment stands in the row it starts in, or in the first row when it starts
+				// earlier.
+				TimeInterval cellInterval = new TimeInterval(Interval.Start + row.Interval.Start, row.Interval.Duration);
+				c.Text = ViewInfo.GetWebCellText(cellInterval, resource, i == 0 ? DateTime.MinValue : cellInterval.Start, "-");
 				// calc WorkTime and BeginOfHour
 				bool workTime = IsWorkTime(row.Interval);
 				bool beginOfHour = DateTimeHelper.IsBeginOfHour(row.Interval.Start);

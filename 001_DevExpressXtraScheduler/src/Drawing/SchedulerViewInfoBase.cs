@@ -164,6 +164,26 @@ namespace DevExpress.XtraScheduler.Drawing {
 		protected virtual AppointmentBaseCollection GetVisibleAppointments() {
 			return View.GetVisibleAppointments();
 		}
+		/// <summary>
+		/// The text of a cell of the web content: the visible appointments of the resource (of any
+		/// resource for Resource.Empty) in the cell's interval that start at listFrom or later, one
+		/// a line with their times; emptyText where there are none.
+		/// </summary>
+		protected internal string GetWebCellText(TimeInterval interval, Resource resource, DateTime listFrom, string emptyText) {
+			System.Text.StringBuilder text = new System.Text.StringBuilder();
+			AppointmentBaseCollection apts = GetAppointments();
+			for (int i = 0; i < apts.Count; i++) {
+				Appointment apt = apts[i];
+				if (apt.Start < listFrom || !apt.Interval.IntersectsWithExcludingBounds(interval) && apt.Start != interval.Start)
+					continue;
+				if (resource.Id != Resource.Empty.Id && !Object.Equals(resource.Id, apt.ResourceId))
+					continue;
+				if (text.Length > 0)
+					text.Append("<br>");
+				text.Append(System.Web.HttpUtility.HtmlEncode(apt.Start.ToShortTimeString() + "-" + apt.End.ToShortTimeString() + " " + apt.Subject));
+			}
+			return text.Length > 0 ? text.ToString() : emptyText;
+		}
 		#region SelectedAppointments
 		void OnSelectedAppointmentsChanged(object sender, EventArgs e) {
 			RefreshAppointments();

@@ -156,7 +156,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 				weekCell1.DayOfWeek = date.DayOfWeek;
 				weekCell2.DayOfWeek = date.DayOfWeek;
 				weekCell1.Text = GetDayCellHeaderText(firstWeek, i, date);
-				weekCell2.Text = "Content";
+				weekCell2.Text = ViewInfo.GetWebCellText(new TimeInterval(date, DateTimeHelper.DaySpan), Resource, DateTime.MinValue, "Content");
 				if (this.ViewInfo.CompressWeekend && date.DayOfWeek == DayOfWeek.Sunday) {
 					rows[2].Cells.Add(weekCell1);
 					rows[3].Cells.Add(weekCell2);

@@ -192,7 +192,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 				target[i * 2] = headerCell;
 				target[i * 2 + 1] = contentCell;
 				headerCell.Text = DateTimeFormatHelper.DateToLongDateString(date);
-				contentCell.Text = "Content";
+				contentCell.Text = ViewInfo.GetWebCellText(new TimeInterval(date, DateTimeHelper.DaySpan), Resource, DateTime.MinValue, "Content");
 			}
 		}
 		/// <summary>

@@ -596,11 +596,11 @@ namespace IxroRix.PIM.Common.ImportExport
 						{
 							if(j <  tableColumns.Count -1)
 							{						
-								strValues = strValues + "\"" + dr[dc.ColumnName].ToString().Replace("''","'") + "\",";
+								strValues = strValues + "\"" + dr[dc.ColumnName].ToString().Replace("''","'").Replace("\"","\"\"") + "\",";
 							}
 							else
 							{
-								strValues = strValues + "\"" + dr[dc.ColumnName].ToString().Replace("''","'") + "\"";
+								strValues = strValues + "\"" + dr[dc.ColumnName].ToString().Replace("''","'").Replace("\"","\"\"") + "\"";
 							}
 						}
 

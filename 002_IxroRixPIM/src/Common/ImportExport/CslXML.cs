@@ -209,9 +209,11 @@ namespace IxroRix.PIM.Common.ImportExport{
 					con.Notes=dr["Notes"].ToString();
 					con.Pager=dr["Pager"].ToString();
 					
-					// Picture is carried in the XML as Base64 text; an empty value leaves Picture
-					// unset.
-					if (dr["Picture"].ToString().Length!=0)
+					// Picture is carried in the XML as Base64 text, which ReadXml turns back into
+					// bytes where the file's schema says so; an empty value leaves Picture unset.
+					if (dr["Picture"] is byte[])
+						con.Picture=(byte[])dr["Picture"];
+					else if (dr["Picture"].ToString().Length!=0)
 						con.Picture=Convert.FromBase64String(dr["Picture"].ToString());
 
 					con.Position_Ps=dr["Position_Ps"].ToString();

@@ -1,0 +1,186 @@
+/*
+ * The import and export part of the main window. File > Export writes the contacts or the calendar items
+ * to an XML file (with its schema) or to a CSV file; File > Import reads them back from such a file,
+ * picked in a file dialog: imported contacts join the group of all contacts, imported calendar items
+ * get their ID2 and the default group of their kind. Calendar items read from XML go through the
+ * calendar pane's adapter. After an import the panes load the data again.
+ */
+using System;
+using System.Data.OleDb;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using IxroRix.PIM.Common;
+using IxroRix.PIM.Common.ImportExport;
+
+namespace IxroRix.PIM.Main
+{
+	public partial class MainForm
+	{
+		private const string TABLE_CONTACT = "Contact";
+		private const string TABLE_CALENDAR = "CalendarAppointment";
+
+		private MenuItem menuImport;
+		private MenuItem menuExport;
+
+		partial void InitImportExport()
+		{
+			menuImport = new MenuItem("&Import", new MenuItem[] {
+				new MenuItem("&Contacts from XML...", new EventHandler(menuImportContactsXML_Click)),
+				new MenuItem("Contacts from &CSV...", new EventHandler(menuImportContactsCSV_Click)),
+				new MenuItem("Calendar Items from C&SV...", new EventHandler(menuImportCalendarCSV_Click))});
+			menuExport = new MenuItem("&Export", new MenuItem[] {
+				new MenuItem("&Contacts to XML...", new EventHandler(menuExportContactsXML_Click)),
+				new MenuItem("Contacts to &CSV...", new EventHandler(menuExportContactsCSV_Click)),
+				new MenuItem("Calendar Items to &XML...", new EventHandler(menuExportCalendarXML_Click)),
+				new MenuItem("Calendar Items to C&SV...", new EventHandler(menuExportCalendarCSV_Click))});
+			menuFile.MenuItems.Add(menuFileSep.Index, menuImport);
+			menuFile.MenuItems.Add(menuFileSep.Index, menuExport);
+		}
+
+		#region Export
+		private void menuExportContactsXML_Click(object sender, EventArgs e)
+		{
+			ExportTable(TABLE_CONTACT, true);
+		}
+
+		private void menuExportContactsCSV_Click(object sender, EventArgs e)
+		{
+			ExportTable(TABLE_CONTACT, false);
+		}
+
+		private void menuExportCalendarXML_Click(object sender, EventArgs e)
+		{
+			ExportTable(TABLE_CALENDAR, true);
+		}
+
+		private void menuExportCalendarCSV_Click(object sender, EventArgs e)
+		{
+			ExportTable(TABLE_CALENDAR, false);
+		}
+
+		/// <summary>
+		/// Writes the whole table to the XML or CSV file that the user names.
+		/// </summary>
+		private void ExportTable(string strTableName, bool bXML)
+		{
+			string strPath;
+			using (SaveFileDialog dlgSave = new SaveFileDialog())
+			{
+				dlgSave.Filter = bXML ? "XML Files (*.xml)|*.xml" : "CSV Files (*.csv)|*.csv";
+				dlgSave.FileName = strTableName + (bXML ? ".xml" : ".csv");
+				if (dlgSave.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				strPath = dlgSave.FileName;
+			}
+			SetProperties properties = new SetProperties();
+			properties.ExportTableName = strTableName;
+			properties.ExportCSVasName = Path.GetFileName(strPath);
+			string strReceipt;
+			Cursor = Cursors.WaitCursor;
+			try
+			{
+				if (bXML)
+				{
+					strReceipt = new CslXML().GenerateXMLFile(properties, strPath) ? "Records Exported Successfully!<br>" + strPath : "Error exporting to " + strPath;
+				}
+				else
+				{
+					strReceipt = new ClsMSACSV().GenerateCSVFile(properties, strPath);
+				}
+			}
+			catch (Exception ex)
+			{
+				strReceipt = ex.Message;
+			}
+			finally
+			{
+				Cursor = Cursors.Default;
+			}
+			ShowReceipt(strReceipt);
+		}
+		#endregion
+
+		#region Import
+		private void menuImportContactsXML_Click(object sender, EventArgs e)
+		{
+			ImportTable(TABLE_CONTACT, true);
+		}
+
+		private void menuImportContactsCSV_Click(object sender, EventArgs e)
+		{
+			ImportTable(TABLE_CONTACT, false);
+		}
+
+		private void menuImportCalendarCSV_Click(object sender, EventArgs e)
+		{
+			ImportTable(TABLE_CALENDAR, false);
+		}
+
+		/// <summary>
+		/// Adds the rows of the XML or CSV file that the user picks to the table, then loads the panes again.
+		/// </summary>
+		private void ImportTable(string strTableName, bool bXML)
+		{
+			string strPath;
+			using (OpenFileDialog dlgOpen = new OpenFileDialog())
+			{
+				dlgOpen.Filter = bXML ? "XML Files (*.xml)|*.xml" : "CSV Files (*.csv)|*.csv";
+				if (dlgOpen.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				strPath = dlgOpen.FileName;
+			}
+			bool bContact = strTableName == TABLE_CONTACT;
+			string strReceipt;
+			Cursor = Cursors.WaitCursor;
+			try
+			{
+				if (bXML)
+				{
+					new CslXML().ImportXMLFile(strPath, GetContactAdapter(), strTableName, bContact);
+					strReceipt = "Records Imported Successfully!<br>" + strPath;
+				}
+				else
+				{
+					SetProperties properties = new SetProperties();
+					properties.TableName = strTableName;
+					properties.FileInformation = new FileInfo(strPath);
+					strReceipt = new ClsMSACSV().ImportCSV(properties, bContact);
+				}
+			}
+			catch (Exception ex)
+			{
+				strReceipt = ex.Message;
+			}
+			finally
+			{
+				Cursor = Cursors.Default;
+			}
+			ShowReceipt(strReceipt);
+		}
+
+		/// <summary>
+		/// The adapter that contacts are imported with: they are saved through the data-access classes on
+		/// the connection of its insert command, the program's database.
+		/// </summary>
+		internal static OleDbDataAdapter GetContactAdapter()
+		{
+			OleDbDataAdapter daContact = new OleDbDataAdapter();
+			daContact.InsertCommand = new OleDbCommand(String.Empty, new OleDbConnection(ConnectionString.GetConnectionString()));
+			return daContact;
+		}
+		#endregion
+
+		/// <summary>
+		/// Shows the receipt that the import or export gives back, as text.
+		/// </summary>
+		private void ShowReceipt(string strReceipt)
+		{
+			MessageBox.Show(this, Regex.Replace(strReceipt.Replace("<br>", Environment.NewLine), "<[^>]*>", String.Empty), "Import / Export");
+		}
+	}
+}

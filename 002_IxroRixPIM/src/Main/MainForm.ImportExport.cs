@@ -28,6 +28,7 @@ namespace IxroRix.PIM.Main
 			menuImport = new MenuItem("&Import", new MenuItem[] {
 				new MenuItem("&Contacts from XML...", new EventHandler(menuImportContactsXML_Click)),
 				new MenuItem("Contacts from &CSV...", new EventHandler(menuImportContactsCSV_Click)),
+				new MenuItem("Calendar Items from &XML...", new EventHandler(menuImportCalendarXML_Click)),
 				new MenuItem("Calendar Items from C&SV...", new EventHandler(menuImportCalendarCSV_Click))});
 			menuExport = new MenuItem("&Export", new MenuItem[] {
 				new MenuItem("&Contacts to XML...", new EventHandler(menuExportContactsXML_Click)),
@@ -114,6 +115,11 @@ namespace IxroRix.PIM.Main
 			ImportTable(TABLE_CONTACT, false);
 		}
 
+		private void menuImportCalendarXML_Click(object sender, EventArgs e)
+		{
+			ImportTable(TABLE_CALENDAR, true);
+		}
+
 		private void menuImportCalendarCSV_Click(object sender, EventArgs e)
 		{
 			ImportTable(TABLE_CALENDAR, false);
@@ -141,7 +147,7 @@ namespace IxroRix.PIM.Main
 			{
 				if (bXML)
 				{
-					new CslXML().ImportXMLFile(strPath, GetContactAdapter(), strTableName, bContact);
+					new CslXML().ImportXMLFile(strPath, bContact ? GetContactAdapter() : m_calendar.ImportAdapter, strTableName, bContact);
 					strReceipt = "Records Imported Successfully!<br>" + strPath;
 				}
 				else
@@ -160,7 +166,26 @@ namespace IxroRix.PIM.Main
 			{
 				Cursor = Cursors.Default;
 			}
+			RefreshImportedData(bContact);
 			ShowReceipt(strReceipt);
+		}
+
+		/// <summary>
+		/// The panes read the database again: the contacts pane, or the calendar's shared dataset with the
+		/// calendar list and the views.
+		/// </summary>
+		private void RefreshImportedData(bool bContact)
+		{
+			if (bContact)
+			{
+				if (m_activeModule == m_contact)
+				{
+					m_contact.LoadGirdByTreeNodeID();
+				}
+				return;
+			}
+			m_calendar.RefreshImportedData();
+			m_calendarViewObj.RefreshData();
 		}
 
 		/// <summary>

@@ -7,6 +7,7 @@ using IxroRix.PIM.Common.ImportExport;
 using IxroRix.PIM.DataAccessLayer;
 using IxroRix.PIM.Main;
 using IxroRix.Tests.Database;
+using CalendarModule = IxroRix.PIM.Calendar.Calendar;
 
 namespace IxroRix.Tests.ImportExport
 {
@@ -108,6 +109,61 @@ namespace IxroRix.Tests.ImportExport
 					Assert.True(item.MoveNext());
 					Assert.Equal(item.ID, item.ID2);
 					Assert.Equal(new int[] {6}, GroupsOfItem(item.ID));
+				}
+			}
+			finally
+			{
+				File.Delete(strPath);
+			}
+		}
+
+		/// <summary>
+		/// Calendar items exported to an XML file go into a fresh database through the calendar list's adapter,
+		/// as the menu imports them: each gets ID2 = ID and the default group of its kind, and the shared
+		/// dataset holds them afterwards.
+		/// </summary>
+		[Fact]
+		public void CalendarItemsImportedFromXmlThroughTheCalendarList()
+		{
+			string strPath = Path.Combine(Path.GetTempPath(), "Calendar-" + Guid.NewGuid().ToString("N") + ".xml");
+			try
+			{
+				using (new TestDatabase())
+				{
+					SaveItem("Dentist", new DateTime(2026, 3, 4, 9, 30, 0), false, 4, null);
+					SaveItem("Buy milk", new DateTime(2026, 3, 5), true, 1, null);
+					SetProperties properties = new SetProperties();
+					properties.ExportTableName = "CalendarAppointment";
+					properties.ExportCSVasName = Path.GetFileName(strPath);
+					Assert.True(new CslXML().GenerateXMLFile(properties, strPath));
+				}
+				using (new TestDatabase())
+				{
+					SaveItem("Already here", new DateTime(2026, 1, 1), false, 4, null);
+					MainForm.FillCalendarData();
+					using (CalendarModule calendar = new CalendarModule())
+					{
+						Assert.True(new CslXML().ImportXMLFile(strPath, calendar.ImportAdapter, "CalendarAppointment", false));
+						calendar.RefreshImportedData();
+					}
+
+					CalendarAppointment item = new CalendarAppointment();
+					item.ConnectionString = ConnectionString.GetConnectionString();
+					Assert.True(item.LoadAll());
+					Assert.Equal(3, item.RowCount);
+					item.Rewind();
+					Assert.True(item.MoveNext());
+					Assert.Equal("Dentist", item.Subject);
+					Assert.Equal(new DateTime(2026, 3, 4, 9, 30, 0), item.StartTime);
+					Assert.Equal(item.ID, item.ID2);
+					Assert.Equal(new int[] {4}, GroupsOfItem(item.ID));
+					Assert.Single(MainForm.dsCA.CalendarAppointment.Select("ID = " + item.ID));
+					Assert.Single(MainForm.dsCA.AppointmentGroup.Select("CalendarAppointmentID = " + item.ID));
+					Assert.True(item.MoveNext());
+					Assert.Equal("Buy milk", item.Subject);
+					Assert.True(item.AllDay);
+					Assert.Equal(item.ID, item.ID2);
+					Assert.Equal(new int[] {7}, GroupsOfItem(item.ID));
 				}
 			}
 			finally

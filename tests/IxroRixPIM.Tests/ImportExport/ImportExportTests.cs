@@ -119,8 +119,8 @@ namespace IxroRix.Tests.ImportExport
 
 		/// <summary>
 		/// Calendar items exported to an XML file go into a fresh database through the calendar list's adapter,
-		/// as the menu imports them: each gets ID2 = ID and the default group of its kind, and the shared
-		/// dataset holds them afterwards.
+		/// as the menu imports them, also after a file that could not be read: each gets ID2 = ID and one link,
+		/// to the default group of its kind, and the shared dataset holds them afterwards.
 		/// </summary>
 		[Fact]
 		public void CalendarItemsImportedFromXmlThroughTheCalendarList()
@@ -143,6 +143,9 @@ namespace IxroRix.Tests.ImportExport
 					MainForm.FillCalendarData();
 					using (CalendarModule calendar = new CalendarModule())
 					{
+						// A file that is no XML fails, and leaves the adapter as it was.
+						File.WriteAllText(strPath + ".csv", "\"ID\"\r\n\"1\"\r\n");
+						Assert.ThrowsAny<Exception>(() => new CslXML().ImportXMLFile(strPath + ".csv", calendar.ImportAdapter, "CalendarAppointment", false));
 						Assert.True(new CslXML().ImportXMLFile(strPath, calendar.ImportAdapter, "CalendarAppointment", false));
 						calendar.RefreshImportedData();
 					}
@@ -169,6 +172,7 @@ namespace IxroRix.Tests.ImportExport
 			finally
 			{
 				File.Delete(strPath);
+				File.Delete(strPath + ".csv");
 			}
 		}
 

@@ -99,13 +99,6 @@ namespace IxroRix.PIM.Common.ImportExport{
 			// The importers look up the table by _strTableName, so the XML must contain a table
 			// with exactly that name.
 			DataSet dtst=new DataSet(_strTableName);
-			if (!ImportContact)
-			{
-				// Hooked only for appointments, so every row the adapter inserts also gets its
-				// AppointmentGroup relation from the handler.
-				_da.RowUpdated+=new OleDbRowUpdatedEventHandler(_dataAdapterCalendar_RowUpdated);
-			}
-			
 			// Both the handler and ImportContact2DB use conn, so it must point at the adapter's
 			// connection before Update or the contact loop runs.
 			conn=_da.InsertCommand.Connection;
@@ -114,6 +107,14 @@ namespace IxroRix.PIM.Common.ImportExport{
 			// each of them.
 			dtst.ReadXml(fsReadXml);
 
+			if (!ImportContact)
+			{
+				// Hooked only for appointments, so every row the adapter inserts also gets its
+				// AppointmentGroup relation from the handler. It is hooked once the file
+				// has been read, so a file that cannot be read leaves the adapter as it was.
+				_da.RowUpdated+=new OleDbRowUpdatedEventHandler(_dataAdapterCalendar_RowUpdated);
+			}
+			
 			if (ImportContact)
 			{
 				ImportContact2DB(dtst,_strTableName);

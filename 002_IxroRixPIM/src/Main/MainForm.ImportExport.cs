@@ -26,40 +26,20 @@ namespace IxroRix.PIM.Main
 		partial void InitImportExport()
 		{
 			menuImport = new MenuItem("&Import", new MenuItem[] {
-				new MenuItem("&Contacts from XML...", new EventHandler(menuImportContactsXML_Click)),
-				new MenuItem("Contacts from &CSV...", new EventHandler(menuImportContactsCSV_Click)),
-				new MenuItem("Calendar Items from &XML...", new EventHandler(menuImportCalendarXML_Click)),
-				new MenuItem("Calendar Items from C&SV...", new EventHandler(menuImportCalendarCSV_Click))});
+				new MenuItem("&Contacts from XML...", delegate(object sender, EventArgs e) { ImportTable(TABLE_CONTACT, true); }),
+				new MenuItem("Contacts from &CSV...", delegate(object sender, EventArgs e) { ImportTable(TABLE_CONTACT, false); }),
+				new MenuItem("Calendar Items from &XML...", delegate(object sender, EventArgs e) { ImportTable(TABLE_CALENDAR, true); }),
+				new MenuItem("Calendar Items from C&SV...", delegate(object sender, EventArgs e) { ImportTable(TABLE_CALENDAR, false); })});
 			menuExport = new MenuItem("&Export", new MenuItem[] {
-				new MenuItem("&Contacts to XML...", new EventHandler(menuExportContactsXML_Click)),
-				new MenuItem("Contacts to &CSV...", new EventHandler(menuExportContactsCSV_Click)),
-				new MenuItem("Calendar Items to &XML...", new EventHandler(menuExportCalendarXML_Click)),
-				new MenuItem("Calendar Items to C&SV...", new EventHandler(menuExportCalendarCSV_Click))});
+				new MenuItem("&Contacts to XML...", delegate(object sender, EventArgs e) { ExportTable(TABLE_CONTACT, true); }),
+				new MenuItem("Contacts to &CSV...", delegate(object sender, EventArgs e) { ExportTable(TABLE_CONTACT, false); }),
+				new MenuItem("Calendar Items to &XML...", delegate(object sender, EventArgs e) { ExportTable(TABLE_CALENDAR, true); }),
+				new MenuItem("Calendar Items to C&SV...", delegate(object sender, EventArgs e) { ExportTable(TABLE_CALENDAR, false); })});
 			menuFile.MenuItems.Add(menuFileSep.Index, menuImport);
 			menuFile.MenuItems.Add(menuFileSep.Index, menuExport);
 		}
 
 		#region Export
-		private void menuExportContactsXML_Click(object sender, EventArgs e)
-		{
-			ExportTable(TABLE_CONTACT, true);
-		}
-
-		private void menuExportContactsCSV_Click(object sender, EventArgs e)
-		{
-			ExportTable(TABLE_CONTACT, false);
-		}
-
-		private void menuExportCalendarXML_Click(object sender, EventArgs e)
-		{
-			ExportTable(TABLE_CALENDAR, true);
-		}
-
-		private void menuExportCalendarCSV_Click(object sender, EventArgs e)
-		{
-			ExportTable(TABLE_CALENDAR, false);
-		}
-
 		/// <summary>
 		/// Writes the whole table to the XML or CSV file that the user names.
 		/// </summary>
@@ -105,26 +85,6 @@ namespace IxroRix.PIM.Main
 		#endregion
 
 		#region Import
-		private void menuImportContactsXML_Click(object sender, EventArgs e)
-		{
-			ImportTable(TABLE_CONTACT, true);
-		}
-
-		private void menuImportContactsCSV_Click(object sender, EventArgs e)
-		{
-			ImportTable(TABLE_CONTACT, false);
-		}
-
-		private void menuImportCalendarXML_Click(object sender, EventArgs e)
-		{
-			ImportTable(TABLE_CALENDAR, true);
-		}
-
-		private void menuImportCalendarCSV_Click(object sender, EventArgs e)
-		{
-			ImportTable(TABLE_CALENDAR, false);
-		}
-
 		/// <summary>
 		/// Adds the rows of the XML or CSV file that the user picks to the table, then loads the panes again.
 		/// </summary>

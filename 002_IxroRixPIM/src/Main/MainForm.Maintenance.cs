@@ -1,6 +1,8 @@
 /*
  * The maintenance part of the main window: the Tools menu opens the options, the clean-up of old data
- * and the repair and compaction of the database. After a clean-up the module on show loads its data again.
+ * and the repair and compaction of the database. When the options are accepted, the connection string
+ * is read again (the database may have moved); after that and after a clean-up the module on show loads
+ * its data again.
  */
 using System;
 using System.Windows.Forms;
@@ -11,14 +13,29 @@ namespace IxroRix.PIM.Main
 {
 	public partial class MainForm
 	{
+		private MenuItem menuToolsOption;
 		private MenuItem menuToolsClearUpData;
 		private MenuItem menuToolsDBMaintenance;
 
 		partial void InitMaintenance()
 		{
+			this.menuToolsOption = new MenuItem("&Options...", new EventHandler(this.menuToolsOption_Click));
 			this.menuToolsClearUpData = new MenuItem("&ClearUp Data...", new EventHandler(this.menuToolsClearUpData_Click));
-			this.menuToolsDBMaintenance = new MenuItem("&Database Maintenance...", new EventHandler(this.menuToolsDBMaintenance_Click));
-			this.menuTools.MenuItems.AddRange(new MenuItem[] {this.menuToolsClearUpData, this.menuToolsDBMaintenance});
+			this.menuToolsDBMaintenance = new MenuItem("Database &Maintenance...", new EventHandler(this.menuToolsDBMaintenance_Click));
+			this.menuTools.MenuItems.AddRange(new MenuItem[] {this.menuToolsOption, this.menuToolsClearUpData, this.menuToolsDBMaintenance});
+		}
+
+		private void menuToolsOption_Click(object sender, System.EventArgs e)
+		{
+			using (OptionForm optionForm = new OptionForm())
+			{
+				if (optionForm.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+			}
+			ConnectionString.SetConnectionString();
+			ReloadActiveModule();
 		}
 
 		private void menuToolsClearUpData_Click(object sender, System.EventArgs e)

@@ -6,13 +6,14 @@ using System.Windows.Forms;
 using Xunit;
 using IxroRix.PIM.Common;
 using IxroRix.PIM.Common.DBRepair;
+using IxroRix.PIM.Main;
 using IxroRix.Tests.Database;
 
 namespace IxroRix.Tests.Maintenance
 {
 	/// <summary>
-	/// The Tools menu's dialogs, shown as the main window shows them and used through their own buttons, on a
-	/// fresh database. The confirmation and report message boxes are answered Yes/OK.
+	/// The Tools menu's dialogs, opened from the main window and used through their own buttons, on a fresh
+	/// database. The confirmation and report message boxes are answered Yes/OK.
 	/// </summary>
 	public class MaintenanceTests
 	{
@@ -47,7 +48,7 @@ namespace IxroRix.Tests.Maintenance
 
 				RunWithDataFolder(delegate
 				{
-					ShowAndUse(new ClearUpDataDlg(), delegate(Form dialog)
+					OpenAndUse("menuToolsClearUpData", typeof(ClearUpDataDlg), delegate(Form dialog)
 					{
 						foreach (string name in new string[] {"chkEmptyRecycleBin", "chkRemoveDoneTask", "chkRemoveAppt", "chkRemoveNotes"})
 						{
@@ -96,7 +97,7 @@ namespace IxroRix.Tests.Maintenance
 
 				RunWithDataFolder(delegate
 				{
-					ShowAndUse(new DBMaintenanceForm(), delegate(Form dialog)
+					OpenAndUse("menuToolsDBMaintenance", typeof(DBMaintenanceForm), delegate(Form dialog)
 					{
 						((IButtonControl)Field(dialog, "btnRepairCompact")).PerformClick();
 						dialog.Close();
@@ -110,14 +111,49 @@ namespace IxroRix.Tests.Maintenance
 			}
 		}
 
+		/// <summary>
+		/// OK keeps the database file that the user names, and the program goes on with it; a file that does not
+		/// exist is refused, and then nothing is saved.
+		/// </summary>
+		[Fact]
+		public void OptionsMoveTheProgramToAnotherDatabase()
+		{
+			using (TestDatabase database = new TestDatabase())
+			{
+				string other = database.FilePath + ".other.mdb";
+				File.Copy(database.FilePath, other);
+				new Registry().RemoveEntry(Registry.GENERAL, Registry.STRIKEOUT);
+				try
+				{
+					foreach (string path in new string[] {other + ".missing", other})
+					{
+						OpenAndUse("menuToolsOption", typeof(OptionForm), delegate(Form dialog)
+						{
+							((DevExpress.XtraEditors.TextEdit)Field(dialog, "txtPathDB")).Text = path;
+							((DevExpress.XtraEditors.CheckEdit)Field(dialog, "chkStrikeOut")).Checked = false;
+							((IButtonControl)Field(dialog, "btnOK")).PerformClick();
+						});
+						Assert.Equal(path == other ? "False" : null, new Registry().GetValue(Registry.GENERAL, Registry.STRIKEOUT));
+					}
+					Assert.Equal(other, new Registry().GetValue(Registry.GENERAL, Registry.PATH_DB));
+					Assert.Contains(other, ConnectionString.GetConnectionString());
+				}
+				finally
+				{
+					new Registry().RemoveEntry(Registry.GENERAL, Registry.STRIKEOUT);
+					File.Delete(other);
+				}
+			}
+		}
+
 		#region Helpers
 		private delegate void FormAction(Form form);
 
 		/// <summary>
-		/// Shows the dialog modally, as the menu does; once it is on screen, uses it, and answers every message
-		/// box with Yes or OK.
+		/// Opens the dialog from the main window's Tools menu; once it is on screen, uses it, and answers every
+		/// message box with Yes or OK.
 		/// </summary>
-		private static void ShowAndUse(Form dialog, FormAction use)
+		private static void OpenAndUse(string menuItem, Type dialogType, FormAction use)
 		{
 			bool used = false;
 			Timer timer = new Timer();
@@ -126,7 +162,7 @@ namespace IxroRix.Tests.Maintenance
 			{
 				foreach (Form form in new ArrayList(Application.OpenForms))
 				{
-					if (form == dialog && form.Visible && !used)
+					if (form.GetType() == dialogType && form.Visible && !used)
 					{
 						// Used after this tick returns, so that the timer goes on answering the message boxes.
 						used = true;
@@ -145,9 +181,11 @@ namespace IxroRix.Tests.Maintenance
 				}
 			};
 			timer.Start();
-			using (dialog)
+			using (MainForm mainForm = new MainForm(new IxroRixApplication()))
 			{
-				dialog.ShowDialog();
+				mainForm.Show();
+				((MenuItem)Field(mainForm, menuItem)).PerformClick();
+				mainForm.Close();
 			}
 			timer.Stop();
 			Assert.True(used);

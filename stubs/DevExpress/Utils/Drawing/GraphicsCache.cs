@@ -126,6 +126,7 @@ namespace DevExpress.Utils.Drawing {
 			solidBrushes.Clear();
 			gradientBrushes.Clear();
 			pens.Clear();
+			graphics = null;
 		}
 	}
 	#endregion

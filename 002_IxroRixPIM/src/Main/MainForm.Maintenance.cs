@@ -1,8 +1,9 @@
 /*
  * The maintenance part of the main window: the Tools menu opens the options, the clean-up of old data
  * and the repair and compaction of the database. When the options are accepted, the connection string
- * is read again (the database may have moved); after that and after a clean-up the module on show loads
- * its data again.
+ * is read again (the database may have moved) and handed to the modules; after that and after a clean-up
+ * the shared calendar data is read again and the selected node is picked again, so that the module on
+ * show loads its data anew (the day/week/month views take their options anew that way).
  */
 using System;
 using System.Windows.Forms;
@@ -35,7 +36,9 @@ namespace IxroRix.PIM.Main
 				}
 			}
 			ConnectionString.SetConnectionString();
-			ReloadActiveModule();
+			m_calendarViewObj.SetConnectionObject();
+			m_contact.SetConnectionObject();
+			ReloadData();
 		}
 
 		private void menuToolsClearUpData_Click(object sender, System.EventArgs e)
@@ -44,7 +47,7 @@ namespace IxroRix.PIM.Main
 			{
 				clearUpDataDlg.ShowDialog(this);
 			}
-			ReloadActiveModule();
+			ReloadData();
 		}
 
 		private void menuToolsDBMaintenance_Click(object sender, System.EventArgs e)
@@ -56,11 +59,22 @@ namespace IxroRix.PIM.Main
 		}
 
 		/// <summary>
-		/// Picks the selected node again, so that the module that owns it reads the database anew.
+		/// Reads the shared calendar data again into the dataset that the modules are bound to, and picks the
+		/// selected node again, so that the module that owns it reads the database anew; the calendar list,
+		/// which then reads only after changes of its own, is told to read at once.
 		/// </summary>
-		private void ReloadActiveModule()
+		private void ReloadData()
 		{
-			if (tvNavigator.SelectedNode != null && NodeSelected != null)
+			CalendarData dsBound = dsCA;
+			FillCalendarData();
+			dsBound.Clear();
+			dsBound.Merge(dsCA);
+			dsCA = dsBound;
+			if (m_activeModule == m_calendar)
+			{
+				m_calendar.RefreshData();
+			}
+			else if (tvNavigator.SelectedNode != null && NodeSelected != null)
 			{
 				NodeSelected(this, new TreeViewEventArgs(tvNavigator.SelectedNode, TreeViewAction.Unknown));
 			}

@@ -7,6 +7,8 @@ using Xunit;
 using IxroRix.PIM.Common;
 using IxroRix.PIM.Common.DBRepair;
 using IxroRix.PIM.Main;
+using IxroRix.PIM.ScheduleViewMods;
+using DevExpress.XtraScheduler;
 using IxroRix.Tests.Database;
 
 namespace IxroRix.Tests.Maintenance
@@ -48,26 +50,31 @@ namespace IxroRix.Tests.Maintenance
 
 				RunWithDataFolder(delegate
 				{
-					OpenAndUse("menuToolsClearUpData", typeof(ClearUpDataDlg), delegate(Form dialog)
+					using (MainForm mainForm = StartMainWindow())
 					{
-						foreach (string name in new string[] {"chkEmptyRecycleBin", "chkRemoveDoneTask", "chkRemoveAppt", "chkRemoveNotes"})
+						OpenAndUse(mainForm, "menuToolsClearUpData", typeof(ClearUpDataDlg), delegate(Form dialog)
 						{
-							((DevExpress.XtraEditors.CheckEdit)Field(dialog, name)).Checked = true;
-						}
-						((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditDoneTask")).Value = 2;
-						((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditApptEvents")).Value = 3;
-						((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditNote")).Value = 1;
-						((IButtonControl)Field(dialog, "btnOK")).PerformClick();
-					});
+							foreach (string name in new string[] {"chkEmptyRecycleBin", "chkRemoveDoneTask", "chkRemoveAppt", "chkRemoveNotes"})
+							{
+								((DevExpress.XtraEditors.CheckEdit)Field(dialog, name)).Checked = true;
+							}
+							((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditDoneTask")).Value = 2;
+							((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditApptEvents")).Value = 3;
+							((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditNote")).Value = 1;
+							((IButtonControl)Field(dialog, "btnOK")).PerformClick();
+						});
+					}
 				});
 
 				foreach (int id in removed)
 				{
 					Assert.False(Appointment().LoadByPrimaryKey(id), "item " + id + " should be gone");
+					Assert.Null(MainForm.dsCA.CalendarAppointment.Rows.Find(id));
 				}
 				foreach (int id in kept)
 				{
 					Assert.True(Appointment().LoadByPrimaryKey(id), "item " + id + " should stay");
+					Assert.NotNull(MainForm.dsCA.CalendarAppointment.Rows.Find(id));
 				}
 				string connection = ConnectionString.GetConnectionString();
 				Assert.Equal(kept.Length, DBManipulate.ExecuteScalar("SELECT COUNT(*) FROM AppointmentGroup", connection));
@@ -97,11 +104,14 @@ namespace IxroRix.Tests.Maintenance
 
 				RunWithDataFolder(delegate
 				{
-					OpenAndUse("menuToolsDBMaintenance", typeof(DBMaintenanceForm), delegate(Form dialog)
+					using (MainForm mainForm = StartMainWindow())
 					{
-						((IButtonControl)Field(dialog, "btnRepairCompact")).PerformClick();
-						dialog.Close();
-					});
+						OpenAndUse(mainForm, "menuToolsDBMaintenance", typeof(DBMaintenanceForm), delegate(Form dialog)
+						{
+							((IButtonControl)Field(dialog, "btnRepairCompact")).PerformClick();
+							dialog.Close();
+						});
+					}
 				});
 
 				Assert.True(new FileInfo(database.FilePath).Length < length);
@@ -112,35 +122,41 @@ namespace IxroRix.Tests.Maintenance
 		}
 
 		/// <summary>
-		/// OK keeps the database file that the user names, and the program goes on with it; a file that does not
-		/// exist is refused, and then nothing is saved.
+		/// OK keeps the database file that the user names and the options, and the program goes on with them: the
+		/// day view on show takes the new day count. A file that does not exist is refused, and then nothing is
+		/// saved.
 		/// </summary>
 		[Fact]
-		public void OptionsMoveTheProgramToAnotherDatabase()
+		public void OptionsAreTakenByTheProgram()
 		{
 			using (TestDatabase database = new TestDatabase())
 			{
 				string other = database.FilePath + ".other.mdb";
 				File.Copy(database.FilePath, other);
-				new Registry().RemoveEntry(Registry.GENERAL, Registry.STRIKEOUT);
+				new Registry().RemoveEntry(Registry.SCHEDULER, Registry.DAY_VIEW_DAYS_COUNT);
 				try
 				{
-					foreach (string path in new string[] {other + ".missing", other})
+					using (MainForm mainForm = StartMainWindow())
 					{
-						OpenAndUse("menuToolsOption", typeof(OptionForm), delegate(Form dialog)
+						((TreeView)Field(mainForm, "tvNavigator")).SelectedNode = ((TreeNode)Field(mainForm, "m_nodeScheduleViews")).Nodes[0];
+						DayView dayView = ((CalendarViewObj)Field(mainForm, "m_calendarViewObj")).PrintingSchedulerControl.DayView;
+						foreach (string path in new string[] {other + ".missing", other})
 						{
-							((DevExpress.XtraEditors.TextEdit)Field(dialog, "txtPathDB")).Text = path;
-							((DevExpress.XtraEditors.CheckEdit)Field(dialog, "chkStrikeOut")).Checked = false;
-							((IButtonControl)Field(dialog, "btnOK")).PerformClick();
-						});
-						Assert.Equal(path == other ? "False" : null, new Registry().GetValue(Registry.GENERAL, Registry.STRIKEOUT));
+							OpenAndUse(mainForm, "menuToolsOption", typeof(OptionForm), delegate(Form dialog)
+							{
+								((DevExpress.XtraEditors.TextEdit)Field(dialog, "txtPathDB")).Text = path;
+								((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinDaysCount")).Value = 3;
+								((IButtonControl)Field(dialog, "btnOK")).PerformClick();
+							});
+							Assert.Equal(path == other ? 3 : 1, dayView.DayCount);
+						}
 					}
 					Assert.Equal(other, new Registry().GetValue(Registry.GENERAL, Registry.PATH_DB));
 					Assert.Contains(other, ConnectionString.GetConnectionString());
 				}
 				finally
 				{
-					new Registry().RemoveEntry(Registry.GENERAL, Registry.STRIKEOUT);
+					new Registry().RemoveEntry(Registry.SCHEDULER, Registry.DAY_VIEW_DAYS_COUNT);
 					File.Delete(other);
 				}
 			}
@@ -149,11 +165,18 @@ namespace IxroRix.Tests.Maintenance
 		#region Helpers
 		private delegate void FormAction(Form form);
 
+		private static MainForm StartMainWindow()
+		{
+			MainForm mainForm = new MainForm(new IxroRixApplication());
+			mainForm.Show();
+			return mainForm;
+		}
+
 		/// <summary>
 		/// Opens the dialog from the main window's Tools menu; once it is on screen, uses it, and answers every
 		/// message box with Yes or OK.
 		/// </summary>
-		private static void OpenAndUse(string menuItem, Type dialogType, FormAction use)
+		private static void OpenAndUse(MainForm mainForm, string menuItem, Type dialogType, FormAction use)
 		{
 			bool used = false;
 			Timer timer = new Timer();
@@ -181,12 +204,7 @@ namespace IxroRix.Tests.Maintenance
 				}
 			};
 			timer.Start();
-			using (MainForm mainForm = new MainForm(new IxroRixApplication()))
-			{
-				mainForm.Show();
-				((MenuItem)Field(mainForm, menuItem)).PerformClick();
-				mainForm.Close();
-			}
+			((MenuItem)Field(mainForm, menuItem)).PerformClick();
 			timer.Stop();
 			Assert.True(used);
 		}

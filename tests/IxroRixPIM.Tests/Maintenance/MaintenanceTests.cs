@@ -48,23 +48,20 @@ namespace IxroRix.Tests.Maintenance
 				InsertPadding();
 				long length = new FileInfo(database.FilePath).Length;
 
-				RunWithDataFolder(delegate
+				using (MainForm mainForm = StartMainWindow())
 				{
-					using (MainForm mainForm = StartMainWindow())
+					OpenAndUse(mainForm, "menuToolsClearUpData", typeof(ClearUpDataDlg), delegate(Form dialog)
 					{
-						OpenAndUse(mainForm, "menuToolsClearUpData", typeof(ClearUpDataDlg), delegate(Form dialog)
+						foreach (string name in new string[] {"chkEmptyRecycleBin", "chkRemoveDoneTask", "chkRemoveAppt", "chkRemoveNotes"})
 						{
-							foreach (string name in new string[] {"chkEmptyRecycleBin", "chkRemoveDoneTask", "chkRemoveAppt", "chkRemoveNotes"})
-							{
-								((DevExpress.XtraEditors.CheckEdit)Field(dialog, name)).Checked = true;
-							}
-							((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditDoneTask")).Value = 2;
-							((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditApptEvents")).Value = 3;
-							((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditNote")).Value = 1;
-							((IButtonControl)Field(dialog, "btnOK")).PerformClick();
-						});
-					}
-				});
+							((DevExpress.XtraEditors.CheckEdit)Field(dialog, name)).Checked = true;
+						}
+						((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditDoneTask")).Value = 2;
+						((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditApptEvents")).Value = 3;
+						((DevExpress.XtraEditors.SpinEdit)Field(dialog, "spinEditNote")).Value = 1;
+						((IButtonControl)Field(dialog, "btnOK")).PerformClick();
+					});
+				}
 
 				foreach (int id in removed)
 				{
@@ -102,17 +99,14 @@ namespace IxroRix.Tests.Maintenance
 				InsertPadding();
 				long length = new FileInfo(database.FilePath).Length;
 
-				RunWithDataFolder(delegate
+				using (MainForm mainForm = StartMainWindow())
 				{
-					using (MainForm mainForm = StartMainWindow())
+					OpenAndUse(mainForm, "menuToolsDBMaintenance", typeof(DBMaintenanceForm), delegate(Form dialog)
 					{
-						OpenAndUse(mainForm, "menuToolsDBMaintenance", typeof(DBMaintenanceForm), delegate(Form dialog)
-						{
-							((IButtonControl)Field(dialog, "btnRepairCompact")).PerformClick();
-							dialog.Close();
-						});
-					}
-				});
+						((IButtonControl)Field(dialog, "btnRepairCompact")).PerformClick();
+						dialog.Close();
+					});
+				}
 
 				Assert.True(new FileInfo(database.FilePath).Length < length);
 				IxroRix.PIM.DataAccessLayer.Contact loaded = Contact();
@@ -203,31 +197,24 @@ namespace IxroRix.Tests.Maintenance
 					}
 				}
 			};
-			timer.Start();
-			((MenuItem)Field(mainForm, menuItem)).PerformClick();
-			timer.Stop();
-			Assert.True(used);
-		}
-
-		/// <summary>
-		/// Compaction writes its copy to Data\temdb.mdb under the program's folder, which for a test is the runner's.
-		/// </summary>
-		private static void RunWithDataFolder(MethodInvoker action)
-		{
+			// Compaction writes its copy to Data\temdb.mdb under the program's folder, which for a test is the runner's.
 			string folder = Path.Combine(Application.StartupPath, "Data");
 			bool made = !Directory.Exists(folder);
 			Directory.CreateDirectory(folder);
+			timer.Start();
 			try
 			{
-				action();
+				((MenuItem)Field(mainForm, menuItem)).PerformClick();
 			}
 			finally
 			{
+				timer.Stop();
 				if (made)
 				{
 					Directory.Delete(folder, true);
 				}
 			}
+			Assert.True(used);
 		}
 
 		/// <summary>

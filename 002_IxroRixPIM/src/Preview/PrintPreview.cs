@@ -3,7 +3,9 @@
  * contacts) is laid out as a table: one column for each column of the grid's table style, with its
  * caption and width, one line for each row of the pane's view, the grid's caption in the top margin of
  * every page and the page number in the bottom one. A table wider than the page goes on over pages side
- * by side. The Print button prints the pages that the preview shows.
+ * by side. A scheduler view is printed by the scheduler's own printer in the control's active print
+ * style: the days, weeks or months that the view shows, laid out as that style lays them out. The Print
+ * button prints the pages that the preview shows.
  */
 namespace IxroRix.PIM.Preview
 {
@@ -13,6 +15,8 @@ namespace IxroRix.PIM.Preview
 	using System.Drawing;
 	using System.Windows.Forms;
 	using DevExpress.XtraPrinting;
+	using DevExpress.XtraScheduler;
+	using DevExpress.XtraScheduler.Printing;
 
 	public class PrintPreview : System.Windows.Forms.Form
 	{
@@ -21,6 +25,10 @@ namespace IxroRix.PIM.Preview
 		private DevExpress.XtraEditors.SimpleButton btnPrint;
 		private DevExpress.XtraEditors.SimpleButton btnClose;
 		private System.ComponentModel.IContainer components;
+		/// <summary>
+		/// Draws a scheduler view into the document; null for a data-grid pane.
+		/// </summary>
+		private SchedulerPrinter schedulerPrinter;
 
 		private PrintPreview()
 		{
@@ -36,8 +44,25 @@ namespace IxroRix.PIM.Preview
 			PrintDataGrid(grid, view, tableStyle);
 		}
 
+		/// <summary>
+		/// The preview of a scheduler view. The printer draws the document anew when the page settings
+		/// change.
+		/// </summary>
+		public PrintPreview(SchedulerControl control) : this()
+		{
+			Link link = new Link(_printingSystem);
+			schedulerPrinter = new SchedulerPrinter(control);
+			schedulerPrinter.Initialize(_printingSystem, link);
+			link.CreateArea += new CreateAreaEventHandler(link_CreateArea);
+			link.CreateDocument();
+		}
+
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && schedulerPrinter != null)
+			{
+				schedulerPrinter.Release();
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();
@@ -109,6 +134,11 @@ namespace IxroRix.PIM.Preview
 		}
 
 		#region Print
+		private void link_CreateArea(object sender, CreateAreaEventArgs e)
+		{
+			schedulerPrinter.CreateArea(e.AreaName, e.Graph);
+		}
+
 		/// <summary>
 		/// A caption line, then one line a row; each line is as tall as its tallest wrapped cell.
 		/// </summary>

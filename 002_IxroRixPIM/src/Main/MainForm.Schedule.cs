@@ -17,7 +17,6 @@ namespace IxroRix.PIM.Main
 	{
 		private CalendarViewObj m_calendarViewObj;
 		private TreeNode m_nodeScheduleViews;
-		private MenuItem menuViewSchedule;
 		private MenuItem menuViewPanel;
 
 		partial void InitSchedule()
@@ -27,8 +26,6 @@ namespace IxroRix.PIM.Main
 			m_calendarViewObj.SetStatusPanelControl(objShowPanel != null && bool.Parse(objShowPanel.ToString()));
 
 			m_nodeScheduleViews = new TreeNode("Calendar Views");
-			this.menuViewSchedule = new MenuItem("-");
-			this.menuView.MenuItems.Add(this.menuViewSchedule);
 			AddScheduleView("Day", TypeOfModule.DAY, Shortcut.CtrlShift1);
 			AddScheduleView("Work Week", TypeOfModule.WEEK_WORK, Shortcut.CtrlShift2);
 			AddScheduleView("Week", TypeOfModule.WEEK, Shortcut.CtrlShift3);

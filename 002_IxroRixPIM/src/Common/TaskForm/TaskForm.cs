@@ -189,15 +189,15 @@ namespace IxroRix.PIM.Common.TaskForm
 			this.chkReminder.Location = new System.Drawing.Point(8, 100);
 			this.chkReminder.Name = "chkReminder";
 			this.chkReminder.Properties.Caption = "Reminder:";
-			this.chkReminder.Size = new System.Drawing.Size(72, 20);
+			this.chkReminder.Size = new System.Drawing.Size(80, 20);
 			this.chkReminder.TabIndex = 5;
 			this.chkReminder.CheckedChanged += new System.EventHandler(this.chkReminder_CheckedChanged);
 			// 
 			// edtReminder
 			// 
-			this.edtReminder.Location = new System.Drawing.Point(80, 100);
+			this.edtReminder.Location = new System.Drawing.Point(88, 100);
 			this.edtReminder.Name = "edtReminder";
-			this.edtReminder.Size = new System.Drawing.Size(128, 20);
+			this.edtReminder.Size = new System.Drawing.Size(120, 20);
 			this.edtReminder.TabIndex = 6;
 			// 
 			// txtDescription

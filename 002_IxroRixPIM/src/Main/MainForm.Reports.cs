@@ -9,6 +9,7 @@ using IxroRix.PIM.Address;
 using IxroRix.PIM.Calendar;
 using IxroRix.PIM.Common;
 using IxroRix.PIM.Preview;
+using IxroRix.PIM.ScheduleViewMods;
 
 namespace IxroRix.PIM.Main
 {
@@ -56,6 +57,15 @@ namespace IxroRix.PIM.Main
 			{
 				Contact contact = (Contact)m_activeModule;
 				printPreview = new PrintPreview(contact.PrintingDataGridControl, contact.PrintingDataView, contact.PrintingDataGridTableStyles);
+			}
+			else if (m_activeModule is IxroRix.PIM.Calendar.Calendar)
+			{
+				IxroRix.PIM.Calendar.Calendar calendar = (IxroRix.PIM.Calendar.Calendar)m_activeModule;
+				printPreview = new PrintPreview(calendar.PrintingDataGridControl, calendar.PrintingDataView, calendar.PrintingDataGridTableStyles);
+			}
+			else if (m_activeModule is CalendarViewObj)
+			{
+				printPreview = new PrintPreview(((CalendarViewObj)m_activeModule).PrintingSchedulerControl);
 			}
 			if (printPreview == null)
 			{

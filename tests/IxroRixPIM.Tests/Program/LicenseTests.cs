@@ -63,10 +63,7 @@ namespace IxroRix.Tests.Program
 				}
 			};
 			timer.Start();
-			using (new IxroRix.Tests.Database.TestDatabase())
-			{
-				new IxroRixApplication().Run();
-			}
+			new IxroRixApplication().Run();
 			timer.Stop();
 			mainShown = shown;
 			return message;

@@ -387,7 +387,7 @@ namespace IxroRix.PIM.Calendar
 
 		#region Initialization
 		/// <summary>Set ConnectionString for all object in this class.</summary>
-		private void SetConnectionObject()
+		public void SetConnectionObject()
 		{
 			this.oleDbConnection.ConnectionString = IxroRix.PIM.Common.ConnectionString.GetConnectionString();
 		}

@@ -36,6 +36,7 @@ namespace IxroRix.PIM.Main
 				}
 			}
 			ConnectionString.SetConnectionString();
+			m_calendar.SetConnectionObject();
 			m_calendarViewObj.SetConnectionObject();
 			m_contact.SetConnectionObject();
 			ReloadData();

@@ -53,12 +53,13 @@ namespace DevExpress.XtraEditors {
 			bool limited = item.MinValue != 0m || item.MaxValue != 0m;
 			Spin.Minimum = limited ? item.MinValue : -Unlimited;
 			Spin.Maximum = limited ? Math.Max(item.MinValue, item.MaxValue) : Unlimited;
-			Spin.DecimalPlaces = item.IsFloatValue ? 2 : 0;
 			Spin.Increment = item.Increment;
 			Spin.ReadOnly = item.ReadOnly;
 		}
 		protected override void UpdateInnerValue() {
 			decimal value = Clamp(ToDecimal(EditValue));
+			// A float value shows the decimals it has, and a whole number none ("30", "1.5").
+			Spin.DecimalPlaces = Properties != null && Properties.IsFloatValue ? (decimal.GetBits(value / 1.000000000000000000000000000m)[3] >> 16) & 0xFF : 0;
 			if(Spin.Value != value)
 				Spin.Value = value;
 		}

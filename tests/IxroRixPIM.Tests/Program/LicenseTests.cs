@@ -27,8 +27,19 @@ namespace IxroRix.Tests.Program
 				Assert.Equal("You are on day 45 of your 45 day evaluation", StartWithFirstUse(44, out mainShown));
 				Assert.True(mainShown);
 
-				Assert.Equal("Your evaluation has expired", StartWithFirstUse(45, out mainShown));
-				Assert.False(mainShown);
+				try
+				{
+					Assert.Equal("Your evaluation has expired", StartWithFirstUse(45, out mainShown));
+					Assert.False(mainShown);
+				}
+				finally
+				{
+					// The tests' own record goes, so that nothing after this test starts expired.
+					using (RegistryKey key = Registry.CurrentUser.CreateSubKey(EVALUATION_KEY))
+					{
+						key.DeleteValue("FirstUse", false);
+					}
+				}
 			}
 		}
 

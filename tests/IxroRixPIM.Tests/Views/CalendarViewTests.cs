@@ -1,0 +1,293 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using DevExpress.XtraScheduler;
+using IxroRix.PIM.Common;
+using IxroRix.PIM.Main;
+using IxroRix.PIM.ScheduleViewMods;
+using IxroRix.Tests.Database;
+
+namespace IxroRix.Tests.Views
+{
+	/// <summary>
+	/// The day/work-week/week/month views pane as the main window joins it, on a fresh database: items are
+	/// made through its context menu and edited and deleted through its Edit and Delete commands, with the
+	/// editors they open filled in as a user would; the database is read back.
+	/// </summary>
+	public class CalendarViewTests : IDisposable
+	{
+		/// <summary>A Monday, ten o'clock.</summary>
+		private static readonly DateTime START = new DateTime(2030, 3, 4, 10, 0, 0);
+		private readonly TestDatabase m_database = new TestDatabase();
+		private readonly Form m_window = new Form();
+		private CalendarViewObj m_view;
+
+		public CalendarViewTests()
+		{
+			OpenView();
+		}
+
+		public void Dispose()
+		{
+			m_window.Dispose();
+			m_database.Dispose();
+		}
+
+		/// <summary>
+		/// Items made in the views are stored with ID2 set to their ID, in the group of their kind, which they are
+		/// linked to along with the groups checked in their editor: an event in Events and Events by Date, then an
+		/// appointment, with nothing checked, in Appointments alone.
+		/// </summary>
+		[Fact]
+		public void NewAppointmentLandsWithID2AndDefaultGroup()
+		{
+			NewItem("CTNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Holiday";
+				((CheckedListBox)Field(form, "clbGroup")).SetItemChecked(0, true);
+			});
+			NewItem("CTAddNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Dentist";
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtLocation")).Text = "Clinic";
+			});
+
+			string connection = ConnectionString.GetConnectionString();
+			object idEvent = DBManipulate.ExecuteScalar("SELECT ID FROM CalendarAppointment WHERE Subject = 'Holiday' AND AllDay = true AND TypeOfData = 0 AND AVGroupID = 3", connection);
+			Assert.NotNull(idEvent);
+			Assert.Equal("3,5", Groups(idEvent));
+			object id = DBManipulate.ExecuteScalar("SELECT ID FROM CalendarAppointment WHERE Subject = 'Dentist' AND Location = 'Clinic' AND TypeOfData = 4 AND AVGroupID = 4 AND Deleted = false", connection);
+			Assert.NotNull(id);
+			Assert.Equal(id, DBManipulate.ExecuteScalar("SELECT ID2 FROM CalendarAppointment WHERE ID = " + id, connection));
+			Assert.Equal("4", Groups(id));
+		}
+
+		/// <summary>
+		/// Edit Item on the picked appointment stores what its editor changed, in the same row; Delete Item moves
+		/// it to the recycle bin, and the views no longer show it.
+		/// </summary>
+		[Fact]
+		public void EditIsSavedAndDeleteGoesToTheRecycleBin()
+		{
+			NewItem("CTAddNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Dentist";
+			});
+			Appointment apt = m_view.schedulerControl.Storage.Appointments[0];
+			m_view.schedulerControl.ActiveView.SelectAppointment(apt);
+			Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Dentist, moved";
+				((DevExpress.XtraEditors.TimeEdit)Field(form, "tmStart")).Time = START.AddHours(4);
+				((DevExpress.XtraEditors.TimeEdit)Field(form, "tmEnd")).Time = START.AddHours(5);
+			}, delegate { m_view.PerformEditItem(); });
+
+			string connection = ConnectionString.GetConnectionString();
+			Assert.Equal(1, DBManipulate.ExecuteScalar("SELECT Count(*) FROM CalendarAppointment", connection));
+			Assert.Equal("Dentist, moved", DBManipulate.ExecuteScalar("SELECT Subject FROM CalendarAppointment", connection));
+			Assert.Equal(START.AddHours(4), DBManipulate.ExecuteScalar("SELECT StartTime FROM CalendarAppointment", connection));
+			Assert.Equal("4", Groups(DBManipulate.ExecuteScalar("SELECT ID FROM CalendarAppointment", connection)));
+
+			m_view.schedulerControl.ActiveView.SelectAppointment(m_view.schedulerControl.Storage.Appointments[0]);
+			m_view.PerformDelItem();
+			Assert.Equal(true, DBManipulate.ExecuteScalar("SELECT Deleted FROM CalendarAppointment", connection));
+			Assert.Equal(0, m_view.schedulerControl.Storage.Appointments.Count);
+		}
+
+		/// <summary>
+		/// An appointment given a weekly recurrence in its editor is stored as a series, and the week view of a
+		/// later week shows its occurrence on the same day and time.
+		/// </summary>
+		[Fact]
+		public void WeeklyAppointmentShowsItsOccurrencesInTheWeekView()
+		{
+			RecurrenceInfo recurrence = new RecurrenceInfo();
+			recurrence.Type = RecurrenceType.Weekly;
+			recurrence.WeekDays = WeekDays.Monday;
+			recurrence.Range = RecurrenceRange.NoEndDate;
+			recurrence.Start = START;
+			NewItem("CTAddNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Team meeting";
+				form.RecurrenceInfo = recurrence.ToXml().Replace("\"", "'");
+			});
+
+			// The views of the next start show what the database holds.
+			OpenView();
+			m_view.schedulerControl.Start = START.AddDays(14);
+			m_view.schedulerControl.ActiveViewType = SchedulerViewType.Week;
+			m_view.ConfigScheduleViewMod(MainForm.TypeOfModule.WEEK);
+			AppointmentBaseCollection shown = m_view.schedulerControl.ActiveView.GetVisibleAppointments();
+			Assert.Equal(1, shown.Count);
+			Assert.Equal("Team meeting", shown[0].Subject);
+			Assert.Equal(START.AddDays(14), shown[0].Start);
+			Assert.True(shown[0].IsRecurring);
+		}
+
+		/// <summary>
+		/// A note is stored for the day its editor shows, stepped on by one, as an all-day item in the Notes group.
+		/// </summary>
+		[Fact]
+		public void NoteIsSavedForItsDay()
+		{
+			NewItem("CTNewNote", delegate(IxroRix.PIM.Common.NotesForm.NoteForm form)
+			{
+				((TextBox)Field(form, "txtNote")).Text = "Buy flowers";
+				((Button)Field(form, "btnNext")).PerformClick();
+			});
+
+			string connection = ConnectionString.GetConnectionString();
+			object id = DBManipulate.ExecuteScalar("SELECT ID FROM CalendarAppointment WHERE Subject = 'Buy flowers' AND TypeOfData = 1 AND AllDay = true AND AVGroupID = 7", connection);
+			Assert.NotNull(id);
+			Assert.Equal(START.Date.AddDays(1), DBManipulate.ExecuteScalar("SELECT StartTime FROM CalendarAppointment WHERE ID = " + id, connection));
+			Assert.Equal("7", Groups(id));
+		}
+
+		/// <summary>
+		/// A task keeps the status and priority picked in its editor: they are stored, and its editor shows them
+		/// again when the task is opened from the views of the next start.
+		/// </summary>
+		[Fact]
+		public void TaskKeepsItsPriorityAndStatus()
+		{
+			NewItem("CTNewTask", delegate(IxroRix.PIM.Common.TaskForm.TaskForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Write report";
+				((DevExpress.XtraEditors.ComboBoxEdit)Field(form, "cbStatus")).SelectedIndex = 2;
+				((DevExpress.XtraEditors.ComboBoxEdit)Field(form, "cbPriority")).SelectedIndex = 2;
+			});
+
+			string connection = ConnectionString.GetConnectionString();
+			Assert.Equal(1, DBManipulate.ExecuteScalar("SELECT Count(*) FROM CalendarAppointment WHERE Subject = 'Write report' AND TypeOfData = 2 AND AVGroupID = 6", connection));
+			Assert.Equal((short)2, DBManipulate.ExecuteScalar("SELECT TaskStatus FROM CalendarAppointment", connection));
+			short priority = (short)DBManipulate.ExecuteScalar("SELECT Priority FROM CalendarAppointment", connection);
+			Assert.Equal("High", DBManipulate.ExecuteScalar("SELECT TaskPriorityName FROM TaskPriority WHERE TaskPriorityID = " + priority, connection));
+
+			OpenView();
+			m_view.schedulerControl.ActiveView.SelectAppointment(m_view.schedulerControl.Storage.Appointments[0]);
+			string status = null, priorityName = null;
+			Answer(delegate(IxroRix.PIM.Common.TaskForm.TaskForm form)
+			{
+				status = ((DevExpress.XtraEditors.ComboBoxEdit)Field(form, "cbStatus")).SelectedItem.ToString();
+				priorityName = ((DevExpress.XtraEditors.ComboBoxEdit)Field(form, "cbPriority")).SelectedItem.ToString();
+			}, delegate { m_view.PerformEditItem(); });
+			Assert.Equal("Waiting on someone else", status);
+			Assert.Equal("High", priorityName);
+		}
+
+		/// <summary>
+		/// The shared dataset filled as the main window fills it, and the pane on it in a window, in the day view
+		/// of START.
+		/// </summary>
+		private void OpenView()
+		{
+			MainForm.FillCalendarData();
+			m_window.Controls.Clear();
+			m_view = new CalendarViewObj();
+			m_view.Dock = DockStyle.Fill;
+			m_window.Size = new System.Drawing.Size(900, 700);
+			m_window.Controls.Add(m_view);
+			m_window.Show();
+			m_view.schedulerControl.ActiveViewType = SchedulerViewType.Day;
+			m_view.ConfigScheduleViewMod(MainForm.TypeOfModule.DAY);
+			m_view.schedulerControl.Start = START.Date;
+			m_view.schedulerControl.ActiveView.SetSelection(new TimeInterval(START, TimeSpan.FromMinutes(30)), Resource.Empty);
+		}
+
+		/// <summary>
+		/// Picks an item of the views' context menu, on the selected half hour, and fills in the editor it opens.
+		/// </summary>
+		private void NewItem<T>(string menuItem, Action<T> fill) where T : Form
+		{
+			Answer(fill, delegate
+			{
+				typeof(TD.SandBar.MenuButtonItem).GetMethod("OnActivate", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(Field(m_view, menuItem), new object[] { EventArgs.Empty });
+			});
+		}
+
+		/// <summary>
+		/// Runs step, which opens an editor T as a dialog; fill then fills it in and its OK button is pressed. An
+		/// editor that fill fails on, or that stays open, is closed, so that the test fails instead of waiting.
+		/// </summary>
+		private static void Answer<T>(Action<T> fill, Action step) where T : Form
+		{
+			Exception failure = null;
+			bool answered = false;
+			int ticks = 0;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in new ArrayList(Application.OpenForms))
+				{
+					T editor = form as T;
+					if (!answered && editor != null && editor.Visible)
+					{
+						answered = true;
+						try
+						{
+							fill(editor);
+							((Button)Field(editor, "btnOK")).PerformClick();
+						}
+						catch (Exception e)
+						{
+							failure = e;
+							editor.Close();
+						}
+						return;
+					}
+				}
+				if (++ticks > 100)
+				{
+					foreach (Form form in new ArrayList(Application.OpenForms))
+					{
+						if (form.Modal)
+						{
+							form.Close();
+						}
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				step();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+			if (failure != null)
+			{
+				throw new Exception("Filling in the editor failed", failure);
+			}
+			Assert.True(answered, "The editor did not open");
+		}
+
+		/// <summary>
+		/// The groups that the item is linked to, as a comma list in order.
+		/// </summary>
+		private static string Groups(object id)
+		{
+			string groups = String.Empty;
+			string connection = ConnectionString.GetConnectionString();
+			for (int group = 1; group <= 16; group++)
+			{
+				object count = DBManipulate.ExecuteScalar("SELECT Count(*) FROM AppointmentGroup WHERE CalendarAppointmentID = " + id + " AND GroupID = " + group, connection);
+				for (int i = 0; i < Convert.ToInt32(count); i++)
+				{
+					groups = (groups.Length == 0) ? group.ToString() : groups + "," + group;
+				}
+			}
+			return groups;
+		}
+
+		private static object Field(object obj, string name)
+		{
+			return obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+		}
+	}
+}

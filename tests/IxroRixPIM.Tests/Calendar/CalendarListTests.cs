@@ -258,7 +258,7 @@ namespace IxroRix.Tests.Calendar
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
-				foreach (Form form in Application.OpenForms)
+				foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
 				{
 					if (form != m_mainForm)
 					{

@@ -64,7 +64,7 @@ namespace IxroRix.Tests.Reports
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
-				foreach (Form form in Application.OpenForms)
+				foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
 				{
 					if (form is PrintPreview && form.Visible && !previewed)
 					{

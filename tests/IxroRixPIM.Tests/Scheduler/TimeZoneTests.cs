@@ -50,7 +50,7 @@ namespace IxroRix.Tests.Scheduler
 				timer.Interval = 100;
 				timer.Tick += delegate
 				{
-					foreach (Form open in Application.OpenForms)
+					foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
 					{
 						if (open is TimeRulerForm && open.Visible)
 						{

@@ -37,6 +37,12 @@ namespace IxroRix.PIM.Address
 			}
 		}
 
+		/// <summary>The plain-text summary of the selected contact, as Copy puts it on the clipboard.</summary>
+		public string Summary
+		{
+			get { return this.m_strSummary; }
+		}
+
 		///method called by MainForm
 		public void PerformCopyItem()
 		{

@@ -563,6 +563,12 @@ namespace IxroRix.PIM.Calendar
 		#endregion
 
 		#region Public Interface
+		/// <summary>The plain-text summary of the selected row, as Copy puts it on the clipboard.</summary>
+		public string Summary
+		{
+			get { return this.m_strSummary; }
+		}
+
 		public void ShowFilter()
 		{
 			if (this._dataGridFilterExtender.FilterBoxPosition == GridExtensions.FilterPosition.TopRight)

@@ -30,7 +30,8 @@ namespace IxroRix.PIM.Main
 
 		/// <summary>
 		/// The text that Read Aloud reads: the selection, else the text, of the focused text box; else the
-		/// name of the node picked in the tree.
+		/// summary of the item or contact selected in the pane on show; else the name of the node picked in
+		/// the tree.
 		/// </summary>
 		private string GetTextToSpeak()
 		{
@@ -43,6 +44,11 @@ namespace IxroRix.PIM.Main
 			if (textBox != null)
 			{
 				return textBox.SelectionLength > 0 ? textBox.SelectedText : textBox.Text;
+			}
+			string summary = m_activeModule == m_calendar ? m_calendar.Summary : m_activeModule == m_contact ? m_contact.Summary : string.Empty;
+			if (summary.Trim().Length > 0)
+			{
+				return summary;
 			}
 			return tvNavigator.SelectedNode != null ? tvNavigator.SelectedNode.Text : string.Empty;
 		}

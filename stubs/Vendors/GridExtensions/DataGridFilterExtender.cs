@@ -23,6 +23,7 @@ namespace GridExtensions {
 		string[] columns = new string[0];
 		bool rowShown;
 		DataView view;
+		DataView filteredView;
 		string baseFilter = string.Empty;
 		string appliedFilter;
 
@@ -68,12 +69,14 @@ namespace GridExtensions {
 					return;
 				filterBoxPosition = value;
 				UpdateFilterRow();
-				if(value == FilterPosition.NoFilter) {
-					foreach(Control box in filterRow.Controls)
-						box.Text = string.Empty;
-					filterTexts.Clear();
-				}
+				if(value == FilterPosition.NoFilter)
+					ClearTexts();
 			}
+		}
+		void ClearTexts() {
+			foreach(Control box in filterRow.Controls)
+				box.Text = string.Empty;
+			filterTexts.Clear();
 		}
 
 		void OnGridChanged(object sender, EventArgs e) {
@@ -212,6 +215,11 @@ namespace GridExtensions {
 			baseFilter = view != null ? RowFilterOf(view) : string.Empty;
 			if(view != null)
 				view.ListChanged += new ListChangedEventHandler(OnViewChanged);
+			// Another list starts unfiltered: the text typed for the last one could hide all of its rows.
+			if(view != null && view != filteredView) {
+				filteredView = view;
+				ClearTexts();
+			}
 		}
 		// The program has set a RowFilter of its own: the typed filter joins it again.
 		void OnViewChanged(object sender, ListChangedEventArgs e) {

@@ -260,7 +260,7 @@ namespace IxroRix.Tests.Calendar
 			{
 				foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
 				{
-					if (form != m_mainForm)
+					if (form != m_mainForm && form.Modal && form.Visible)
 					{
 						foreach (Control control in form.Controls)
 						{

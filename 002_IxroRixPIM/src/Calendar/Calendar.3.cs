@@ -372,7 +372,7 @@ namespace IxroRix.PIM.Calendar
 
                         strValue = strValue.Replace("'", "\"");
 
-                        int typeOfData = (newAppt.AllDay) ? (int)IxroRix.PIM.Main.MainForm.TypeOfData.APPOINTMENT : (int) IxroRix.PIM.Main.MainForm.TypeOfData.EVENT;
+                        int typeOfData = (newAppt.AllDay) ? (int)IxroRix.PIM.Main.MainForm.TypeOfData.EVENT : (int) IxroRix.PIM.Main.MainForm.TypeOfData.APPOINTMENT;
                         int nID = AppointmentCalendarTable(Calendar.UpdateDBType.INSERT, newAppt, 
                             (IxroRix.PIM.Main.MainForm.TypeOfData) typeOfData, strValue, -1);
 
@@ -460,7 +460,7 @@ namespace IxroRix.PIM.Calendar
 
                         strValue = strValue.Replace("'", "\"");
 
-                        int typeOfData = (newAppt.AllDay) ? (int) IxroRix.PIM.Main.MainForm.TypeOfData.APPOINTMENT : (int) IxroRix.PIM.Main.MainForm.TypeOfData.EVENT;
+                        int typeOfData = (newAppt.AllDay) ? (int) IxroRix.PIM.Main.MainForm.TypeOfData.EVENT : (int) IxroRix.PIM.Main.MainForm.TypeOfData.APPOINTMENT;
                         this.AppointmentCalendarTable(Calendar.UpdateDBType.UPDATE, newAppt, 
                             (IxroRix.PIM.Main.MainForm.TypeOfData) typeOfData, strValue, _CurEventID);
 

@@ -14,6 +14,9 @@ namespace DevExpress.XtraEditors {
 		HorzAlignment imageAlignment = HorzAlignment.Default;
 		EditorToolTip toolTip;
 		public SimpleButton() {
+			// An 8-point font: Mono draws no text at all on a 21-pixel button (the usual height here) in the
+			// 8.25-point default.
+			Font = new Font(Control.DefaultFont.FontFamily, 8f);
 			toolTip = new EditorToolTip(this);
 			appearance.Changed += new EventHandler(OnAppearanceChanged);
 		}

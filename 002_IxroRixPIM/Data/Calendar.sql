@@ -109,8 +109,8 @@ CREATE TABLE Contact (                 -- column order matters for CSV import/ex
     DateCreate      DATETIME,
     DateModify      DATETIME,
     Notes           MEMO,
-    Picture         OLEOBJECT,
-    Deleted         BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0
+    Deleted         BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    Picture         OLEOBJECT           -- last: the CSV import and export leave out the last column (ClsMSACSV.cs)
 );
 
 CREATE TABLE ContactGroup (

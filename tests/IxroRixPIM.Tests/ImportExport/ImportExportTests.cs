@@ -60,6 +60,49 @@ namespace IxroRix.Tests.ImportExport
 		}
 
 		/// <summary>
+		/// Contacts exported to a CSV file come back in a fresh database with their fields, and a contact in the
+		/// recycle bin stays there: the CSV leaves out the picture, the table's last column.
+		/// </summary>
+		[Fact]
+		public void ContactsRoundTripThroughCsvKeepTheRecycleBin()
+		{
+			string strPath = Path.Combine(Path.GetTempPath(), "Contacts-" + Guid.NewGuid().ToString("N") + ".csv");
+			try
+			{
+				using (new TestDatabase())
+				{
+					SaveContact("Ada", "Lovelace", new byte[] {1, 2, 3});
+					SaveContact("Alan", "Turing", null, true);
+					SetProperties properties = new SetProperties();
+					properties.ExportTableName = "Contact";
+					properties.ExportCSVasName = Path.GetFileName(strPath);
+					Assert.Contains("2 rows created", new ClsMSACSV().GenerateCSVFile(properties, strPath));
+				}
+				using (new TestDatabase())
+				{
+					SetProperties properties = new SetProperties();
+					properties.TableName = "Contact";
+					properties.FileInformation = new FileInfo(strPath);
+					Assert.Contains("2 rows created", new ClsMSACSV().ImportCSV(properties, true));
+
+					Contact contact = new Contact();
+					contact.ConnectionString = ConnectionString.GetConnectionString();
+					Assert.True(contact.LoadAll());
+					contact.Rewind();
+					Assert.Equal("ada@example.org", contact.Email1);
+					Assert.False(contact.Deleted);
+					Assert.True(contact.MoveNext());
+					Assert.Equal("Turing", contact.LastName);
+					Assert.True(contact.Deleted);
+				}
+			}
+			finally
+			{
+				File.Delete(strPath);
+			}
+		}
+
+		/// <summary>
 		/// Calendar items exported to a CSV file are imported into a fresh database through the text driver:
 		/// quoted text comes back whole, dates and Yes/No values become Jet's, and each item gets ID2 = ID and
 		/// the default group of its kind.
@@ -196,6 +239,11 @@ namespace IxroRix.Tests.ImportExport
 
 		private static void SaveContact(string strFirstName, string strLastName, byte[] picture)
 		{
+			SaveContact(strFirstName, strLastName, picture, false);
+		}
+
+		private static void SaveContact(string strFirstName, string strLastName, byte[] picture, bool bDeleted)
+		{
 			Contact contact = new Contact();
 			contact.ConnectionString = ConnectionString.GetConnectionString();
 			contact.AddNew();
@@ -208,6 +256,7 @@ namespace IxroRix.Tests.ImportExport
 			{
 				contact.Picture = picture;
 			}
+			contact.Deleted = bDeleted;
 			contact.Save();
 		}
 

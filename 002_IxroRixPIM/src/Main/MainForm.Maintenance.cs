@@ -1,14 +1,17 @@
 /*
  * The maintenance part of the main window: the Tools menu opens the options, the clean-up of old data
  * and the repair and compaction of the database. When the options are accepted, the connection string
- * is read again (the database may have moved) and handed to the modules; after that and after a clean-up
+ * is read again (the database may have moved) and handed to the modules, and the trees take the groups of
+ * that database; after that and after a clean-up
  * the shared calendar data is read again and the selected node is picked again, so that the module on
  * show loads its data anew (the day/week/month views take their options anew that way).
  */
 using System;
+using System.Data;
 using System.Windows.Forms;
 using IxroRix.PIM.Common;
 using IxroRix.PIM.Common.DBRepair;
+using CalendarModule = IxroRix.PIM.Calendar.Calendar;
 
 namespace IxroRix.PIM.Main
 {
@@ -40,6 +43,7 @@ namespace IxroRix.PIM.Main
 			m_calendarViewObj.SetConnectionObject();
 			m_contact.SetConnectionObject();
 			ReloadData();
+			LoadGroupTrees();
 		}
 
 		private void menuToolsClearUpData_Click(object sender, System.EventArgs e)
@@ -57,6 +61,22 @@ namespace IxroRix.PIM.Main
 			{
 				dbMaintenanceForm.ShowDialog(this);
 			}
+		}
+
+		/// <summary>
+		/// Builds the groups of both trees again from the database, which may be another one now.
+		/// </summary>
+		private void LoadGroupTrees()
+		{
+			tvNavigator.BeginUpdate();
+			m_calendarRootNode.Nodes.Clear();
+			foreach (DataRow group in dsCA.CalendarGroup.Select("GroupParentID = " + (int)CalendarModule.GroupType.CALENDAR, "GroupID"))
+			{
+				AddCalendarNode(m_calendarRootNode.Nodes, group);
+			}
+			m_nodeContacts.Remove();
+			LoadContactGroupTree();
+			tvNavigator.EndUpdate();
 		}
 
 		/// <summary>

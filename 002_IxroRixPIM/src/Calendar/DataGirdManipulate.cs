@@ -31,17 +31,17 @@ namespace IxroRix.PIM.Calendar
 
 				switch (_groupType)
 				{
-					case Calendar.GroupType.CALENDAR:
-					case Calendar.GroupType.UPCOMING:
-                    case Calendar.GroupType.EVENTS:
-					case Calendar.GroupType.APPOINTMENTS:
-					case Calendar.GroupType.EVENT_BY_DATE:	
-					case Calendar.GroupType.REGBIN:
-					case Calendar.GroupType.RECYCLE_APPT:
-					case Calendar.GroupType.RECYCLE_EVENT:
-					case Calendar.GroupType.RECYCLE_TASK:
-					case Calendar.GroupType.RECYCLE_NOTE:
-					case Calendar.GroupType.ORTHER:
+					case GroupType.CALENDAR:
+					case GroupType.UPCOMING:
+                    case GroupType.EVENTS:
+					case GroupType.APPOINTMENTS:
+					case GroupType.EVENT_BY_DATE:	
+					case GroupType.REGBIN:
+					case GroupType.RECYCLE_APPT:
+					case GroupType.RECYCLE_EVENT:
+					case GroupType.RECYCLE_TASK:
+					case GroupType.RECYCLE_NOTE:
+					case GroupType.ORTHER:
 												
 						// AVGroupID
 						dataGridColumnStyle_AVGroupID.MappingName = "AVGroupID";
@@ -228,7 +228,7 @@ namespace IxroRix.PIM.Calendar
 						dataGridTableStyleCols.Add(dataGridColumnStyle_AVGroupID);
 					
 						break;
-					case Calendar.GroupType.NOTES:
+					case GroupType.NOTES:
 					{	
 						dataGridColumnStyle_AVGroupID.MappingName = "AVGroupID";
 						dataGridColumnStyle_AVGroupID.HeaderText = ""; 

@@ -25,7 +25,7 @@ namespace IxroRix.PIM.Calendar
               DataTable _dataView = ((DataView)source.List).Table;
               DataRow[] _rows =_dataView.Select("ID = "+_id.ToString());
               DataRow _dataRowView = _rows[0];
-              Image _img = _icons.Images[_getIconIndex(Calendar.GroupType.EVENTS)];
+              Image _img = _icons.Images[_getIconIndex(GroupType.EVENTS)];
               int _typeOfData = int.Parse(_dataRowView["TypeOfData"].ToString());
               string _strColumnValue = this.GetColumnValueAtRow(source, rowNum).ToString();
               if(_typeOfData == (int)TaskType.TASK && _strColumnValue.ToUpper().Trim()=="NORMAL" && this.HeaderText.ToUpper().Equals("Priority".ToUpper()))
@@ -37,19 +37,19 @@ namespace IxroRix.PIM.Calendar
                   switch(_typeOfData)
                   {
                       case (int)TaskType.EVENT :
-                             _img = _icons.Images[_getIconIndex(Calendar.GroupType.EVENTS)];
+                             _img = _icons.Images[_getIconIndex(GroupType.EVENTS)];
                               break;
                       case (int)TaskType.APPOINTMENT :
-                             _img = _icons.Images[_getIconIndex(Calendar.GroupType.APPOINTMENTS)];
+                             _img = _icons.Images[_getIconIndex(GroupType.APPOINTMENTS)];
                               break;
                       case (int)TaskType.NOTE :
-                              _img = _icons.Images[_getIconIndex(Calendar.GroupType.NOTES)];
+                              _img = _icons.Images[_getIconIndex(GroupType.NOTES)];
                               break;
                       case (int)TaskType.TASK :
-                              _img = _icons.Images[_getIconIndex(Calendar.GroupType.TASK)];
+                              _img = _icons.Images[_getIconIndex(GroupType.TASK)];
                               break;
                       case (int)TaskType.FINANCE :
-                              _img = _icons.Images[_getIconIndex(Calendar.GroupType.FINANCES)];
+                              _img = _icons.Images[_getIconIndex(GroupType.FINANCES)];
                               break;
                   }
 

@@ -79,12 +79,22 @@ namespace IxroRix.PIM.Main
 			InitMaintenance();
 			InitImportExport();
 			InitSpeechAndDialup();
+		}
+		#endregion
+
+		/// <summary>
+		/// The first node is picked once the window is being made: the pane that it shows fills its rich-text
+		/// summary into boxes that then have windows of their own (a box made after its text was set lays the
+		/// text out again in its own font).
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
 			if (tvNavigator.Nodes.Count > 0)
 			{
 				tvNavigator.SelectedNode = tvNavigator.Nodes[0];
 			}
+			base.OnLoad(e);
 		}
-		#endregion
 
 		#region Windows Form Designer generated code
 		private void InitializeComponent()

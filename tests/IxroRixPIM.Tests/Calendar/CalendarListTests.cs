@@ -301,14 +301,15 @@ namespace IxroRix.Tests.Calendar
 				+ "," + Scalar("SELECT GroupID FROM AppointmentGroup WHERE CalendarAppointmentID = " + id);
 		}
 
-		private static void AddItem(string subject, short typeOfData, DateTime start, DateTime end, bool allDay, bool deleted, bool done, int groupID)
+		internal static void AddItem(string subject, short typeOfData, DateTime start, DateTime end, bool allDay, bool deleted, bool done, int groupID,
+			string description = "", string location = "")
 		{
 			CalendarAppointment item = new CalendarAppointment();
 			item.ConnectionString = ConnectionString.GetConnectionString();
 			item.AddNew();
 			item.Subject = subject;
-			item.Description = string.Empty;
-			item.Location = string.Empty;
+			item.Description = description;
+			item.Location = location;
 			item.StartTime = start;
 			item.EndTime = end;
 			item.AllDay = allDay;

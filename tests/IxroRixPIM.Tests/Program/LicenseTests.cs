@@ -5,12 +5,14 @@ using Microsoft.Win32;
 using Xunit;
 using IxroRix.PIM.License;
 using IxroRix.PIM.Main;
+using IxroRix.Tests.Calendar;
 
 namespace IxroRix.Tests.Program
 {
 	/// <summary>
 	/// The evaluation check, as the program's start runs it: the registration dialog, then the main window
-	/// only while the 45-day evaluation runs.
+	/// only while the 45-day evaluation runs. The database holds items of each kind, with descriptions and
+	/// places: the main window opens on the calendar list, whose summary shows the first item in its own format.
 	/// </summary>
 	public class LicenseTests
 	{
@@ -23,14 +25,19 @@ namespace IxroRix.Tests.Program
 			// The main window reads the contact groups from the program's database.
 			using (new IxroRix.Tests.Database.TestDatabase())
 			{
-				bool mainShown;
-				Assert.Equal("You are on day 45 of your 45 day evaluation", StartWithFirstUse(44, out mainShown));
-				Assert.True(mainShown);
+				DateTime today = DateTime.Today;
+				CalendarListTests.AddItem("Dentist check-up", 4, today.AddHours(9), today.AddHours(10), false, false, false, 4, "Bring the insurance card", "Harbour Clinic");
+				CalendarListTests.AddItem("Christmas market", 0, today, today.AddDays(1), true, false, false, 3, "Mulled wine", "Town square");
+				CalendarListTests.AddItem("File tax return", 2, today, today.AddDays(5), false, false, false, 15, "Forms from the bank");
+				CalendarListTests.AddItem("Call the plumber", 1, today, today, true, false, false, 7, "About the leak");
+				string summary;
+				Assert.Equal("You are on day 45 of your 45 day evaluation", StartWithFirstUse(44, out summary));
+				Assert.Equal("Subject: Dentist check-up (bold)", summary);
 
 				try
 				{
-					Assert.Equal("Your evaluation has expired", StartWithFirstUse(45, out mainShown));
-					Assert.False(mainShown);
+					Assert.Equal("Your evaluation has expired", StartWithFirstUse(45, out summary));
+					Assert.Null(summary);
 				}
 				finally
 				{
@@ -45,16 +52,17 @@ namespace IxroRix.Tests.Program
 
 		/// <summary>
 		/// Starts the program with its first use recorded daysAgo days ago, answers the registration dialog with
-		/// Continue, and closes the main window if it comes. Returns what the dialog said.
+		/// Continue, and closes the main window if it comes, giving the first line of its calendar summary (and
+		/// whether it starts in bold). Returns what the dialog said.
 		/// </summary>
-		private static string StartWithFirstUse(int daysAgo, out bool mainShown)
+		private static string StartWithFirstUse(int daysAgo, out string summary)
 		{
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(EVALUATION_KEY))
 			{
 				key.SetValue("FirstUse", DateTime.Today.AddDays(-daysAgo).ToString("yyyy-MM-dd"));
 			}
 			string message = null;
-			bool shown = false;
+			string firstLine = null;
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
@@ -68,7 +76,9 @@ namespace IxroRix.Tests.Program
 					}
 					else if (form is MainForm && form.Visible)
 					{
-						shown = true;
+						RichTextBox box = (RichTextBox)Field(Field(form, "m_calendar"), "rtfShowInfo");
+						box.Select(0, 1);
+						firstLine = box.Lines[0] + (box.SelectionFont.Bold ? " (bold)" : "");
 						form.Close();
 					}
 				}
@@ -76,7 +86,7 @@ namespace IxroRix.Tests.Program
 			timer.Start();
 			new IxroRixApplication().Run();
 			timer.Stop();
-			mainShown = shown;
+			summary = firstLine;
 			return message;
 		}
 

@@ -16,7 +16,6 @@ namespace DevExpress.XtraPrinting {
 	/// </summary>
 	public class PrintingSystem : Component, ISupportInitialize, IPrintingSystem, IAccessible {
 		const float PixelsPerHundredth = 0.96f;
-		const float PrintResolution = 200;
 		readonly List<Brick> bricks = new List<Brick>();
 		readonly List<float> pageBreaks = new List<float>();
 		List<DocumentPage> pages = new List<DocumentPage>();
@@ -148,15 +147,16 @@ namespace DevExpress.XtraPrinting {
 			int pageIndex = somePages ? Math.Max(0, settings.FromPage - 1) : 0;
 			int lastIndex = somePages ? Math.Min(pages.Count - 1, settings.ToPage - 1) : pages.Count - 1;
 			document.PrintPage += delegate(object sender, PrintPageEventArgs e) {
-				// The page goes to the printer as a picture: fonts keep their size on every printer's
-				// graphics that way. The printer's graphics count in hundredths of an inch from the
-				// corner of its printable area.
-				using(Bitmap image = PagePainter.DrawPageImage(this, pageIndex, PrintResolution)) {
-					SizeF size = PageSize;
-					e.Graphics.PageUnit = GraphicsUnit.Display;
-					e.Graphics.DrawImage(image, new RectangleF(-e.PageSettings.HardMarginX, -e.PageSettings.HardMarginY,
-						size.Width / PixelsPerHundredth, size.Height / PixelsPerHundredth));
-				}
+				// The page is drawn as it is on the screen, its texts as texts: in points scaled to the
+				// page's 96-dpi pixels, which place shapes and texts alike on every printer's graphics
+				// (Mono's place texts in points whatever the page unit). The printer's graphics count
+				// from the corner of its printable area, the hard margins in hundredths of an inch.
+				// Mono hands every page the same graphics, with the transform of the page before.
+				e.Graphics.PageUnit = GraphicsUnit.Point;
+				e.Graphics.ResetTransform();
+				e.Graphics.ScaleTransform(72 / 96f, 72 / 96f);
+				e.Graphics.TranslateTransform(-e.PageSettings.HardMarginX * PixelsPerHundredth, -e.PageSettings.HardMarginY * PixelsPerHundredth);
+				PagePainter.DrawPage(e.Graphics, this, pageIndex);
 				pageIndex++;
 				e.HasMorePages = pageIndex <= lastIndex;
 			};

@@ -70,6 +70,27 @@ namespace IxroRix.Tests.Reports
 		}
 
 		/// <summary>
+		/// Print sends the report to the printer, and the job holds today's items as text.
+		/// </summary>
+		[Fact]
+		public void PrintSendsTodaysItemsToThePrinter()
+		{
+			using (new TestDatabase())
+			{
+				AddItems();
+				using (TodayDialog dialog = new TodayDialog())
+				{
+					dialog.Show();
+					string job = PrintedJob.Print(((Button)Field(dialog, "simpleButton1")).PerformClick);
+					foreach (string subject in TODAY)
+					{
+						Assert.Contains(subject, job);
+					}
+				}
+			}
+		}
+
+		/// <summary>
 		/// The main window opens the report as it shows until the box "Show this dialog at startup" is cleared;
 		/// a dialog opened after that shows the box cleared.
 		/// </summary>

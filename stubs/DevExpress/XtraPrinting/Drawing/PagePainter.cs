@@ -1,5 +1,4 @@
 // Stand-in for the DevExpress.XtraPrinting.Drawing page painter: draws one page of a printing system with GDI+.
-using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -19,21 +18,6 @@ namespace DevExpress.XtraPrinting.Drawing {
 				item.Brick.Render(gr, item.Bounds, page.Number, pageCount);
 				gr.Restore(state);
 			}
-		}
-		/// <summary>
-		/// The page as a picture of the given resolution.
-		/// </summary>
-		internal static Bitmap DrawPageImage(PrintingSystem printingSystem, int pageIndex, float dpi) {
-			SizeF size = printingSystem.Pages[pageIndex].Size;
-			float scale = dpi / 96f;
-			Bitmap image = new Bitmap((int)Math.Ceiling(size.Width * scale), (int)Math.Ceiling(size.Height * scale));
-			// At 96 dpi the fonts' points turn into the page's pixels; the scale then enlarges both.
-			image.SetResolution(96, 96);
-			using(Graphics gr = Graphics.FromImage(image)) {
-				gr.ScaleTransform(scale, scale);
-				DrawPage(gr, printingSystem, pageIndex);
-			}
-			return image;
 		}
 	}
 }

@@ -1,7 +1,8 @@
 /*
  * Renders the scheduler's active view into a printing system's document. Initialize records the
- * link, subscribes to the printing system's change events and creates a print builder for the
- * control's active print style. Each later CreateArea call supplies the brick graphics and takes
+ * link, gives the printing system the paper, orientation and margins of the control's active print
+ * style, subscribes to its change events and creates a print builder for that style. Each later
+ * CreateArea call supplies the brick graphics and takes
  * the page size from them; for the detail area it also builds the print info and draws it through
  * a painter wired to brick output. BeginPrint, GetNewHorzRectangle and EndPrint track the page
  * strips handed out, so the final clip covers the printed area. Release detaches from the printing
@@ -13,6 +14,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Paint;
@@ -86,8 +88,19 @@ namespace DevExpress.XtraScheduler.Printing {
 
 		public void Initialize(IPrintingSystem ps, ILink link) {
 			this.link = link;
+			SetPageSettings(ps, Control.ActivePrintStyle.PageSettings);
 			SetPrintingSystem(ps);
 			UpdateBuilder(Control.ActivePrintStyle);
+		}
+		static void SetPageSettings(IPrintingSystem ps, PageSettings pageSettings) {
+			// Set before the printer listens, so no change creates the document; a style without
+			// page settings (no printer installed) leaves the printing system's own.
+			if (pageSettings == null)
+				return;
+			IAccessible accessible = (IAccessible)ps;
+			accessible.SetProperty("PaperSize", pageSettings.PaperSize);
+			accessible.SetProperty("Landscape", pageSettings.Landscape);
+			accessible.SetProperty("PageMargins", pageSettings.Margins);
 		}
 
 		void SetBrickGraphics(IBrickGraphics value) {

@@ -1,10 +1,12 @@
 using System;
+using System.Drawing.Printing;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Printing;
+using IxroRix.Tests.Reports;
 using Xunit;
 
 namespace IxroRix.Tests.Scheduler
@@ -53,7 +55,7 @@ namespace IxroRix.Tests.Scheduler
 				MemoPrintStyle memoStyle = control.ActivePrintStyle as MemoPrintStyle;
 				if (memoStyle != null)
 					memoStyle.BreakPageAfterEachItem = true;
-				string html = Print(control);
+				string html = Html(Print(control));
 
 				Assert.Equal(pages, Regex.Matches(html, "page-break-after").Count);
 				Assert.Contains("Dentist", html);
@@ -64,9 +66,34 @@ namespace IxroRix.Tests.Scheduler
 		}
 
 		/// <summary>
-		/// Prints the control's active print style and returns the document exported as HTML.
+		/// The style's paper, orientation and margins reach the printing system: a landscape style previews and
+		/// prints landscape pages, with its appointments' text on them.
 		/// </summary>
-		static string Print(SchedulerControl control)
+		[Fact]
+		public void StylePrintsOnItsPageSettings()
+		{
+			using (SchedulerForm form = new SchedulerForm())
+			{
+				form.Add("Dentist", SchedulerForm.Wednesday.AddHours(9), 1);
+				form.Go(SchedulerViewType.Month, SchedulerForm.Wednesday);
+				PageSettings pageSettings = form.Control.ActivePrintStyle.PageSettings;
+				pageSettings.Landscape = true;
+				pageSettings.Margins.Left = 50;
+
+				PrintingSystem ps = Print(form.Control);
+				Assert.True(ps.Landscape);
+				Assert.Equal(50, ps.PageMargins.Left);
+				string job = PrintedJob.Print(ps.PrintDlg);
+				Match media = Regex.Match(job, @"%%DocumentMedia: \S+ (\d+) (\d+)");
+				Assert.True(int.Parse(media.Groups[1].Value) > int.Parse(media.Groups[2].Value), media.Value);
+				Assert.Contains("Dentist", job);
+			}
+		}
+
+		/// <summary>
+		/// Prints the control's active print style into the pages of a printing system.
+		/// </summary>
+		static PrintingSystem Print(SchedulerControl control)
 		{
 			PrintingSystem ps = new PrintingSystem();
 			Link link = new Link(ps);
@@ -76,6 +103,11 @@ namespace IxroRix.Tests.Scheduler
 				printer.Initialize(ps, link);
 				link.CreateDocument();
 			}
+			return ps;
+		}
+
+		static string Html(PrintingSystem ps)
+		{
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".html");
 			try
 			{

@@ -42,13 +42,15 @@ namespace DevExpress.XtraScheduler.UI {
 		}
 		/// <summary>
 		/// Writes the copy to the source in one update, and adds the source to the storage when it
-		/// is new there.
+		/// is new there. The storage's events wait for the whole update, so that an occurrence, which
+		/// becomes an exception as its first value is written, reaches their handlers with all its values.
 		/// </summary>
 		public void ApplyChanges() {
 			bool isNew = IsNewAppointment;
 			if (!isNew && !IsAppointmentChanged())
 				return;
 			Appointment copy = editedAptCopy;
+			control.Storage.BeginUpdate();
 			sourceApt.BeginUpdate();
 			try {
 				sourceApt.Subject = copy.Subject;
@@ -68,6 +70,7 @@ namespace DevExpress.XtraScheduler.UI {
 			}
 			finally {
 				sourceApt.EndUpdate();
+				control.Storage.EndUpdate();
 			}
 			if (isNew)
 				control.Storage.Appointments.Add(sourceApt);

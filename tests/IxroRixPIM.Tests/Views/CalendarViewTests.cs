@@ -98,7 +98,8 @@ namespace IxroRix.Tests.Views
 
 		/// <summary>
 		/// An appointment given a weekly recurrence in its editor is stored as a series, and the week view of a
-		/// later week shows its occurrence on the same day and time.
+		/// later week shows its occurrence on the same day and time; that occurrence, renamed and moved in its
+		/// editor, shows at its new time at once, as the database holds it.
 		/// </summary>
 		[Fact]
 		public void WeeklyAppointmentShowsItsOccurrencesInTheWeekView()
@@ -124,6 +125,19 @@ namespace IxroRix.Tests.Views
 			Assert.Equal("Team meeting", shown[0].Subject);
 			Assert.Equal(START.AddDays(14), shown[0].Start);
 			Assert.True(shown[0].IsRecurring);
+
+			m_view.schedulerControl.ActiveView.SelectAppointment(shown[0]);
+			Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Team meeting, later";
+				((DevExpress.XtraEditors.TimeEdit)Field(form, "tmStart")).Time = START.AddDays(14).AddHours(4);
+				((DevExpress.XtraEditors.TimeEdit)Field(form, "tmEnd")).Time = START.AddDays(14).AddHours(5);
+			}, delegate { m_view.PerformEditItem(); });
+			Assert.Equal(START.AddDays(14).AddHours(4), DBManipulate.ExecuteScalar("SELECT StartTime FROM CalendarAppointment WHERE Subject = 'Team meeting, later'", ConnectionString.GetConnectionString()));
+			shown = m_view.schedulerControl.ActiveView.GetVisibleAppointments();
+			Assert.Equal(1, shown.Count);
+			Assert.Equal("Team meeting, later", shown[0].Subject);
+			Assert.Equal(START.AddDays(14).AddHours(4), shown[0].Start);
 		}
 
 		/// <summary>

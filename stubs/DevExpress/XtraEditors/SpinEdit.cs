@@ -67,7 +67,11 @@ namespace DevExpress.XtraEditors {
 			if(ToDecimal(EditValue) != Spin.Value)
 				SetEditValueFromInner(Spin.Value);
 		}
+		// A number the user types becomes the edit value, kept within the limits, as the arrows keep it.
 		protected override void OnInnerTextEdited() {
+			decimal value;
+			if(Decimal.TryParse(Spin.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out value) && ToDecimal(EditValue) != Clamp(value))
+				SetEditValueFromInner(Clamp(value));
 		}
 	}
 	#endregion

@@ -76,22 +76,28 @@ namespace IxroRix.Tests.Scheduler
 					standup.Start.ToShortTimeString(), standup.End.ToShortTimeString()),
 					RecurrenceInfo.GetDescription(standup, DayOfWeek.Monday));
 
-				// The form shows the pattern; Friday unticked there and OK leave a Monday and Wednesday pattern.
+				// The form shows the pattern; Friday unticked there, 4 typed as its count and OK leave four times on
+				// Monday and Wednesday.
 				using (AppointmentRecurrenceForm dialog = new AppointmentRecurrenceForm(standup, FirstDayOfWeek.Monday))
 				{
 					dialog.Show();
 					Application.DoEvents();
 					WeekDaysCheckEdit days = Descendants(dialog).OfType<WeekDaysCheckEdit>().Single();
 					Assert.Equal(info.WeekDays, days.WeekDays);
-					Assert.Equal(6m, Descendants(dialog).OfType<SpinEdit>().Select(spin => Convert.ToDecimal(spin.EditValue)).Max());
+					SpinEdit count = Descendants(dialog).OfType<SpinEdit>().Single(spin => Convert.ToDecimal(spin.EditValue) == 6m);
 					Descendants(days).OfType<CheckEdit>().Single(check => check.Text == format.GetDayName(DayOfWeek.Friday)).Checked = false;
-					((Button)Descendants(dialog).Single(control => control.Name == "btnOk")).PerformClick();
+					TextBox typed = Descendants(count).OfType<TextBox>().Single();
+					typed.Focus();
+					typed.Text = "4";
+					Button ok = (Button)Descendants(dialog).Single(control => control.Name == "btnOk");
+					ok.Focus();
+					ok.PerformClick();
 					Assert.Equal(DialogResult.OK, dialog.DialogResult);
 				}
 				Assert.Equal(WeekDays.Monday | WeekDays.Wednesday, info.WeekDays);
 				Assert.Equal(RecurrenceType.Weekly, info.Type);
-				Assert.Equal(6, info.OccurrenceCount);
-				Assert.Equal(Monday.AddDays(9).AddHours(9), info.End);
+				Assert.Equal(4, info.OccurrenceCount);
+				Assert.Equal(Monday.AddDays(2).AddHours(9), info.End);
 			}
 		}
 

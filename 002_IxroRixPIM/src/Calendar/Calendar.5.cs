@@ -72,6 +72,10 @@ namespace IxroRix.PIM.Calendar
 			this.panelShowInfo.SuspendLayout();
 			this.SuspendLayout();
 			// 
+			// schedulerStorage
+			// 
+			this.schedulerStorage.EnableReminders = false;
+			// 
 			// daUsageType
 			// 
 			this.daUsageType.DeleteCommand = this.oleDbDeleteCommand_UT;

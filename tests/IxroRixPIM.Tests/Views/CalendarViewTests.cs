@@ -192,6 +192,46 @@ namespace IxroRix.Tests.Views
 		}
 
 		/// <summary>
+		/// An appointment whose reminder is due, made in the calendar list pane's editor, shows in one Reminders window
+		/// when the storages check their reminders (every fifteen seconds), though the list's storage keeps what its
+		/// editor stored.
+		/// </summary>
+		[Fact]
+		public void ADueReminderShowsOnce()
+		{
+			IxroRix.PIM.Calendar.Calendar list = new IxroRix.PIM.Calendar.Calendar();
+			m_window.Controls.Add(list);
+			list.CurrentSelectedNode = 4;
+			list.RefreshData();
+			Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Call Bob";
+				((DevExpress.XtraEditors.CheckEdit)Field(form, "chkReminder")).Checked = true;
+			}, delegate { list.AddNewAppointmentForm(); });
+
+			System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+			while (watch.Elapsed.TotalSeconds < 16)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			ArrayList shown = new ArrayList();
+			foreach (Form form in new ArrayList(Application.OpenForms))
+			{
+				if (form is DevExpress.XtraScheduler.Forms.RemindersForm)
+				{
+					shown.Add(form);
+				}
+			}
+			foreach (Form form in shown)
+			{
+				form.Close();
+			}
+			list.Dispose();
+			Assert.Equal(1, shown.Count);
+		}
+
+		/// <summary>
 		/// The shared dataset filled as the main window fills it, and the pane on it in a window, in the day view
 		/// of START.
 		/// </summary>

@@ -1,7 +1,7 @@
 /*
  * What the calendar modules do to the database around an item's editor: the group links of an item
  * (table AppointmentGroup), the editor that each kind of item opens in, and moving the items picked
- * in the views to the recycle bin. m_strListCheckedGroup carries the groups that the last editor
+ * in the views to the recycle bin. m_strListCheckedGroup carries the groups that the open editor
  * checked to the code that stores the item.
  */
 using System;
@@ -17,7 +17,8 @@ namespace IxroRix.PIM.ScheduleViewMods
 	public class DataAccess
 	{
 		/// <summary>
-		/// The GroupIDs of the item that the last editor showed, as a comma list ("5,16").
+		/// The GroupIDs of the item that the open editor shows, as a comma list ("5,16"); empty when no editor
+		/// is open, so that an item moved in the views is linked to its own group again.
 		/// </summary>
 		public static string m_strListCheckedGroup = String.Empty;
 
@@ -65,7 +66,7 @@ namespace IxroRix.PIM.ScheduleViewMods
 		/// Opens the editor of the item's kind: the note form, the task form, or the appointment form
 		/// for appointments and events. nCurID is the item's ID2; a new item has none. m_strListCheckedGroup
 		/// starts as the item's groups; the appointment form puts the groups checked in it there before
-		/// the item is stored.
+		/// the item is stored; it is emptied as the editor closes.
 		/// </summary>
 		public static DialogResult ShowForm(MainForm.TypeOfData typeOfData, SchedulerControl control, Appointment apt, int nCurID, OleDbConnection connection)
 		{
@@ -99,6 +100,7 @@ namespace IxroRix.PIM.ScheduleViewMods
 					}
 					break;
 			}
+			m_strListCheckedGroup = String.Empty;
 
 			return result;
 		}

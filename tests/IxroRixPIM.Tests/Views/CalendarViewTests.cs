@@ -37,21 +37,22 @@ namespace IxroRix.Tests.Views
 
 		/// <summary>
 		/// Items made in the views are stored with ID2 set to their ID, in the group of their kind, which they are
-		/// linked to along with the groups checked in their editor: an event in Events and Events by Date, then an
-		/// appointment, with nothing checked, in Appointments alone.
+		/// linked to along with the groups checked in their editor: an appointment, with nothing checked, in
+		/// Appointments alone, then an event in Events and Events by Date. The appointment, dragged to another time
+		/// afterwards, stays in its own group alone, whatever the last editor checked.
 		/// </summary>
 		[Fact]
 		public void NewAppointmentLandsWithID2AndDefaultGroup()
 		{
-			NewItem("CTNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
-			{
-				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Holiday";
-				((CheckedListBox)Field(form, "clbGroup")).SetItemChecked(0, true);
-			});
 			NewItem("CTAddNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
 			{
 				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Dentist";
 				((DevExpress.XtraEditors.TextEdit)Field(form, "txtLocation")).Text = "Clinic";
+			});
+			NewItem("CTNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Holiday";
+				((CheckedListBox)Field(form, "clbGroup")).SetItemChecked(0, true);
 			});
 
 			string connection = ConnectionString.GetConnectionString();
@@ -61,6 +62,17 @@ namespace IxroRix.Tests.Views
 			object id = DBManipulate.ExecuteScalar("SELECT ID FROM CalendarAppointment WHERE Subject = 'Dentist' AND Location = 'Clinic' AND TypeOfData = 4 AND AVGroupID = 4 AND Deleted = false", connection);
 			Assert.NotNull(id);
 			Assert.Equal(id, DBManipulate.ExecuteScalar("SELECT ID2 FROM CalendarAppointment WHERE ID = " + id, connection));
+			Assert.Equal("4", Groups(id));
+
+			// Dropped two hours later, as a drag moves it.
+			foreach (Appointment apt in m_view.schedulerControl.Storage.Appointments.Items)
+			{
+				if (apt.Subject == "Dentist")
+				{
+					apt.Start = START.AddHours(2);
+				}
+			}
+			Assert.Equal(START.AddHours(2), DBManipulate.ExecuteScalar("SELECT StartTime FROM CalendarAppointment WHERE ID = " + id, connection));
 			Assert.Equal("4", Groups(id));
 		}
 

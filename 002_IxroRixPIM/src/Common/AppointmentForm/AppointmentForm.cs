@@ -497,10 +497,12 @@ namespace IxroRix.PIM.Common.AppointmentForm
 				}
 			}
 
-			// The views store the groups as the item is applied.
+			// The views store the groups as the item is applied; the list is emptied then, so that a later move
+			// in the views links the item to its own group alone.
 			IxroRix.PIM.ScheduleViewMods.DataAccess.m_strListCheckedGroup = m_strListCheckedGroup;
 			ApplyRecurrence();
 			controller.ApplyChanges();
+			IxroRix.PIM.ScheduleViewMods.DataAccess.m_strListCheckedGroup = String.Empty;
 		}
 
 		private void AppointmentForm_SizeChanged(object sender, System.EventArgs e)

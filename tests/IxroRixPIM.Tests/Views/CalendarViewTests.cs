@@ -153,6 +153,32 @@ namespace IxroRix.Tests.Views
 		}
 
 		/// <summary>
+		/// An event's bar, beside its icon, has room for all its text, in the day and week views.
+		/// </summary>
+		[Fact]
+		public void AnEventBarShowsItsWholeText()
+		{
+			NewItem("CTNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Christmas market";
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtLocation")).Text = "Town square";
+			});
+			foreach (SchedulerViewType type in new SchedulerViewType[] { SchedulerViewType.Day, SchedulerViewType.Week })
+			{
+				m_view.schedulerControl.ActiveViewType = type;
+				m_view.schedulerControl.Start = START.Date;
+				Application.DoEvents();
+				DevExpress.XtraScheduler.Drawing.AppointmentViewInfo bar = m_view.schedulerControl.ActiveView.ViewInfo.AptViewInfoCollection[0];
+				Assert.Equal("Event: Christmas market - [Town square]", bar.DisplayText);
+				using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1))
+				using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+				{
+					Assert.True(bar.TextRect.Width >= graphics.MeasureString(bar.DisplayText, bar.Appearance.Font, 2000, bar.Appearance.TextOptions.GetStringFormat()).Width);
+				}
+			}
+		}
+
+		/// <summary>
 		/// A note is stored for the day its editor shows, stepped on by one, as an all-day item in the Notes group.
 		/// </summary>
 		[Fact]

@@ -37,21 +37,22 @@ namespace IxroRix.Tests.Views
 
 		/// <summary>
 		/// Items made in the views are stored with ID2 set to their ID, in the group of their kind, which they are
-		/// linked to along with the groups checked in their editor: an event in Events and Events by Date, then an
-		/// appointment, with nothing checked, in Appointments alone.
+		/// linked to along with the groups checked in their editor: an appointment, with nothing checked, in
+		/// Appointments alone, then an event in Events and Events by Date. The appointment, dragged to another time
+		/// afterwards, stays in its own group alone, whatever the last editor checked.
 		/// </summary>
 		[Fact]
 		public void NewAppointmentLandsWithID2AndDefaultGroup()
 		{
-			NewItem("CTNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
-			{
-				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Holiday";
-				((CheckedListBox)Field(form, "clbGroup")).SetItemChecked(0, true);
-			});
 			NewItem("CTAddNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
 			{
 				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Dentist";
 				((DevExpress.XtraEditors.TextEdit)Field(form, "txtLocation")).Text = "Clinic";
+			});
+			NewItem("CTNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Holiday";
+				((CheckedListBox)Field(form, "clbGroup")).SetItemChecked(0, true);
 			});
 
 			string connection = ConnectionString.GetConnectionString();
@@ -61,6 +62,17 @@ namespace IxroRix.Tests.Views
 			object id = DBManipulate.ExecuteScalar("SELECT ID FROM CalendarAppointment WHERE Subject = 'Dentist' AND Location = 'Clinic' AND TypeOfData = 4 AND AVGroupID = 4 AND Deleted = false", connection);
 			Assert.NotNull(id);
 			Assert.Equal(id, DBManipulate.ExecuteScalar("SELECT ID2 FROM CalendarAppointment WHERE ID = " + id, connection));
+			Assert.Equal("4", Groups(id));
+
+			// Dropped two hours later, as a drag moves it.
+			foreach (Appointment apt in m_view.schedulerControl.Storage.Appointments.Items)
+			{
+				if (apt.Subject == "Dentist")
+				{
+					apt.Start = START.AddHours(2);
+				}
+			}
+			Assert.Equal(START.AddHours(2), DBManipulate.ExecuteScalar("SELECT StartTime FROM CalendarAppointment WHERE ID = " + id, connection));
 			Assert.Equal("4", Groups(id));
 		}
 
@@ -98,7 +110,8 @@ namespace IxroRix.Tests.Views
 
 		/// <summary>
 		/// An appointment given a weekly recurrence in its editor is stored as a series, and the week view of a
-		/// later week shows its occurrence on the same day and time.
+		/// later week shows its occurrence on the same day and time; that occurrence, renamed and moved in its
+		/// editor, shows at its new time at once, as the database holds it.
 		/// </summary>
 		[Fact]
 		public void WeeklyAppointmentShowsItsOccurrencesInTheWeekView()
@@ -124,6 +137,45 @@ namespace IxroRix.Tests.Views
 			Assert.Equal("Team meeting", shown[0].Subject);
 			Assert.Equal(START.AddDays(14), shown[0].Start);
 			Assert.True(shown[0].IsRecurring);
+
+			m_view.schedulerControl.ActiveView.SelectAppointment(shown[0]);
+			Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Team meeting, later";
+				((DevExpress.XtraEditors.TimeEdit)Field(form, "tmStart")).Time = START.AddDays(14).AddHours(4);
+				((DevExpress.XtraEditors.TimeEdit)Field(form, "tmEnd")).Time = START.AddDays(14).AddHours(5);
+			}, delegate { m_view.PerformEditItem(); });
+			Assert.Equal(START.AddDays(14).AddHours(4), DBManipulate.ExecuteScalar("SELECT StartTime FROM CalendarAppointment WHERE Subject = 'Team meeting, later'", ConnectionString.GetConnectionString()));
+			shown = m_view.schedulerControl.ActiveView.GetVisibleAppointments();
+			Assert.Equal(1, shown.Count);
+			Assert.Equal("Team meeting, later", shown[0].Subject);
+			Assert.Equal(START.AddDays(14).AddHours(4), shown[0].Start);
+		}
+
+		/// <summary>
+		/// An event's bar, beside its icon, has room for all its text, in the day and week views.
+		/// </summary>
+		[Fact]
+		public void AnEventBarShowsItsWholeText()
+		{
+			NewItem("CTNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Christmas market";
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtLocation")).Text = "Town square";
+			});
+			foreach (SchedulerViewType type in new SchedulerViewType[] { SchedulerViewType.Day, SchedulerViewType.Week })
+			{
+				m_view.schedulerControl.ActiveViewType = type;
+				m_view.schedulerControl.Start = START.Date;
+				Application.DoEvents();
+				DevExpress.XtraScheduler.Drawing.AppointmentViewInfo bar = m_view.schedulerControl.ActiveView.ViewInfo.AptViewInfoCollection[0];
+				Assert.Equal("Event: Christmas market - [Town square]", bar.DisplayText);
+				using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1))
+				using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+				{
+					Assert.True(bar.TextRect.Width >= graphics.MeasureString(bar.DisplayText, bar.Appearance.Font, 2000, bar.Appearance.TextOptions.GetStringFormat()).Width);
+				}
+			}
 		}
 
 		/// <summary>
@@ -175,6 +227,46 @@ namespace IxroRix.Tests.Views
 			}, delegate { m_view.PerformEditItem(); });
 			Assert.Equal("Waiting on someone else", status);
 			Assert.Equal("High", priorityName);
+		}
+
+		/// <summary>
+		/// An appointment whose reminder is due, made in the calendar list pane's editor, shows in one Reminders window
+		/// when the storages check their reminders (every fifteen seconds), though the list's storage keeps what its
+		/// editor stored.
+		/// </summary>
+		[Fact]
+		public void ADueReminderShowsOnce()
+		{
+			IxroRix.PIM.Calendar.Calendar list = new IxroRix.PIM.Calendar.Calendar();
+			m_window.Controls.Add(list);
+			list.CurrentSelectedNode = 4;
+			list.RefreshData();
+			Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Call Bob";
+				((DevExpress.XtraEditors.CheckEdit)Field(form, "chkReminder")).Checked = true;
+			}, delegate { list.AddNewAppointmentForm(); });
+
+			System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+			while (watch.Elapsed.TotalSeconds < 16)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			ArrayList shown = new ArrayList();
+			foreach (Form form in new ArrayList(Application.OpenForms))
+			{
+				if (form is DevExpress.XtraScheduler.Forms.RemindersForm)
+				{
+					shown.Add(form);
+				}
+			}
+			foreach (Form form in shown)
+			{
+				form.Close();
+			}
+			list.Dispose();
+			Assert.Equal(1, shown.Count);
 		}
 
 		/// <summary>

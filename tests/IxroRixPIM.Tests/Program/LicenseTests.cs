@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -40,6 +41,41 @@ namespace IxroRix.Tests.Program
 						key.DeleteValue("FirstUse", false);
 					}
 				}
+			}
+		}
+
+		/// <summary>
+		/// How To Register opens the registration page: with the program's stand-ins first on PATH, as the start
+		/// command puts them, the page reaches the desktop's opener, here a recorder in its place.
+		/// </summary>
+		[Fact]
+		public void HowToRegisterOpensTheRegistrationPage()
+		{
+			string opener = Path.Combine(Path.GetTempPath(), "opener-" + Guid.NewGuid().ToString("N"));
+			string hosts = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/hosts"));
+			string oldPath = Environment.GetEnvironmentVariable("PATH");
+			Directory.CreateDirectory(opener);
+			File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\nprintf '%s\\n' \"$*\" >> \"$(dirname \"$0\")/opened.txt\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(opener, "xdg-open")).WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", hosts + ":" + opener + ":" + oldPath);
+			try
+			{
+				using (LicenseForm form = new LicenseForm(new IxroRixApplication()))
+				{
+					form.Show();
+					((IButtonControl)Field(form, "btnHowReg")).PerformClick();
+				}
+				string record = Path.Combine(opener, "opened.txt");
+				for (int wait = 0; wait < 100 && !File.Exists(record); wait++)
+				{
+					System.Threading.Thread.Sleep(50);
+				}
+				Assert.Equal(IxroRix.PIM.Resource.Manager["HelpContentFile"], File.ReadAllText(record).Trim());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", oldPath);
+				Directory.Delete(opener, true);
 			}
 		}
 

@@ -150,6 +150,10 @@ namespace IxroRix.PIM.Address
 			DataView dv = (DataView)cm.List;
 
 			dv.AllowDelete = true;
+			// Mono's DataGrid stops following clicks for good when the last row goes while its current cell stands
+			// on it: the cell steps up first.
+			if (nRowIndex == dv.Count - 1)
+				cm.Position = nRowIndex - 1;
 			dv.Delete(nRowIndex);
 			dv.AllowDelete = false;
 		}

@@ -311,6 +311,10 @@ namespace IxroRix.PIM.Calendar
 
             System.Data.DataView dv = (System.Data.DataView)dgCalendarManager.List;
             dv.AllowDelete = true;
+            // Mono's DataGrid stops following clicks for good when the last row goes while its current cell stands
+            // on it: the cell steps up first.
+            if (nRowIndex == dv.Count - 1)
+                dgCalendarManager.Position = nRowIndex - 1;
             dv.Delete(nRowIndex);
             dv.AllowDelete = false;
         }

@@ -127,6 +127,26 @@ namespace IxroRix.Tests.Calendar
 		}
 
 		/// <summary>
+		/// After the last row is deleted, a click on another row picks it: Delete acts on the clicked item.
+		/// </summary>
+		[Fact]
+		public void DeleteAfterDeletingTheLastRowActsOnTheClickedRow()
+		{
+			StartMainWindow();
+			Pick("Calendar");
+			int last = GridView().Count - 1;
+			string lastSubject = GridRow(last)["Subject"].ToString();
+			string firstSubject = GridRow(0)["Subject"].ToString();
+			ClickCell(last);
+			Answer(DialogResult.Yes, "menuDeleteItem");
+			ClickCell(0);
+			Answer(DialogResult.Yes, "menuDeleteItem");
+			Assert.True(IsDeleted(lastSubject));
+			Assert.True(IsDeleted(firstSubject));
+			Assert.Equal(last - 1, GridView().Count);
+		}
+
+		/// <summary>
 		/// Marking a task done sets it done with the status Completed and moves its link from the undone
 		/// tasks to the done ones; marking it again undoes both.
 		/// </summary>
@@ -241,6 +261,16 @@ namespace IxroRix.Tests.Calendar
 				}
 			}
 			Assert.Fail("no row " + subject);
+		}
+
+		/// <summary>A click with the left button on the first cell of the row, as the grid takes it.</summary>
+		private void ClickCell(int row)
+		{
+			System.Drawing.Rectangle cell = Grid.GetCellBounds(row, 0);
+			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { click });
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { click });
+			Application.DoEvents();
 		}
 
 		private void Click(string menuItem)

@@ -25,6 +25,15 @@ namespace TD.SandDock {
 			if(SelectedPageChanged != null)
 				SelectedPageChanged(this, EventArgs.Empty);
 		}
+		// The Windows Forms tab control fits its pages to its scaled size at once, before the pages scale their
+		// controls: the pages lay out only after that, so that controls anchored right don't move twice.
+		protected override void ScaleCore(float dx, float dy) {
+			foreach(Control page in Controls)
+				page.SuspendLayout();
+			base.ScaleCore(dx, dy);
+			foreach(Control page in Controls)
+				page.ResumeLayout(false);
+		}
 		protected override void OnControlAdded(ControlEventArgs e) {
 			base.OnControlAdded(e);
 			TabPage page = e.Control as TabPage;

@@ -139,6 +139,35 @@ namespace IxroRix.Tests.Contacts
 			}
 		}
 
+		/// <summary>
+		/// The editor's Copy lies on its Summary page, scaled to the screen's font, and puts the summary on the
+		/// clipboard.
+		/// </summary>
+		[Fact]
+		public void SummaryCopyLiesOnItsPageAndCopiesTheSummary()
+		{
+			using (new TestDatabase())
+			using (Form host = new Form())
+			{
+				AddContact("Ann", "ann@example.com");
+				Contact pane = ShowPane(host, 1);
+				string copied = null;
+
+				Answer(delegate { pane.EditContactForm(0); }, delegate(Form form)
+				{
+					TabControl tabs = (TabControl)Field(form, "_xtraTabControlContact");
+					tabs.SelectedIndex = 0;
+					Control copy = (Control)Field(form, "btnCopy");
+					Assert.True(tabs.TabPages[0].ClientRectangle.Contains(copy.Bounds), copy.Bounds + " out of " + tabs.TabPages[0].ClientRectangle);
+					((IButtonControl)copy).PerformClick();
+					copied = (string)Clipboard.GetDataObject().GetData(DataFormats.Text);
+					((IButtonControl)Field(form, "btnCancel")).PerformClick();
+				});
+
+				Assert.Contains("ann@example.com", copied);
+			}
+		}
+
 		[Fact]
 		public void PickerOpensTheMailLinkWithToCcAndBcc()
 		{

@@ -1,10 +1,10 @@
 /*
  * The maintenance part of the main window: the Tools menu opens the options, the clean-up of old data
  * and the repair and compaction of the database. When the options are accepted, the connection string
- * is read again (the database may have moved) and handed to the modules, and the trees take the groups of
- * that database; after that and after a clean-up
+ * is read again (the database may have moved) and handed to the modules; after that and after a clean-up
  * the shared calendar data is read again and the selected node is picked again, so that the module on
- * show loads its data anew (the day/week/month views take their options anew that way).
+ * show loads its data anew (the day/week/month views take their options anew that way). Then the trees
+ * take the groups of that database, and the contacts, when on show, are picked again in the new tree.
  */
 using System;
 using System.Data;
@@ -64,10 +64,12 @@ namespace IxroRix.PIM.Main
 		}
 
 		/// <summary>
-		/// Builds the groups of both trees again from the database, which may be another one now.
+		/// Builds the groups of both trees again from the database, which may be another one now; a contact
+		/// node that was selected goes with the old tree, so the contacts node of the new one is picked.
 		/// </summary>
 		private void LoadGroupTrees()
 		{
+			bool contactsShown = IsContactNode(tvNavigator.SelectedNode);
 			tvNavigator.BeginUpdate();
 			m_calendarRootNode.Nodes.Clear();
 			foreach (DataRow group in dsCA.CalendarGroup.Select("GroupParentID = " + (int)CalendarModule.GroupType.CALENDAR, "GroupID"))
@@ -77,6 +79,10 @@ namespace IxroRix.PIM.Main
 			m_nodeContacts.Remove();
 			LoadContactGroupTree();
 			tvNavigator.EndUpdate();
+			if (contactsShown)
+			{
+				tvNavigator.SelectedNode = m_nodeContacts;
+			}
 		}
 
 		/// <summary>

@@ -156,6 +156,43 @@ namespace IxroRix.Tests.Maintenance
 			}
 		}
 
+		/// <summary>
+		/// The contacts pane on show lists the contacts of the database that the options name, each time they
+		/// name another one.
+		/// </summary>
+		[Fact]
+		public void ContactsPaneFollowsTheDatabaseOfTheOptions()
+		{
+			using (TestDatabase database = new TestDatabase())
+			{
+				AddContact(false);
+				string other = database.FilePath + ".other.mdb";
+				File.Copy(database.FilePath, other);
+				AddContact(false);
+				try
+				{
+					using (MainForm mainForm = StartMainWindow())
+					{
+						((TreeView)Field(mainForm, "tvNavigator")).SelectedNode = (TreeNode)Field(mainForm, "m_nodeContacts");
+						IxroRix.PIM.Address.Contact pane = (IxroRix.PIM.Address.Contact)Field(mainForm, "m_contact");
+						foreach (string path in new string[] {other, database.FilePath})
+						{
+							OpenAndUse(mainForm, "menuToolsOption", typeof(OptionForm), delegate(Form dialog)
+							{
+								((DevExpress.XtraEditors.TextEdit)Field(dialog, "txtPathDB")).Text = path;
+								((IButtonControl)Field(dialog, "btnOK")).PerformClick();
+							});
+							Assert.Equal(path == other ? 1 : 2, pane.DataGridRowsCount);
+						}
+					}
+				}
+				finally
+				{
+					File.Delete(other);
+				}
+			}
+		}
+
 		#region Helpers
 		private delegate void FormAction(Form form);
 
@@ -261,13 +298,15 @@ namespace IxroRix.Tests.Maintenance
 		}
 
 		/// <summary>
-		/// Adds a contact in the master group; a deleted one lies in the recycle bin.
+		/// Adds a contact in the master group, as the editor saves it; a deleted one lies in the recycle bin.
 		/// </summary>
 		private static int AddContact(bool deleted)
 		{
 			IxroRix.PIM.DataAccessLayer.Contact contact = Contact();
 			contact.AddNew();
 			contact.FirstName = "Ann";
+			contact.DateCreate = DateTime.Now;
+			contact.DateModify = DateTime.Now;
 			contact.Deleted = deleted;
 			contact.Save();
 

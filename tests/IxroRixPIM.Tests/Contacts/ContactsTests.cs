@@ -113,6 +113,61 @@ namespace IxroRix.Tests.Contacts
 			}
 		}
 
+		/// <summary>
+		/// After the last row is deleted, a click on another row picks it: Delete acts on the clicked contact.
+		/// </summary>
+		[Fact]
+		public void DeleteAfterDeletingTheLastRowActsOnTheClickedRow()
+		{
+			using (new TestDatabase())
+			using (Form host = new Form())
+			{
+				int ann = AddContact("Ann", "ann@example.com");
+				int bob = AddContact("Bob", "bob@example.com");
+				int cy = AddContact("Cy", "cy@example.com");
+				Contact pane = ShowPane(host, 1);
+				DataGrid grid = (DataGrid)Field(pane, "dgContact");
+
+				ClickCell(grid, 2);
+				Answer(delegate { pane.PerformDelItem(); }, MessageBoxAnswer(DialogResult.Yes, "Deleted selected item(s)?"));
+				ClickCell(grid, 0);
+				Answer(delegate { pane.PerformDelItem(); }, MessageBoxAnswer(DialogResult.Yes, "Deleted selected item(s)?"));
+
+				Assert.True(IsDeleted(cy));
+				Assert.True(IsDeleted(ann));
+				Assert.False(IsDeleted(bob));
+			}
+		}
+
+		/// <summary>
+		/// The editor's Copy lies on its Summary page, scaled to the screen's font, and puts the summary on the
+		/// clipboard.
+		/// </summary>
+		[Fact]
+		public void SummaryCopyLiesOnItsPageAndCopiesTheSummary()
+		{
+			using (new TestDatabase())
+			using (Form host = new Form())
+			{
+				AddContact("Ann", "ann@example.com");
+				Contact pane = ShowPane(host, 1);
+				string copied = null;
+
+				Answer(delegate { pane.EditContactForm(0); }, delegate(Form form)
+				{
+					TabControl tabs = (TabControl)Field(form, "_xtraTabControlContact");
+					tabs.SelectedIndex = 0;
+					Control copy = (Control)Field(form, "btnCopy");
+					Assert.True(tabs.TabPages[0].ClientRectangle.Contains(copy.Bounds), copy.Bounds + " out of " + tabs.TabPages[0].ClientRectangle);
+					((IButtonControl)copy).PerformClick();
+					copied = (string)Clipboard.GetDataObject().GetData(DataFormats.Text);
+					((IButtonControl)Field(form, "btnCancel")).PerformClick();
+				});
+
+				Assert.Contains("ann@example.com", copied);
+			}
+		}
+
 		[Fact]
 		public void PickerOpensTheMailLinkWithToCcAndBcc()
 		{
@@ -219,6 +274,16 @@ namespace IxroRix.Tests.Contacts
 		{
 			pane.GroupID = groupID;
 			pane.LoadGirdByTreeNodeID();
+			Application.DoEvents();
+		}
+
+		/// <summary>A click with the left button on the first cell of the row, as the grid takes it.</summary>
+		private static void ClickCell(DataGrid grid, int row)
+		{
+			System.Drawing.Rectangle cell = grid.GetCellBounds(row, 0);
+			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] {click});
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] {click});
 			Application.DoEvents();
 		}
 		#endregion

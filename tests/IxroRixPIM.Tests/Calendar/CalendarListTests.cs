@@ -137,9 +137,9 @@ namespace IxroRix.Tests.Calendar
 			int last = GridView().Count - 1;
 			string lastSubject = GridRow(last)["Subject"].ToString();
 			string firstSubject = GridRow(0)["Subject"].ToString();
-			ClickCell(last);
+			ClickCell(Grid, last);
 			Answer(DialogResult.Yes, "menuDeleteItem");
-			ClickCell(0);
+			ClickCell(Grid, 0);
 			Answer(DialogResult.Yes, "menuDeleteItem");
 			Assert.True(IsDeleted(lastSubject));
 			Assert.True(IsDeleted(firstSubject));
@@ -264,12 +264,12 @@ namespace IxroRix.Tests.Calendar
 		}
 
 		/// <summary>A click with the left button on the first cell of the row, as the grid takes it.</summary>
-		private void ClickCell(int row)
+		internal static void ClickCell(DataGrid grid, int row)
 		{
-			System.Drawing.Rectangle cell = Grid.GetCellBounds(row, 0);
+			System.Drawing.Rectangle cell = grid.GetCellBounds(row, 0);
 			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
-			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { click });
-			typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { click });
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
 			Application.DoEvents();
 		}
 

@@ -128,9 +128,9 @@ namespace IxroRix.Tests.Contacts
 				Contact pane = ShowPane(host, 1);
 				DataGrid grid = (DataGrid)Field(pane, "dgContact");
 
-				ClickCell(grid, 2);
+				IxroRix.Tests.Calendar.CalendarListTests.ClickCell(grid, 2);
 				Answer(delegate { pane.PerformDelItem(); }, MessageBoxAnswer(DialogResult.Yes, "Deleted selected item(s)?"));
-				ClickCell(grid, 0);
+				IxroRix.Tests.Calendar.CalendarListTests.ClickCell(grid, 0);
 				Answer(delegate { pane.PerformDelItem(); }, MessageBoxAnswer(DialogResult.Yes, "Deleted selected item(s)?"));
 
 				Assert.True(IsDeleted(cy));
@@ -274,16 +274,6 @@ namespace IxroRix.Tests.Contacts
 		{
 			pane.GroupID = groupID;
 			pane.LoadGirdByTreeNodeID();
-			Application.DoEvents();
-		}
-
-		/// <summary>A click with the left button on the first cell of the row, as the grid takes it.</summary>
-		private static void ClickCell(DataGrid grid, int row)
-		{
-			System.Drawing.Rectangle cell = grid.GetCellBounds(row, 0);
-			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
-			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] {click});
-			typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] {click});
 			Application.DoEvents();
 		}
 		#endregion

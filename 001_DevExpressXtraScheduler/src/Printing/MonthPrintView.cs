@@ -1,6 +1,6 @@
 /*
  * Month view used only for printing. Its visible interval runs from the first day of the style's
- * start month to the next month's first day floored by week span. It copies the grouping from the
+ * start month to the end of the week that holds the month's last day. It copies the grouping from the
  * control and the weekend options from the style. It uses the print view info and the flat print
  * paint style. Recalculation is driven by a flag that the constructor sets at the end.
  */
@@ -23,9 +23,9 @@ namespace DevExpress.XtraScheduler.Printing {
 			DateTime monthStartDate = new DateTime(this.PrintStyle.StartRangeDate.Year, this.PrintStyle.StartRangeDate.Month, 1);
 			DateTime monthEndDate = new DateTime(monthStartDate.Year, monthStartDate.Month, 1, 0, 0, 0);
 			monthEndDate = monthEndDate.AddMonths(1);
-			// The end is the first of the next month, floored with DateTimeHelper.Floor by
-			// WeekSpan.
-			monthEndDate = DateTimeHelper.Floor(monthEndDate, DateTimeHelper.WeekSpan);
+			// The end is the end of the week that holds the month's last day, so that its last days
+			// are printed whichever day the weeks start on.
+			monthEndDate = DateTimeHelper.GetStartOfWeekUI(monthEndDate.AddDays(-1), control.FirstDayOfWeek, printStyle.CompressWeekend) + DateTimeHelper.WeekSpan;
 			TimeInterval interval = new TimeInterval(monthStartDate, monthEndDate);
 			// The weeks follow the control's first day of week and the style's weekend
 			// compression; the view and its view info get the same interval.

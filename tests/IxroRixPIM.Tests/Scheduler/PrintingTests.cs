@@ -66,6 +66,28 @@ namespace IxroRix.Tests.Scheduler
 		}
 
 		/// <summary>
+		/// A month's page holds its last days too, in the part week that ends it, whichever day the weeks start on.
+		/// </summary>
+		[Theory]
+		[InlineData(FirstDayOfWeek.Monday)]
+		[InlineData(FirstDayOfWeek.Sunday)]
+		public void MonthlyStylePrintsTheLastDaysOfTheMonth(FirstDayOfWeek firstDayOfWeek)
+		{
+			using (SchedulerForm form = new SchedulerForm())
+			{
+				form.Add("Year end", new DateTime(2026, 12, 30, 10, 0, 0), 1);
+				form.Control.OptionsView.FirstDayOfWeek = firstDayOfWeek;
+				form.Control.OptionsPrint.PrintStyle = SchedulerPrintStyleKind.Monthly;
+				MonthlyPrintStyle style = (MonthlyPrintStyle)form.Control.ActivePrintStyle;
+				style.StartRangeDate = new DateTime(2026, 12, 1);
+				style.EndRangeDate = new DateTime(2026, 12, 31);
+				style.CompressWeekend = false;
+
+				Assert.Contains("Year end", Html(Print(form.Control)));
+			}
+		}
+
+		/// <summary>
 		/// The style's paper, orientation and margins reach the printing system: a landscape style previews and
 		/// prints landscape pages, with its appointments' text on them.
 		/// </summary>

@@ -843,6 +843,9 @@ namespace IxroRix.PIM.ScheduleViewMods
 					// Delete In AppointmentGroup
 					typeOfData = this.GetGroupType(TypeOfData);
 
+					// The item keeps the groups it is linked to, as when it is moved or resized in
+					// the views; an editor stores the groups checked in it as it closes.
+					DataAccess.m_strListCheckedGroup = DataAccess.GetListGroup(m_nCurID, oleDbConnection);
 					// Removes this appointment's existing group links before UpdateGroup writes
 					// them again from intAVGroupID.
 					DataAccess.DeleteExitsApptGroup(m_nCurID, oleDbConnection.ConnectionString);
@@ -941,6 +944,15 @@ namespace IxroRix.PIM.ScheduleViewMods
 			// dialog result. Setting Handled keeps the scheduler's built-in form from opening.
 			e.DialogResult = DataAccess.ShowForm(m_nTypeOfData, (DevExpress.XtraScheduler.SchedulerControl)sender, apt,m_nCurID,oleDbConnection);
 			e.Handled = true;
+
+			// The groups checked in the editor of an item are stored on OK, also when nothing else of the
+			// item changed, which no storage handler hears of; the list is emptied then.
+			if (!blAdd && e.DialogResult == System.Windows.Forms.DialogResult.OK)
+			{
+				System.Data.DataRow[] rows = IxroRix.PIM.Main.MainForm.dsCA.CalendarAppointment.Select("ID =" + m_nCurID.ToString());
+				DataAccess.UpdateGroup(m_nCurID, IxroRix.PIM.Common.PIMUtils.GetGroup(Int32.Parse(rows[0]["AVGroupID"].ToString()), DataAccess.m_strListCheckedGroup), daAppointmentGroup, oleDbConnection.ConnectionString);
+			}
+			DataAccess.m_strListCheckedGroup = String.Empty;
 
 			// Redraws so that any change made in the form shows at once.
 			this.schedulerControl.Refresh();

@@ -17,8 +17,8 @@ namespace IxroRix.PIM.ScheduleViewMods
 	public class DataAccess
 	{
 		/// <summary>
-		/// The GroupIDs of the item that the open editor shows, as a comma list ("5,16"); empty when no editor
-		/// is open, so that an item moved in the views is linked to its own group again.
+		/// The GroupIDs of the item that the open editor shows, as a comma list ("5,16"); as the views' editor
+		/// closes, the groups checked in it, which the views then store.
 		/// </summary>
 		public static string m_strListCheckedGroup = String.Empty;
 
@@ -66,7 +66,7 @@ namespace IxroRix.PIM.ScheduleViewMods
 		/// Opens the editor of the item's kind: the note form, the task form, or the appointment form
 		/// for appointments and events. nCurID is the item's ID2; a new item has none. m_strListCheckedGroup
 		/// starts as the item's groups; the appointment form puts the groups checked in it there before
-		/// the item is stored; it is emptied as the editor closes.
+		/// the item is stored, and again as it closes.
 		/// </summary>
 		public static DialogResult ShowForm(MainForm.TypeOfData typeOfData, SchedulerControl control, Appointment apt, int nCurID, OleDbConnection connection)
 		{
@@ -97,10 +97,10 @@ namespace IxroRix.PIM.ScheduleViewMods
 						fmAppointmentForm.CurEventID = nCurID;
 						fmAppointmentForm.ListCheckedGroup = strListGroup;
 						result = fmAppointmentForm.ShowDialog();
+						m_strListCheckedGroup = fmAppointmentForm.ListCheckedGroup;
 					}
 					break;
 			}
-			m_strListCheckedGroup = String.Empty;
 
 			return result;
 		}
@@ -131,7 +131,7 @@ namespace IxroRix.PIM.ScheduleViewMods
 		/// <summary>
 		/// The GroupIDs of the item's links, as a comma list.
 		/// </summary>
-		private static string GetListGroup(int nApptID, OleDbConnection connection)
+		internal static string GetListGroup(int nApptID, OleDbConnection connection)
 		{
 			string strResult = String.Empty;
 			using (OleDbCommand command = new OleDbCommand("SELECT GroupID FROM AppointmentGroup WHERE CalendarAppointmentID = ?", connection))

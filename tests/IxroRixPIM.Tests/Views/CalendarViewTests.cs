@@ -77,6 +77,50 @@ namespace IxroRix.Tests.Views
 		}
 
 		/// <summary>
+		/// A group ticked alone in an appointment's editor is stored, and the appointment keeps its groups when it
+		/// is dragged to another time afterwards.
+		/// </summary>
+		[Fact]
+		public void AppointmentKeepsTheGroupsTickedInItsEditor()
+		{
+			NewItem("CTAddNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Team meeting";
+			});
+			Appointment apt = m_view.schedulerControl.Storage.Appointments[0];
+			m_view.schedulerControl.ActiveView.SelectAppointment(apt);
+			Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((CheckedListBox)Field(form, "clbGroup")).SetItemChecked(0, true);
+			}, delegate { m_view.PerformEditItem(); });
+			object id = DBManipulate.ExecuteScalar("SELECT ID FROM CalendarAppointment", ConnectionString.GetConnectionString());
+			Assert.Equal("4,5", Groups(id));
+
+			m_view.schedulerControl.Storage.Appointments[0].Start = START.AddHours(2);
+			Assert.Equal(START.AddHours(2), DBManipulate.ExecuteScalar("SELECT StartTime FROM CalendarAppointment", ConnectionString.GetConnectionString()));
+			Assert.Equal("4,5", Groups(id));
+		}
+
+		/// <summary>
+		/// An event's editor refuses an end date before its start date, and stays open for a better one.
+		/// </summary>
+		[Fact]
+		public void EventEditorRefusesAnEndBeforeTheStart()
+		{
+			string message = null;
+			NewItem("CTNewEvent", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Fair";
+				((DevExpress.XtraEditors.DateEdit)Field(form, "dtEnd")).DateTime = START.Date.AddDays(-1);
+				message = MessageBoxText(delegate { ((Button)Field(form, "btnOK")).PerformClick(); });
+				Assert.Equal(0, DBManipulate.ExecuteScalar("SELECT Count(*) FROM CalendarAppointment", ConnectionString.GetConnectionString()));
+				((DevExpress.XtraEditors.DateEdit)Field(form, "dtEnd")).DateTime = START.Date;
+			});
+			Assert.Equal("The end time must not be before the start time.", message);
+			Assert.Equal(START.Date.AddDays(1), DBManipulate.ExecuteScalar("SELECT EndTime FROM CalendarAppointment WHERE Subject = 'Fair'", ConnectionString.GetConnectionString()));
+		}
+
+		/// <summary>
 		/// Edit Item on the picked appointment stores what its editor changed, in the same row; Delete Item moves
 		/// it to the recycle bin, and the views no longer show it.
 		/// </summary>
@@ -357,6 +401,37 @@ namespace IxroRix.Tests.Views
 				throw new Exception("Filling in the editor failed", failure);
 			}
 			Assert.True(answered, "The editor did not open");
+		}
+
+		/// <summary>
+		/// Runs step, answering OK to the message box that it shows, and returns the box's text, or null.
+		/// </summary>
+		private static string MessageBoxText(Action step)
+		{
+			string text = null;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form form in new ArrayList(Application.OpenForms))
+				{
+					if (text == null && form.GetType().Name == "MessageBoxForm" && form.Visible)
+					{
+						text = (string)Field(form, "msgbox_text");
+						form.DialogResult = DialogResult.OK;
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				step();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+			return text;
 		}
 
 		/// <summary>

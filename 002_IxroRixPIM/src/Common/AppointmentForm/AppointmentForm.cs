@@ -457,7 +457,7 @@ namespace IxroRix.PIM.Common.AppointmentForm
 		{
 			DateTime dtStartTime = GetStartTime();
 			DateTime dtEndTime = GetEndTime();
-			if (dtEndTime < dtStartTime)
+			if (dtEndTime < dtStartTime || dtEnd.DateTime.Date < dtStart.DateTime.Date)
 			{
 				System.Windows.Forms.MessageBox.Show("The end time must not be before the start time.", "IxroRix.PIM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				blCancelClosing = true;

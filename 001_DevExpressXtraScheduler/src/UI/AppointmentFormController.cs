@@ -50,7 +50,8 @@ namespace DevExpress.XtraScheduler.UI {
 			if (!isNew && !IsAppointmentChanged())
 				return;
 			Appointment copy = editedAptCopy;
-			control.Storage.BeginUpdate();
+			if (control.Storage != null)
+				control.Storage.BeginUpdate();
 			sourceApt.BeginUpdate();
 			try {
 				sourceApt.Subject = copy.Subject;
@@ -70,7 +71,8 @@ namespace DevExpress.XtraScheduler.UI {
 			}
 			finally {
 				sourceApt.EndUpdate();
-				control.Storage.EndUpdate();
+				if (control.Storage != null)
+					control.Storage.EndUpdate();
 			}
 			if (isNew)
 				control.Storage.Appointments.Add(sourceApt);

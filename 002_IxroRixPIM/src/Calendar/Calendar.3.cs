@@ -679,7 +679,13 @@ namespace IxroRix.PIM.Calendar
 						//Update DataGrid
 						System.Data.DataRow[] drUpdate;
 						drUpdate = IxroRix.PIM.Main.MainForm.dsCA.CalendarAppointment.Select("ID =" + _CurEventID.ToString());
-						if (drUpdate.GetUpperBound(0) >= 0)
+						if (drUpdate.GetUpperBound(0) >= 0 && curGridStyle != GridStyle.TASK)
+						{
+							dgCalendarView[dgCalendarView.CurrentRowIndex, 12] = IxroRix.PIM.Main.MainForm.dsCA.TaskPriority.Select("TaskPriorityID =" + drUpdate[0]["Priority"])[0]["TaskPriorityName"];
+							dgCalendarView[dgCalendarView.CurrentRowIndex, 13] = IxroRix.PIM.Main.MainForm.dsCA.TaskStatus.Select("TaskStatusID =" + drUpdate[0]["TaskStatus"])[0]["TaskStatusName"];
+							UpdateCurRowOnGrid_EventAppt(drUpdate[0], dgCalendarView.CurrentRowIndex);
+						}
+						else if (drUpdate.GetUpperBound(0) >= 0)
 						{
 							UpdateCurRowOnGrid_Task(drUpdate[0],
 								dgCalendarView.CurrentRowIndex);

@@ -147,6 +147,28 @@ namespace IxroRix.Tests.Calendar
 		}
 
 		/// <summary>
+		/// A task edited from the calendar's list of all items keeps its changes in the database, in its row and in
+		/// the side panel: its form applies them with the list's scheduler control, which has no storage, and the
+		/// row is refreshed through the columns that the list shows.
+		/// </summary>
+		[Fact]
+		public void EditTaskFromTheCalendarKeepsTheChange()
+		{
+			StartMainWindow();
+			Pick("Calendar");
+			int row = RowOf("Write report");
+			ClickCell(Grid, row);
+			Fill("menuEditItem", delegate(IxroRix.PIM.Common.TaskForm.TaskForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Write the report";
+				((DevExpress.XtraEditors.ComboBoxEdit)Field(form, "cbPriority")).SelectedIndex = 1;
+			});
+			Assert.NotNull(Scalar("SELECT ID FROM CalendarAppointment WHERE Subject = 'Write the report' AND Priority = 1"));
+			Assert.Equal("Write the report", GridRow(row)["Subject"]);
+			Assert.Contains("Priority: Low", (string)Field(Pane, "m_strSummary"));
+		}
+
+		/// <summary>
 		/// Marking a task done sets it done with the status Completed and moves its link from the undone
 		/// tasks to the done ones; marking it again undoes both.
 		/// </summary>
@@ -279,6 +301,62 @@ namespace IxroRix.Tests.Calendar
 			Application.DoEvents();
 		}
 
+		private int RowOf(string subject)
+		{
+			DataView view = GridView();
+			for (int i = 0; i < view.Count; i++)
+			{
+				if (view[i]["Subject"].ToString() == subject)
+				{
+					return i;
+				}
+			}
+			Assert.Fail("no row " + subject);
+			return -1;
+		}
+
+		/// <summary>
+		/// Clicks the menu item, which opens the form T as a dialog; fill fills it in and its OK button is pressed.
+		/// Another dialog, or a form that fill or OK fails on, is closed and the test fails.
+		/// </summary>
+		private void Fill<T>(string menuItem, Action<T> fill) where T : Form
+		{
+			Exception failure = null;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+				{
+					if (form != m_mainForm && form.Modal && form.Visible)
+					{
+						timer.Stop();
+						try
+						{
+							fill((T)form);
+							((IButtonControl)Field(form, "btnOK")).PerformClick();
+						}
+						catch (Exception e)
+						{
+							failure = e;
+							form.Close();
+						}
+						return;
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				Click(menuItem);
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+			Assert.Null(failure);
+		}
+
 		/// <summary>
 		/// Clicks the menu item, answering with the given button each message box that the command shows.
 		/// </summary>
@@ -346,6 +424,8 @@ namespace IxroRix.Tests.Calendar
 			item.Duration = (end - start).ToString();
 			item.TypeOfData = typeOfData;
 			item.AVGroupID = groupID;
+			item.Label = 0;
+			item.Status = 0;
 			item.Priority = (short)(typeOfData == 2 ? 2 : -1);
 			item.TaskStatus = (short)(typeOfData == 2 ? (done ? 4 : 1) : -1);
 			item.Deleted = deleted;

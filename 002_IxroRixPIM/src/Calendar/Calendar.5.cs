@@ -409,6 +409,12 @@ namespace IxroRix.PIM.Calendar
 		/// </summary>
 		private void FillDataset()
 		{
+			// Mono's DataGrid, bound to the view as the emptied table fills again, moves its current cell onto rows
+			// it has not yet counted, fails within its CurrentCell setter and then keeps its current row for good:
+			// the grid lets go of the view meanwhile.
+			bool blBound = (this.dgCalendarView.DataSource == this.dvCalendar);
+			if (blBound)
+				this.dgCalendarView.DataSource = null;
 			if (dsCalendar.Tables.Count > 0)
 			{
 				dsCalendar.Tables[0].Clear();
@@ -418,6 +424,8 @@ namespace IxroRix.PIM.Calendar
 				adapter.Fill(dsCalendar, "CalendarAppointment");
 			}
 			dvCalendar.Table = dsCalendar.Tables[0];
+			if (blBound)
+				this.dgCalendarView.DataSource = this.dvCalendar;
 		}
 		#endregion
 

@@ -169,6 +169,28 @@ namespace IxroRix.Tests.Calendar
 		}
 
 		/// <summary>
+		/// After a new appointment and a switch to another node, which reads the items again, a click on a row
+		/// picks it: Delete acts on the clicked item.
+		/// </summary>
+		[Fact]
+		public void DeleteAfterANewItemActsOnTheClickedRow()
+		{
+			StartMainWindow();
+			Pick("Calendar", "Appointments");
+			Fill("menuNewAppointment", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Gym";
+			});
+			Pick("Calendar");
+			string firstSubject = GridRow(0)["Subject"].ToString();
+			string subject = GridRow(2)["Subject"].ToString();
+			ClickCell(Grid, 2);
+			Answer(DialogResult.Yes, "menuDeleteItem");
+			Assert.True(IsDeleted(subject));
+			Assert.False(IsDeleted(firstSubject));
+		}
+
+		/// <summary>
 		/// Marking a task done sets it done with the status Completed and moves its link from the undone
 		/// tasks to the done ones; marking it again undoes both.
 		/// </summary>

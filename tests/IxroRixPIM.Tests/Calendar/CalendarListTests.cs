@@ -158,11 +158,11 @@ namespace IxroRix.Tests.Calendar
 			Pick("Calendar");
 			int row = RowOf("Write report");
 			ClickCell(Grid, row);
-			Fill("menuEditItem", delegate(IxroRix.PIM.Common.TaskForm.TaskForm form)
+			IxroRix.Tests.Views.CalendarViewTests.Answer(delegate(IxroRix.PIM.Common.TaskForm.TaskForm form)
 			{
 				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Write the report";
 				((DevExpress.XtraEditors.ComboBoxEdit)Field(form, "cbPriority")).SelectedIndex = 1;
-			});
+			}, delegate { Click("menuEditItem"); });
 			Assert.NotNull(Scalar("SELECT ID FROM CalendarAppointment WHERE Subject = 'Write the report' AND Priority = 1"));
 			Assert.Equal("Write the report", GridRow(row)["Subject"]);
 			Assert.Contains("Priority: Low", (string)Field(Pane, "m_strSummary"));
@@ -177,10 +177,10 @@ namespace IxroRix.Tests.Calendar
 		{
 			StartMainWindow();
 			Pick("Calendar", "Appointments");
-			Fill("menuNewAppointment", delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			IxroRix.Tests.Views.CalendarViewTests.Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
 			{
 				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Gym";
-			});
+			}, delegate { Click("menuNewAppointment"); });
 			Pick("Calendar");
 			string firstSubject = GridRow(0)["Subject"].ToString();
 			string subject = GridRow(2)["Subject"].ToString();
@@ -335,48 +335,6 @@ namespace IxroRix.Tests.Calendar
 			}
 			Assert.Fail("no row " + subject);
 			return -1;
-		}
-
-		/// <summary>
-		/// Clicks the menu item, which opens the form T as a dialog; fill fills it in and its OK button is pressed.
-		/// Another dialog, or a form that fill or OK fails on, is closed and the test fails.
-		/// </summary>
-		private void Fill<T>(string menuItem, Action<T> fill) where T : Form
-		{
-			Exception failure = null;
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
-				{
-					if (form != m_mainForm && form.Modal && form.Visible)
-					{
-						timer.Stop();
-						try
-						{
-							fill((T)form);
-							((IButtonControl)Field(form, "btnOK")).PerformClick();
-						}
-						catch (Exception e)
-						{
-							failure = e;
-							form.Close();
-						}
-						return;
-					}
-				}
-			};
-			timer.Start();
-			try
-			{
-				Click(menuItem);
-			}
-			finally
-			{
-				timer.Dispose();
-			}
-			Assert.Null(failure);
 		}
 
 		/// <summary>

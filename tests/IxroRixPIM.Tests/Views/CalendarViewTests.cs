@@ -348,7 +348,7 @@ namespace IxroRix.Tests.Views
 		/// Runs step, which opens an editor T as a dialog; fill then fills it in and its OK button is pressed. An
 		/// editor that fill fails on, or that stays open, is closed, so that the test fails instead of waiting.
 		/// </summary>
-		private static void Answer<T>(Action<T> fill, Action step) where T : Form
+		internal static void Answer<T>(Action<T> fill, Action step) where T : Form
 		{
 			Exception failure = null;
 			bool answered = false;

@@ -497,8 +497,8 @@ namespace IxroRix.PIM.Common.AppointmentForm
 				}
 			}
 
-			// The views store the groups as the item is applied; the list is emptied then, so that a later move
-			// in the views links the item to its own group alone.
+			// The views store the groups of a new item as it is applied; the list is emptied then, so that an item
+			// made later in the views without an editor does not take them.
 			IxroRix.PIM.ScheduleViewMods.DataAccess.m_strListCheckedGroup = m_strListCheckedGroup;
 			ApplyRecurrence();
 			controller.ApplyChanges();

@@ -42,6 +42,7 @@ namespace IxroRix.PIM.Calendar
 					case GroupType.RECYCLE_TASK:
 					case GroupType.RECYCLE_NOTE:
 					case GroupType.ORTHER:
+					case GroupType.FINANCES:
 												
 						// AVGroupID
 						dataGridColumnStyle_AVGroupID.MappingName = "AVGroupID";
@@ -595,8 +596,6 @@ namespace IxroRix.PIM.Calendar
 
 						break;
 					}
-					case Calendar.GroupType.FINANCES:
-					break;
 					default:
 					break;
 				}

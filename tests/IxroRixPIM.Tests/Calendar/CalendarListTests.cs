@@ -191,6 +191,27 @@ namespace IxroRix.Tests.Calendar
 		}
 
 		/// <summary>
+		/// Finances, reached from the tasks, shows the list's columns, and the list nodes picked after it keep them:
+		/// a click on a row picks it for Edit.
+		/// </summary>
+		[Fact]
+		public void ListNodesAfterFinancesKeepTheirColumns()
+		{
+			StartMainWindow();
+			Pick("Calendar", "Tasks");
+			Pick("Calendar", "Finances");
+			Assert.Equal("Subject", Grid.TableStyles[0].GridColumnStyles[3].MappingName);
+			Pick("Calendar", "Appointments");
+			ClickCell(Grid, RowOf("Old meeting"));
+			string subject = null;
+			IxroRix.Tests.Views.CalendarViewTests.Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				subject = ((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text;
+			}, delegate { Click("menuEditItem"); });
+			Assert.Equal("Old meeting", subject);
+		}
+
+		/// <summary>
 		/// Marking a task done sets it done with the status Completed and moves its link from the undone
 		/// tasks to the done ones; marking it again undoes both.
 		/// </summary>

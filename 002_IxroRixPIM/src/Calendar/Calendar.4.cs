@@ -101,7 +101,13 @@ namespace IxroRix.PIM.Calendar
 			{
 				// If the node that current selected is not RECYCLEBIN, then in the
 				// DataView will filter teh record that belong to the current node
+				// Mono's DataGrid, bound to the view as its filter changes from no row to some, moves its current cell onto
+				// rows it has not counted, fails within its CurrentCell setter and then keeps its current row for good:
+				// the grid lets go of the view meanwhile, and takes the node's columns once it is bound again.
+				if (this.dvCalendar.Count == 0)
+					this.dgCalendarView.DataSource = null;
 				FilterDataView();
+				this.dgCalendarView.DataSource = this.dvCalendar;
 			}
 			//
 			// Set calendar grid header and style

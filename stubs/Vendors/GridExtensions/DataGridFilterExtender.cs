@@ -26,6 +26,7 @@ namespace GridExtensions {
 		DataView filteredView;
 		string baseFilter = string.Empty;
 		string appliedFilter;
+		bool rebinding;
 
 		public DataGridFilterExtender() {
 			using(TextBox box = new TextBox())
@@ -80,7 +81,8 @@ namespace GridExtensions {
 		}
 
 		void OnGridChanged(object sender, EventArgs e) {
-			UpdateFilterRow();
+			if(!rebinding)
+				UpdateFilterRow();
 		}
 		void OnGridLayout(object sender, EventArgs e) {
 			LayoutBoxes();
@@ -234,8 +236,19 @@ namespace GridExtensions {
 			string typed = TypedFilter();
 			string filter = typed.Length == 0 ? baseFilter : baseFilter.Length == 0 ? typed : "(" + baseFilter + ") AND " + typed;
 			appliedFilter = filter;
-			if(view.RowFilter != filter)
-				view.RowFilter = filter;
+			if(view.RowFilter == filter)
+				return;
+			// Mono's DataGrid, bound to the view as its filter changes from no row to some, moves its current cell onto
+			// rows it has not counted, fails within its CurrentCell setter and then keeps its current row for good:
+			// the grid lets go of the view meanwhile.
+			object source = dataGrid.DataSource;
+			rebinding = view.Count == 0;
+			if(rebinding)
+				dataGrid.DataSource = null;
+			view.RowFilter = filter;
+			if(rebinding)
+				dataGrid.DataSource = source;
+			rebinding = false;
 		}
 		static string RowFilterOf(DataView view) {
 			return view.RowFilter != null ? view.RowFilter : string.Empty;

@@ -202,13 +202,47 @@ namespace IxroRix.Tests.Calendar
 			Pick("Calendar", "Finances");
 			Assert.Equal("Subject", Grid.TableStyles[0].GridColumnStyles[3].MappingName);
 			Pick("Calendar", "Appointments");
-			ClickCell(Grid, RowOf("Old meeting"));
-			string subject = null;
-			IxroRix.Tests.Views.CalendarViewTests.Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
-			{
-				subject = ((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text;
-			}, delegate { Click("menuEditItem"); });
-			Assert.Equal("Old meeting", subject);
+			Assert.Equal("Old meeting", EditClicked("Old meeting"));
+		}
+
+		/// <summary>
+		/// After a node that lists nothing, a click on a row of the next node picks it for Edit, and the tasks show
+		/// their own columns.
+		/// </summary>
+		[Fact]
+		public void AClickAfterAnEmptyNodePicksTheClickedRow()
+		{
+			StartMainWindow();
+			Assert.Equal(new string[0], Pick("Calendar", "Events", "Events by Date"));
+			Pick("Calendar", "Appointments");
+			Assert.Equal("Old meeting", EditClicked("Old meeting"));
+
+			// The tasks' Done column, which the list's columns hide.
+			Pick("Calendar", "Events", "Events by Date");
+			Pick("Calendar", "Tasks");
+			Assert.NotEqual(0, Grid.GetCellBounds(0, 2).Width);
+		}
+
+		/// <summary>
+		/// A name typed in the filter box over the grid that matches nothing, once cleared, lists every row again,
+		/// and a click picks the clicked one for Edit.
+		/// </summary>
+		[Fact]
+		public void AClearedFilterListsEveryRowAndAClickPicksIt()
+		{
+			StartMainWindow();
+			Pick("Calendar", "Appointments");
+			TextBox nameBox = FilterBox(Grid.Parent, "Subject");
+			nameBox.Text = "zzz";
+			Application.DoEvents();
+			nameBox.Text = "";
+			Application.DoEvents();
+			Assert.Equal("Old meeting", EditClicked("Old meeting"));
+
+			// A filter that leaves fewer rows than the clicked one's place.
+			nameBox.Text = "Dent";
+			Application.DoEvents();
+			Assert.Equal("Dentist", EditClicked("Dentist"));
 		}
 
 		/// <summary>
@@ -304,6 +338,36 @@ namespace IxroRix.Tests.Calendar
 			}
 			subjects.Sort();
 			return (string[])subjects.ToArray(typeof(string));
+		}
+
+		/// <summary>Clicks the row of the appointment and Edit, and returns the subject that the editor opens on.</summary>
+		private string EditClicked(string subject)
+		{
+			ClickCell(Grid, RowOf(subject));
+			string opened = null;
+			IxroRix.Tests.Views.CalendarViewTests.Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
+			{
+				opened = ((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text;
+			}, delegate { Click("menuEditItem"); });
+			return opened;
+		}
+
+		private static TextBox FilterBox(Control parent, string column)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				TextBox box = control as TextBox;
+				if (box != null && column.Equals(box.Tag))
+				{
+					return box;
+				}
+				box = FilterBox(control, column);
+				if (box != null)
+				{
+					return box;
+				}
+			}
+			return null;
 		}
 
 		private void SelectRow(string subject)

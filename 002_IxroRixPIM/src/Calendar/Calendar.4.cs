@@ -163,8 +163,6 @@ namespace IxroRix.PIM.Calendar
 			else
 			{
 				this.m_nRowsCount = dvCalendar.Count;
-				// Mono's DataGrid counts its rows again only when it is bound anew, not when the filter changes.
-				this.dgCalendarView.DataSource = null;
 				this.dgCalendarView.DataSource = this.dvCalendar;
 			}
 

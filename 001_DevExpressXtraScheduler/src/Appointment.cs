@@ -593,7 +593,8 @@ namespace DevExpress.XtraScheduler {
 			doc.LoadXml(from);
 			XmlElement elem = doc.DocumentElement;
 			XmlAttributeCollection attributes = elem.Attributes;
-			return attributes[parameterName].Value;
+			XmlAttribute attribute = attributes[parameterName];
+			return (attribute == null) ? null : attribute.Value;
 		}
 		int ReadRecurrenceIndex(string from) {
 			object val = ReadPatternReferenceParameter(from, "Index");

@@ -425,6 +425,10 @@ namespace DevExpress.XtraScheduler {
 						(ignoreResourceMatching || Resource.MatchIds(appointment.ResourceId, apt.ResourceId))) {
 						conflicts.Add(apt);
 					}
+				} else if (ignoreResourceMatching) {
+					foreach (Appointment occurrence in GetPatternOccurrences(apt, interval))
+						if (AreIntersecting(occurrence, appointment))
+							conflicts.Add(occurrence);
 				} else {
 					AddConflictedOccurrences(conflicts, apt, appointment, interval);
 				}

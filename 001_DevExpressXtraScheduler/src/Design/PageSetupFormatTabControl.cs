@@ -586,6 +586,7 @@ namespace DevExpress.XtraScheduler.Design {
 		void DefineNewStyle() {
 			DefineNewStylesForm form = new DefineNewStylesForm((XtraForm)base.ParentForm, this.printStyles);
 			form.ShowDialog(base.ParentForm);
+			form.Dispose();
 			this.SetPrintStyles(this.printStyles, SchedulerPrintStyleKind.Daily);
 		}
 		void UpdatePreviewImage() {
@@ -645,6 +646,8 @@ namespace DevExpress.XtraScheduler.Design {
 			if (form.DialogResult == DialogResult.OK) {
 				this.CurrentPrintStyle.ColorConverter = form.ColorConverter;
 			}
+			else
+				UpdateColorShading();
 			form.Dispose();
 		}
 	}

@@ -54,6 +54,7 @@ namespace DevExpress.XtraScheduler.Design {
 		GroupControl grpPageOrientation;
 		DevExpress.XtraScheduler.Printing.SchedulerPrintStyle printStyle;
 		private System.ComponentModel.IContainer components = null;
+		IPrintingSystem subscribedPrintingSystem;
 
 		public PageSetupPaperTabControl() {
 			InitializeComponent();
@@ -63,6 +64,10 @@ namespace DevExpress.XtraScheduler.Design {
 		public bool IsLandscape { get { return rgrpOrientation.SelectedIndex == 1; } }
 		protected override void Dispose( bool disposing ) {
 			if( disposing ) {
+				if(subscribedPrintingSystem != null) {
+					subscribedPrintingSystem.AfterChange -= new DevExpress.XtraPrinting.ChangeEventHandler(OnPrintingSystem_AfterChange);
+					subscribedPrintingSystem = null;
+				}
 				if(components != null) {
 					components.Dispose();
 				}
@@ -1043,6 +1048,7 @@ namespace DevExpress.XtraScheduler.Design {
 			IPrintingSystem printingSystem = PrintHelper.GetCurrentPS();
 			if(printingSystem == null) return;
 			printingSystem.AfterChange += new DevExpress.XtraPrinting.ChangeEventHandler(OnPrintingSystem_AfterChange);
+			subscribedPrintingSystem = printingSystem;
 		}
 		void UpdatePaperMargins() {
 			if(PrintStyle == null) return;

@@ -519,6 +519,8 @@ namespace DevExpress.XtraScheduler {
         public virtual void ReadXml(Stream stream) {
             if (!Storage.UnboundMode)
                 throw new Exception(SchedulerLocalizer.GetString(SchedulerStringId.Msg_LoadCollectionFromXml));
+            for (int i = 0; i < Count; i++)
+                UnsubscribeObjectEvents(this[i]);
             InnerList.Clear();
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -596,8 +598,10 @@ namespace DevExpress.XtraScheduler {
         }
         protected override void OnClear() {
             base.OnClear();
-            for (int i = 0; i < Count; i++)
+            for (int i = 0; i < Count; i++) {
+                UnsubscribeObjectEvents(this[i]);
                 AfterRemoveObject(this[i]);
+            }
         }
         protected override void OnClearComplete() {
             base.OnClearComplete();

@@ -60,11 +60,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 			return apt;
 		}
 		int GetNextValidIndex(AppointmentBaseCollection selected, AppointmentBaseCollection apts) {
-			int selectionCount = selected.Count - 1;
-			if (selectionCount > 0)
-				return Math.Min(1, selectionCount);
-			
-			int index = apts.IndexOf(selected[0]);
+			int index = apts.IndexOf(selected[selected.Count - 1]);
 			if (index == apts.Count - 1) // the last index in apts is selected
 				return -1;
 			return SchedulerUtils.GetValidIndex(apts, ++index);

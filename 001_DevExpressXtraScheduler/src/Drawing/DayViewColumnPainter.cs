@@ -141,6 +141,8 @@ namespace DevExpress.XtraScheduler.Drawing {
 		public override int HiddenAllDayAreaHeight { get { return 1; } }
 		protected override void DrawAllDayArea(DayViewColumn info) {
 			if (NeedsRedraw(info.AllDayAreaBounds)) {
+				if (info.RaiseCustomDrawEvent())
+					return;
 				if (info.AllDayAreaBounds.Height == HiddenAllDayAreaHeight) {
 					SkinElement se = SchedulerSkins.GetSkin(lookAndFeel)[SchedulerSkins.SkinBorder];
 					Brush b = info.Cache.GetSolidBrush(se.Color.GetForeColor());

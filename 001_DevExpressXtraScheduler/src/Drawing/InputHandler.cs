@@ -319,7 +319,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 				Rectangle[] rects = RectUtils.SplitHorizontally(sourceVi.Bounds, 2);
 				AppointmentViewInfo newVi = AppointmentViewInfo.CreateInstance(
 					viewInfoBase, sourceVi.Appointment, 
-					resource, 
+					sourceVi.Resource, 
 					sourceVi.Bounds, topInterval);
 				target.Insert(i, newVi);
 				newVi.Bounds = rects[0];

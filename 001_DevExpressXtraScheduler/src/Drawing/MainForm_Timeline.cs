@@ -369,6 +369,8 @@ namespace DevExpress.XtraScheduler.Drawing {
 			if(suspendCount > 0)
 				suspendCount--;
 			UpdateDisplayText();
+			if(!Suspended && !Bounds.IsEmpty)
+				OnBoundsChanged();
 		}
 		protected void UpdateDisplayText() {
 			this.fDisplayText = GetDisplayTextCore();

@@ -45,7 +45,8 @@ namespace DevExpress.XtraScheduler.Drawing {
 			} 
 			set {
 				base.LeftBorder = value;
-				Headers[0].LeftBorder = value;
+				if (Headers.Count > 0)
+					Headers[0].LeftBorder = value;
 			}
 		}
 		public override bool RightBorder { 
@@ -65,7 +66,8 @@ namespace DevExpress.XtraScheduler.Drawing {
 			} 
 			set {
 				base.TopBorder = value;
-				Headers[0].TopBorder = value;
+				if (Headers.Count > 0)
+					Headers[0].TopBorder = value;
 			}
 		}
 		public override bool BottomBorder {

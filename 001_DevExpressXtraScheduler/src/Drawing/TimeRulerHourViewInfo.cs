@@ -85,7 +85,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 				DayViewRow row = rows[i];
 				TimeSeparatorLines.Add(CreateTimeSeparatorViewInfo(new Rectangle(leftSeparatorPoint, row.Bounds.Bottom, rightSeparatorPoint - leftSeparatorPoint, 1),
 						this.HourLineAppearance, Skins.SchedulerSkins.SkinRulerHourLine));
-				Rectangle captionBounds = new Rectangle(leftColumn, row.Bounds.Top, rightColumn, row.Bounds.Height);
+				Rectangle captionBounds = new Rectangle(leftColumn, row.Bounds.Top, width, row.Bounds.Height);
 				DateTime time = DateTimeHelper.ToDateTime(GetActualTime(row.Interval.Start));
 				this.TimeCaptions.Add(this.CreateTimeCaption(captionBounds, BackgroundAppearance, time.ToString(ChooseFormat(time.Hour, useTimeDesignator))));
 				useTimeDesignator = Ruler.AlwaysShowTimeDesignator || (i + 2 == rowsCount);

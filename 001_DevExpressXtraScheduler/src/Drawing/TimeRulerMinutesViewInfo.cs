@@ -54,7 +54,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 			int firstColumn = leftColumn + hourWidth;
 			int rightColumn = this.ClientBounds.Right;
 			int clientWidth = this.ClientBounds.Width;
-			int leftSeparatorPoint = FullTimeSeparatorLinesWidth ? 0 : leftColumn;
+			int leftSeparatorPoint = FullTimeSeparatorLinesWidth ? Bounds.Left : leftColumn;
 			int rightSeparatorPoint = FullTimeSeparatorLinesWidth ? Bounds.Right : rightColumn;
 			Rectangle headerBounds;
 			if (rowsCount > 0) {

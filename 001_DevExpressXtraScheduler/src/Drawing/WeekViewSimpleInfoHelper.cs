@@ -215,7 +215,7 @@ namespace DevExpress.XtraScheduler.Drawing {
 			int firstColumnDayCount = CalcFirstColumnDayCount(dates);
 			// AddWebCell doubles this index, so each step moves down one header row and one
 			// content row.
-			int rowIndex = weekRows.Count;
+			int rowIndex = weekRows.Count / 2;
 			CreateWebRows(weekRows);
 			DayOfWeekWebTableCell[] column1Cells = new DayOfWeekWebTableCell[firstColumnDayCount * 2];
 			DayOfWeekWebTableCell[] column2Cells = new DayOfWeekWebTableCell[14 - column1Cells.Length];

@@ -1,7 +1,7 @@
 /*
  * Holds named values attached to a stored item. A field is a name/value pair. The collection
  * reaches fields by position or by name, and notifies the owning PersistentObject when a value set
- * by name changes. CopyTo rebuilds the fields in another collection as new objects, so the two
+ * either way changes. CopyTo rebuilds the fields in another collection as new objects, so the two
  * collections share no field instances.
  */
 using System;
@@ -22,7 +22,7 @@ namespace DevExpress.XtraScheduler {
 	#region CustomFieldCollection
 	public class CustomFieldCollection : System.Collections.CollectionBase {
 		/// <summary>
-		/// The owning object is given on construction. The by-name setter calls its
+		/// The owning object is given on construction. Both setters call its
 		/// OnContentChanged.
 		/// </summary>
 		PersistentObject persistentObject;
@@ -47,6 +47,7 @@ namespace DevExpress.XtraScheduler {
 				if (object.Equals(field.Value, value))
 					return;
 				field.Value = value;
+				persistentObject.OnContentChanged();
 			}
 		}
 		public object this[string name] {

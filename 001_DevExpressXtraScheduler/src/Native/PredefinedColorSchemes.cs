@@ -37,7 +37,7 @@ namespace DevExpress.XtraScheduler.Native {
 		}
 		public static int SchemesCount { get { return schemes.Count; } }
 		public static Color[] GetScheme(int index) {
-			if(index == 1) {
+			if(index == 11) {
 				Color[] result = new Color[6];
 				result[0] = SystemColors.ControlDark;
 				result[1] = SystemColors.ControlDark;

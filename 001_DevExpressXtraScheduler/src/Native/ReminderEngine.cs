@@ -205,7 +205,8 @@ namespace DevExpress.XtraScheduler.Native {
         protected internal void OnAppointmentCollectionLoaded(AppointmentCollection appointments) {
             // Rebuilds the list, adding each appointment's reminder and those of its exceptions
             // wherever HasReminder is set.
-            Reminders.Clear();
+            for (int i = Reminders.Count - 1; i >= 0; i--)
+                RemoveReminder(Reminders[i]);
             for (int i = 0, count = appointments.Count; i < count; i++) {
                 Appointment apt = appointments[i];
                 if (apt.HasReminder)
@@ -221,7 +222,8 @@ namespace DevExpress.XtraScheduler.Native {
             }
         }
         protected internal void OnAppointmentCollectionCleared() {
-            Reminders.Clear();
+            for (int i = Reminders.Count - 1; i >= 0; i--)
+                RemoveReminder(Reminders[i]);
         }
         protected internal void OnAppointmentsInserted(ICollection apts) {
             foreach (Appointment apt in apts)

@@ -42,6 +42,8 @@ namespace DevExpress.XtraScheduler.Native {
 			e.InplaceEditor = editor;
 			this.control.OnInplaceEditorShowing(e);
 			this.editor = e.InplaceEditor;
+			if (!Object.ReferenceEquals(this.editor, editor))
+				editor.Dispose();
 		}
 		/// <summary>
 		/// Editing counts as active only while an editor exists and is visible.

@@ -48,7 +48,7 @@ namespace DevExpress.XtraScheduler.Native {
 			return DateTime.Parse(s, CultureInfo.InvariantCulture); 
 		}
 		public static object FromInvariantString(string text) {
-			TypeConverter converter = new TypeConverter();
+			TypeConverter converter = new StringConverter();
 			return converter.ConvertFromInvariantString(text);
 		}
 		public static void RaiseArgumentException(string propName, object val) {

@@ -69,7 +69,7 @@ namespace DevExpress.XtraScheduler.Native {
 	}
 
 	public class SysDate {
-		private static DateTime minSupportedDate = new DateTime(1, 1, 1);
+		private static DateTime minSupportedDate = new DateTime(1601, 1, 1);
 		[DllImport("kernel32.dll", SetLastError=true, CharSet=CharSet.Auto)]
 		private static extern int GetDateFormat(int Locale, int dwFlags, ref SYSTEMTIME lpDate, string lpFormat, StringBuilder lpDateStr, int cchDate);
 		public static string ToString(string format, DateTime val) {

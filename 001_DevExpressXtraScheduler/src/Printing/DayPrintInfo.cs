@@ -126,7 +126,7 @@ namespace DevExpress.XtraScheduler.Printing
 			int columnsCount = Columns.Count;
 			for (int i = 0; i < columnsCount; i++) {
 				Columns[i].AllDayAreaBounds = 
-					new Rectangle(Columns[i].Bounds.Left, allDayAreaBounds.Top, Columns[i].Bounds.Right, allDayAreaBounds.Height);
+					new Rectangle(Columns[i].Bounds.Left, allDayAreaBounds.Top, Columns[i].Bounds.Width, allDayAreaBounds.Height);
 			}
 			CalcRowsInfo(rowsRect);
 			CalcColumnsLayout(allDayAreaBounds.Height);
@@ -230,6 +230,8 @@ namespace DevExpress.XtraScheduler.Printing
 		protected override void CalcRowsInfo(Rectangle bounds) {
 			VisibleRows.Clear();
 			Rows.Clear();
+			ExtendedRows.Clear();
+			ExtendedRulerRows.Clear();
 			int boundsHeight = bounds.Height;
 			int rowCount = CalcRowCount(boundsHeight);
 			RowHeight = boundsHeight / (rowCount + ExtendedRowCount);

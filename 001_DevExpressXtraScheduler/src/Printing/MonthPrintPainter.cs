@@ -31,13 +31,13 @@ namespace DevExpress.XtraScheduler.Printing {
 			MonthPrintInfo viewInfo = ((ViewInfoArgs)info).ViewInfo as MonthPrintInfo;
 			System.Drawing.Rectangle rect = viewInfo.Bounds;
 			if (rect.Width <= pageSize.Width)
-				info.Cache.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Black), rect);
+				info.Cache.DrawRectangle(info.Cache.GetPen(System.Drawing.Color.Black), rect);
 			else {
 				System.Drawing.Rectangle firstRectangle = rect;
 				firstRectangle.Width = PageSize.Width - 1;
-				info.Cache.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Black), firstRectangle);
+				info.Cache.DrawRectangle(info.Cache.GetPen(System.Drawing.Color.Black), firstRectangle);
 				firstRectangle.Offset(pageSize.Width, 0);
-				info.Cache.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Black), firstRectangle);
+				info.Cache.DrawRectangle(info.Cache.GetPen(System.Drawing.Color.Black), firstRectangle);
 			}
 		}
 		protected override AppointmentPainterBase CreateAppointmentPainter() {

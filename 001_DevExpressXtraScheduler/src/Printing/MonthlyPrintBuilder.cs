@@ -40,13 +40,13 @@ namespace DevExpress.XtraScheduler.Printing {
 				Rectangle boundsPart = elementBounds;
 				// Both parts are one pixel narrower than the page. With an 850-wide page, each
 				// part is 849 wide: the left part keeps elementBounds.X, and the right part starts
-				// at X 850.
+				// 850 to the right of it.
 				boundsPart.Width = Printer.PageSize.Width - 1;
 				builder.InitializeMonthBuilder(interval.Start.Date, boundsPart, WeekViewInfoPart.Left);
 				colArgs.Add(builder.BuildPrintInfo());
 				boundsPart = elementBounds;
 				boundsPart.Width = Printer.PageSize.Width - 1;
-				boundsPart.X = Printer.PageSize.Width;
+				boundsPart.X = elementBounds.X + Printer.PageSize.Width;
 				builder.InitializeMonthBuilder(interval.Start.Date, boundsPart, WeekViewInfoPart.Right);
 				colArgs.Add(builder.BuildPrintInfo());
 			}

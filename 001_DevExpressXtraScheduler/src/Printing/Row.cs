@@ -47,7 +47,8 @@ namespace DevExpress.XtraScheduler.Printing {
 		}
 		public override int Draw(GraphicsCache cache, Rectangle bounds, int y, int firstColumnWidth) {
 			Rectangle lineBounds = new Rectangle(bounds.X, y, bounds.Width, thickness);
-			cache.FillRectangle(new SolidBrush(lineAppearance.BackColor), lineBounds);
+			using (SolidBrush lineBrush = new SolidBrush(lineAppearance.BackColor))
+				cache.FillRectangle(lineBrush, lineBounds);
 			// With y = 100 and thickness 2, rows 100 and 101 are filled across the bounds width
 			// and 102 is returned.
 			return y + thickness;

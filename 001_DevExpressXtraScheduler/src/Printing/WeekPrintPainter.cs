@@ -48,16 +48,16 @@ namespace DevExpress.XtraScheduler.Printing {
 			Rectangle r = vInfo.Bounds;
 			// A view no wider than one page gets a single frame around its bounds.
 			if (r.Width <= pageSize.Width) {
-				cache.DrawRectangle(new Pen(Color.Black), r);
+				cache.DrawRectangle(Pens.Black, r);
 				return;
 			}
 			// Wider views get two page-sized frames, each one pixel narrower than the page. With a
 			// 500-pixel page, frames 499 wide are drawn at the bounds' X and at X plus 500.
 			Rectangle leftRect = r;
 			leftRect.Width = PageSize.Width - 1;
-			cache.DrawRectangle(new Pen(Color.Black), leftRect);
+			cache.DrawRectangle(Pens.Black, leftRect);
 			leftRect.Offset(pageSize.Width, 0);
-			cache.DrawRectangle(new Pen(Color.Black), leftRect);
+			cache.DrawRectangle(Pens.Black, leftRect);
 		}
 		protected override MoreButtonPainter CreateMoreButtonPainter() {
 			return new MoreItemsPainter();

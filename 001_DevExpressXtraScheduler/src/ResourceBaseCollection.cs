@@ -58,7 +58,7 @@ namespace DevExpress.XtraScheduler {
 		protected override void OnRemoveComplete(int index, object val) {
 			base.OnRemoveComplete (index, val);
 			Resource res = val as Resource;
-			if (res.Id != null && this.IdHash.Contains(res.Id))
+			if (res.Id != null && this.IdHash.Contains(res.Id) && this.IdHash[res.Id] == res)
 				this.IdHash.Remove(res.Id);
 		}
 		protected override void OnClearComplete() {

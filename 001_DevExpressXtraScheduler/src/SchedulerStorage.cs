@@ -457,8 +457,8 @@ namespace DevExpress.XtraScheduler {
 		public void EndUpdate() {
 			if (IsUpdateLocked) {
 				updateCount--;
+				ResumeAppointmentEvents();
 				if (!IsUpdateLocked) {
-					ResumeAppointmentEvents();
 					if (dataSourceChangedRaised) {
 						dataSourceChangedRaised = false;
 						RaiseDataSourceChanged();
@@ -487,7 +487,8 @@ namespace DevExpress.XtraScheduler {
 		#endregion
 		#region BeginAppointmentEvents/EndAppointmentEvents
 		internal void SuspendAppointmentEvents() {
-			ClearSuspendedAppointmentEventsList();
+			if (!IsAppointmentEventsSuspended)
+				ClearSuspendedAppointmentEventsList();
 			suspendAppointmentEventsCount++;
 		}
 		internal void ResumeAppointmentEvents() {

@@ -74,7 +74,13 @@ namespace IxroRix.Tests.Scheduler
 				lunch.Delete();
 				Assert.Equal(1, table.Rows.Count);
 				Assert.Equal(new string[] { "Call Bob" }, Subjects(storage));
-				Assert.Equal(new string[] { "changed Lunch with Ann", "changed Lunch with Ann", "inserted Call Bob", "deleted Lunch with Ann" },
+				// A change made within nested updates is told of as the outer one ends.
+				storage.BeginUpdate();
+				call.Subject = "Call Bob at four";
+				storage.BeginUpdate();
+				storage.EndUpdate();
+				storage.EndUpdate();
+				Assert.Equal(new string[] { "changed Lunch with Ann", "changed Lunch with Ann", "inserted Call Bob", "deleted Lunch with Ann", "changed Call Bob at four" },
 					(string[])events.ToArray(typeof(string)));
 			}
 		}

@@ -164,7 +164,7 @@ namespace DevExpress.XtraScheduler {
 				tz.DaylightDayOfWeek == DaylightDayOfWeek;
 		}
 		public override int GetHashCode() {
-			return base.GetHashCode ();
+			return Id.GetHashCode() ^ UtcOffset.GetHashCode() ^ StandardBias.GetHashCode() ^ DaylightBias.GetHashCode() ^ StandardDate.GetHashCode() ^ DaylightDate.GetHashCode();
 		}
 		void CopyTo(SchedulerTimeZone tz) {
 			tz.standardName = standardName;

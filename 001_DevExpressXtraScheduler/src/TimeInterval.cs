@@ -260,7 +260,10 @@ namespace DevExpress.XtraScheduler {
 			return interval.Start.Date;
 		}
 		protected override DateTime RoundToEnd(TimeInterval interval) {
-			return DateTimeHelper.Floor(interval.End, DateTimeHelper.DaySpan);
+			DateTime res = DateTimeHelper.Floor(interval.End, DateTimeHelper.DaySpan);
+			if (res < interval.End)
+				res += DateTimeHelper.DaySpan;
+			return res;
 		}
 	}
 	#endregion
@@ -282,10 +285,9 @@ namespace DevExpress.XtraScheduler {
 		}
 		protected override DateTime RoundToEnd(TimeInterval interval) {
 			DateTime res = DateTimeHelper.GetStartOfWeekUI(interval.End.Date, FirstDayOfWeek, CompressWeekend);
-			// If Start and End fall in the same displayed week, stop moves on one week, so the
-			// do-while ends after that single week. Otherwise stop is the start of End's week, and
-			// the pieces run up to that week but do not include it.
-			if (DateTimeHelper.GetStartOfWeekUI(interval.Start.Date, FirstDayOfWeek, CompressWeekend) == res)	
+			// Stop moves on one week when End falls after the start of its displayed week, so the
+			// pieces include the week that holds End; an End on a week's start ends before that week.
+			if (res < interval.End)
 				res = res + DateTimeHelper.WeekSpan;
 			return res;
 		}
@@ -300,10 +302,10 @@ namespace DevExpress.XtraScheduler {
 		DateTime RoundToEnd(TimeInterval interval) {
 			DateTime d = interval.End.Date;
 			d = new DateTime(d.Year, d.Month, 1); 
-			// Stop is the first day of End's month. It moves one month later when End's date is
-			// not that first day, or when End's date equals Start's date. So 15 Mar to 10 May
+			// Stop is the first day of End's month. It moves one month later when End is after
+			// that day's midnight, or when End's date equals Start's date. So 15 Mar to 10 May
 			// gives March, April and May, while 1 Mar to 1 May gives March and April only.
-			if (interval.End.Date != d || 
+			if (interval.End != d || 
 				((interval.End.Date == d) && (interval.End.Date == interval.Start.Date)))  
 				d = d.AddMonths(1); 
 			return d; 

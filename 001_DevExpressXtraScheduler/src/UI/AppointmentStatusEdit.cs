@@ -132,7 +132,10 @@ namespace DevExpress.XtraScheduler.UI {
 			BeginUpdate();
 			try {
 				Properties.Items.Clear();
+				ImageList oldImageList = Properties.SmallImages as ImageList;
 				Properties.SmallImages = imageList;
+				if (oldImageList != null)
+					oldImageList.Dispose();
 				int count = statuses.Count;
 				Rectangle rect = new Rectangle(0, 0, imageList.ImageSize.Width, imageList.ImageSize.Height);
 				for (int i = 0; i < count; i++) {
@@ -205,7 +208,10 @@ namespace DevExpress.XtraScheduler.UI {
 			BeginUpdate();
 			try {
 				Properties.Items.Clear();
+				ImageList oldImageList = Properties.SmallImages as ImageList;
 				Properties.SmallImages = imageList;
+				if (oldImageList != null)
+					oldImageList.Dispose();
 				int count = labels.Count;
 				Rectangle rect = new Rectangle(0, 0, imageList.ImageSize.Width, imageList.ImageSize.Height);
 				for (int i = 0; i < count; i++) {

@@ -234,7 +234,8 @@ namespace DevExpress.XtraScheduler.UI {
 			e.ErrorText = GetPositiveValueErrorMessage(spinDailyDaysCount, SchedulerStringId.Msg_InvalidDayCount, SchedulerStringId.Msg_InvalidDayCountValue);
 		}
 		private void spinDailyDaysCount_Validated(object sender, System.EventArgs e) {
-			RecurrenceInfo.WeekDays = WeekDays.EveryDay;
+			if ((int)rgrpDaily.EditValue == 0)
+				RecurrenceInfo.WeekDays = WeekDays.EveryDay;
 			// GetIntegerValue reads the committed count, so 3 gives a repeat every third day.
 			RecurrenceInfo.Periodicity = GetIntegerValue(spinDailyDaysCount);
 			RaiseRecurrenceInfoChanged();

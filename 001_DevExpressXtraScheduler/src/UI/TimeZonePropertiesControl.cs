@@ -307,7 +307,7 @@ namespace DevExpress.XtraScheduler.UI {
 			if (tz == null)
 				return;
 			this.chkAdjustForDaylightChanges.Enabled = tz.CanAdjustDaylightSettings;
-			this.chkAdjustForDaylightChanges.Checked = tz.IsDaylightSavingTime(DateTime.Now);
+			this.chkAdjustForDaylightChanges.Checked = this.chkAdjustForDaylightChanges.Checked && tz.CanAdjustDaylightSettings;
 			UpdateCurrentTime();
 		}
 		protected SchedulerTimeZone GetSelectedTimeZone() {

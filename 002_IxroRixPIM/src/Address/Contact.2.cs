@@ -523,8 +523,9 @@ namespace IxroRix.PIM.Address
 							if ( ((DataTable)dgContact.DataSource).Rows.Count > myHitTest.Row)
 								dgContact.Select(myHitTest.Row);
 						}
-						catch
+						catch (Exception ex)
 						{
+							MessageBox.Show(ex.ToString());
 						}
 					}
 				break;

@@ -135,9 +135,9 @@ namespace IxroRix.PIM.Address
 							break;
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
-
+					MessageBox.Show(ex.Message, "IxroRix.PIM", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			#endregion
@@ -290,7 +290,10 @@ namespace IxroRix.PIM.Address
 				{
 					System.Diagnostics.Process.Start("IExplore.exe",lblCTWebSite.Text.Trim());
 				}
-				catch{}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, "IxroRix.PIM", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}
 		}
 		#endregion
@@ -304,7 +307,10 @@ namespace IxroRix.PIM.Address
 				{
 					System.Diagnostics.Process.Start("IExplore.exe",lblCTFTP.Text.Trim());
 				}
-				catch{}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, "IxroRix.PIM", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}
 		}
 		#endregion

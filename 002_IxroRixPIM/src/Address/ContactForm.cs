@@ -1527,6 +1527,7 @@ namespace IxroRix.PIM.Address
                 // A new entry starts from InitControl, which blanks the designer placeholder
                 // values so that text such as "Email" is not saved as data.
                 InitControl();
+                txtAddInfo.Text = string.Empty;
             }
             //Load all group
             LoadGroup(iContactID);
@@ -1618,15 +1619,15 @@ namespace IxroRix.PIM.Address
             if (pictureBoxImage.Image != null)
             {
                 // Re-encodes the current picture into memory in its own RawFormat and stores the
-                // stream's underlying buffer as the record's Picture. When there is no image, the
+                // stream's written bytes as the record's Picture. When there is no image, the
                 // record's existing Picture is left unchanged.
                 MemoryStream stream  = new MemoryStream();
                 pictureBoxImage.Image.Save(stream,pictureBoxImage.Image.RawFormat);
                 stream.Flush();
-                // Position is reset before GetBuffer, although GetBuffer returns the whole
-                // internal array regardless of position.
+                // Position is reset before ToArray, although ToArray returns all written
+                // bytes regardless of position.
                 stream.Position = 0;
-                byte[] fileContents = stream.GetBuffer();
+                byte[] fileContents = stream.ToArray();
                 m_dsContact.Picture = fileContents;
                 stream.Close();
             }
@@ -1645,8 +1646,8 @@ namespace IxroRix.PIM.Address
         }
 
         /// <summary>
-        /// Opens the clicked link text with Internet Explorer. Any failure to start the process is
-        /// swallowed silently.
+        /// Opens the clicked link text with Internet Explorer. A failure to start the process is
+        /// shown in a message box.
         /// </summary>
         private void rtbSummary_LinkClicked(object sender, System.Windows.Forms.LinkClickedEventArgs e)
         {
@@ -1654,7 +1655,10 @@ namespace IxroRix.PIM.Address
             {
                 Process.Start("IExplore.exe",e.LinkText);
             }
-            catch{}
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "IxroRix.PIM", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
 
@@ -1717,8 +1721,8 @@ namespace IxroRix.PIM.Address
                     // use.
                     if((myStream = openFileDialog1.OpenFile())!=null)
                     {
-                        pictureBoxImage.Image = Image.FromFile(openFileDialog1.FileName);
                         myStream.Close();
+                        pictureBoxImage.Image = Image.FromFile(openFileDialog1.FileName);
                         filePath = openFileDialog1.FileName; 
                         pictureBoxImage.SizeMode = PictureBoxSizeMode.StretchImage;
                     }

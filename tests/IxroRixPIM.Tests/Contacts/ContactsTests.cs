@@ -43,6 +43,7 @@ namespace IxroRix.Tests.Contacts
 				int id = (int)Scalar("SELECT ContactID FROM Contact");
 				Assert.Equal("Lee", Scalar("SELECT LastName FROM Contact"));
 				Assert.Equal("ann@example.com", Scalar("SELECT Email1 FROM Contact"));
+				Assert.Equal("", Scalar("SELECT Notes FROM Contact"));
 				Assert.False(IsDeleted(id));
 				Assert.Equal(new int[] {1, friends}, Groups(id));
 				Assert.Equal(1, pane.DataGridRowsCount);

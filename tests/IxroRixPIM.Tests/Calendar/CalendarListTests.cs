@@ -85,6 +85,25 @@ namespace IxroRix.Tests.Calendar
 		}
 
 		/// <summary>
+		/// Upcoming picks the items from today on also where dates are written day first.
+		/// </summary>
+		[Fact]
+		public void UpcomingHoldsWhereTheDayComesFirst()
+		{
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+			try
+			{
+				StartMainWindow();
+				Assert.Equal(new string[] { "Birthday", "Dentist", "Write report" }, Pick("Calendar", "Upcoming"));
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+
+		/// <summary>
 		/// Delete moves the selected item to the recycle bin; in the bin, Restore brings it back and Empty
 		/// Recycle Bin removes the items in the bin and their group links for good.
 		/// </summary>

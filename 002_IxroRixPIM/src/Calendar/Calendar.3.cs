@@ -173,6 +173,13 @@ namespace IxroRix.PIM.Calendar
 				else dgCalendarView[nCurRow, 6] = numOfDays - 1 ;
 				this.dgCalendarView.EndEdit(colCalendar, nCurRow, false);
 			}
+			else
+			{
+				colCalendar = this.dgCalendarView.TableStyles[0].GridColumnStyles[6];
+				this.dgCalendarView.BeginEdit(colCalendar, nCurRow);
+				dgCalendarView[nCurRow, 6] = DBNull.Value;
+				this.dgCalendarView.EndEdit(colCalendar, nCurRow, false);
+			}
 			
 			colCalendar = this.dgCalendarView.TableStyles[0].GridColumnStyles[5];
 			this.dgCalendarView.BeginEdit(colCalendar, nCurRow);
@@ -578,13 +585,19 @@ namespace IxroRix.PIM.Calendar
 
 		}
 
+		private bool m_bTaskFieldsMapped = false;
+
 		public void AddNewTaskForm()
 		{
 			this.schedulerStorage.Appointments.Clear();
 
 			//Mapping CustomFields with Priority and TaskStatus columns in CalendarAppointment of database
-			this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("Priority", "Priority"));
-			this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("TaskStatus", "TaskStatus"));
+			if (!m_bTaskFieldsMapped)
+			{
+				this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("Priority", "Priority"));
+				this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("TaskStatus", "TaskStatus"));
+				m_bTaskFieldsMapped = true;
+			}
 			
 			this.scheduleControl.Storage = this.schedulerStorage;
 			
@@ -627,8 +640,12 @@ namespace IxroRix.PIM.Calendar
 			this.schedulerStorage.Appointments.Clear();
 
 			//Mapping CustomFields with Priority and TaskStatus columns in CalendarAppointment of database
-			this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("Priority", "Priority"));
-			this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("TaskStatus", "TaskStatus"));
+			if (!m_bTaskFieldsMapped)
+			{
+				this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("Priority", "Priority"));
+				this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("TaskStatus", "TaskStatus"));
+				m_bTaskFieldsMapped = true;
+			}
 
 			this.scheduleControl.Storage = this.schedulerStorage;
 			

@@ -92,7 +92,7 @@ namespace IxroRix.PIM.Calendar
 				tmpDs = new DataSet();
 				strSQLString = GetSeLectSQL(m_nGroupType);
 				tmpDs = IxroRix.PIM.Common.DBManipulate.GetDataSet(strSQLString, "CalendarAppointment", this.oleDbConnection);
-				if(m_nParentCurentNodeID == 9)
+				if(m_nParentCurentNodeID == 9 && !("" + this.m_strGridHeaderText).StartsWith("Recycle Bin - "))
 				{
 					this.m_strGridHeaderText = "Recycle Bin - " + this.m_strGridHeaderText;
 				}
@@ -351,8 +351,10 @@ namespace IxroRix.PIM.Calendar
 				this.FillDataset();
 				LoadGirdByTreeNodeID();
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				MessageBox.Show(ex.Message);
+				this.RefreshData();
 				return;
 			}
 		}

@@ -12,6 +12,8 @@ namespace IxroRix.PIM.Calendar
 
         ImageList _icons;
         delegateGetIconIndexForRow _getIconIndex;
+        static readonly Font _regularFont = new Font("Arial", 8.0f, FontStyle.Regular);
+        static readonly Font _strikeoutFont = new Font("Arial", 8.0f, FontStyle.Strikeout);
         public DataGridIconTextColumn(ImageList Icons,delegateGetIconIndexForRow getIconIndex)
         {
             _icons = Icons;
@@ -71,11 +73,11 @@ namespace IxroRix.PIM.Calendar
                   bounds.X = bounds.X + adjustBounds.Width;
                   bounds.Width = bounds.Width - adjustBounds.Width;
               }
-                Font _font =new Font("Arial", 8.0f, FontStyle.Regular);
+                Font _font = _regularFont;
                 
                 bool _blnAllDay = bool.Parse(_dataRowView["AllDay"].ToString());
                 if(_blnAllDay && _typeOfData == (int)TaskType.TASK && PIMUtils.IsStrikeOut())
-                     _font = new Font("Arial", 8.0f, FontStyle.Strikeout);
+                     _font = _strikeoutFont;
 
                 SizeF _sizeF = g.MeasureString(_strColumnValue,_font);
                 if(this.Alignment== HorizontalAlignment.Left)

@@ -54,7 +54,8 @@ namespace IxroRix.PIM.Calendar
 					bounds.Width = bounds.Width - rect.Width;
 				}
 												
-				Font fontTmp = new Font("Arial",8.0F, FontStyle.Regular);
+				using(Font fontTmp = new Font("Arial",8.0F, FontStyle.Regular))
+				{
 				string str = this.GetColumnValueAtRow(source, rowNum).ToString();
 				SizeF sizeTemp = g.MeasureString(str, fontTmp);
 				
@@ -77,6 +78,7 @@ namespace IxroRix.PIM.Calendar
 				else if(this.Alignment == HorizontalAlignment.Right)
 				{
 					g.DrawString(str, fontTmp, foreBrush, bounds.X + bounds.Width - (int)sizeTemp.Width - 2, bounds.Y);
+				}
 				}
 			}
 			catch(Exception)

@@ -41,7 +41,8 @@ namespace IxroRix.PIM.Calendar
 				DataTable dtContact = ((DataView)source.List).Table;
 				DataRow[] rows = dtContact.Select("ContactID = "+ nContactID.ToString());
 				DataRow r = rows[0];
-				Font fontTmp = new Font("Arial",8.0F, FontStyle.Regular);
+				using (Font fontTmp = new Font("Arial",8.0F, FontStyle.Regular))
+				{
 				string str = this.GetColumnValueAtRow(source, rowNum).ToString();
 				if(this.Format != String.Empty)
 				{
@@ -72,6 +73,7 @@ namespace IxroRix.PIM.Calendar
 				else if(this.Alignment == HorizontalAlignment.Right)
 				{
 					g.DrawString(str, fontTmp, foreBrush, bounds.X + bounds.Width - (int)sizeTemp.Width - 2, bounds.Y) ;
+				}
 				}
 			}
 			catch(Exception)

@@ -35,6 +35,7 @@ namespace IxroRix.PIM.Calendar
 			System.Drawing.Brush foreBrush, 
 			bool alignToRight)
 		{
+			Font fontTmp = null;
 			try
 			{
 				g.FillRectangle(backBrush, bounds);
@@ -44,7 +45,7 @@ namespace IxroRix.PIM.Calendar
 				DataRow[] rows = dtCalendarAppointment.Select("ID = "+ nID.ToString());
 				DataRow r = rows[0];
 			
-				Font fontTmp = new Font("Arial",8.0F, FontStyle.Regular);
+				fontTmp = new Font("Arial",8.0F, FontStyle.Regular);
 				int nColorStatus = int.Parse(r["TypeOfData"].ToString());
 				string str = this.GetColumnValueAtRow(source, rowNum).ToString();
 				int nLeftDay = 0;
@@ -56,12 +57,13 @@ namespace IxroRix.PIM.Calendar
 
 				if(bool.Parse(r["AllDay"].ToString()) && nColorStatus == 2 && PIMUtils.IsStrikeOut())
 				{
+					fontTmp.Dispose();
 					fontTmp = new Font("Arial",8.0F, FontStyle.Strikeout);
 				}
 			
 				if(nLeftDay < 0)
 				{
-					foreBrush = new SolidBrush(Color.Red);
+					foreBrush = Brushes.Red;
 				}
 
 				if(nLeftDay == 0)
@@ -95,6 +97,13 @@ namespace IxroRix.PIM.Calendar
 			catch(Exception)
 			{
 				return;
+			}
+			finally
+			{
+				if(fontTmp != null)
+				{
+					fontTmp.Dispose();
+				}
 			}
 		}
 	}

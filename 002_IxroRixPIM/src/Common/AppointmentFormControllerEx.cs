@@ -147,7 +147,7 @@ namespace IxroRix.PIM.Common
 		{
 			if (base.IsAppointmentChanged())
 				return true;
-			return SourceTypeOfData!=TypeOfData || SourceTaskStatus!=TaskStatus || SourcePriority!=Priority || SourceID2!=ID2 || SourceMemo!=Memo ;
+			return SourceTypeOfData!=TypeOfData || SourceTaskStatus!=TaskStatus || SourcePriority!=Priority || SourceID2!=ID2 || !object.Equals(SourceMemo, Memo) ;
 		}
 		protected override void ApplyCustomFieldsValues() 
 		{

@@ -4,7 +4,7 @@
  * the spin editors. OK or Apply runs DoClearUpData, which asks for confirmation and writes the
  * spin values back to the fields and the store. It then deletes rows through DBManipulate for each
  * checked box, child rows before their parents, and finally compacts the database file. Once Apply
- * has run, a later OK only closes the dialog.
+ * has completed a cleanup, a later OK only closes the dialog.
  */
 using System;
 using System.Drawing;
@@ -36,7 +36,7 @@ namespace IxroRix.PIM.Common
 		private System.Windows.Forms.PictureBox pictureBox1;
 		private DevExpress.XtraEditors.SimpleButton btnApply;
 		/// <summary>
-		/// Set by Apply and never cleared, so after any Apply the OK handler stops running the
+		/// Set by a completed Apply and never cleared, so after it the OK handler stops running the
 		/// cleanup, even if Apply is re-enabled later.
 		/// </summary>
 		private bool IsApply = false;
@@ -352,8 +352,8 @@ namespace IxroRix.PIM.Common
 		#endregion
 
 		/// <summary>
-		/// Returns false only when no box is checked. Cancelling the confirmation still returns
-		/// true, with nothing deleted or saved.
+		/// Returns false when no box is checked or when the confirmation is cancelled, with
+		/// nothing deleted or saved.
 		/// </summary>
 		private bool DoClearUpData()
 		{
@@ -425,10 +425,11 @@ namespace IxroRix.PIM.Common
 					// Compacting runs whether or not any rows were deleted.
 					RepairDatabase();
 					progressBarControl1.Position = 100;
+					return true;
 					
 				}
 
-				return true;
+				return false;
 			}
 			else
 			{
@@ -542,9 +543,9 @@ namespace IxroRix.PIM.Common
 		/// </summary>
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			IsApply = true;
 			if (DoClearUpData())
 			{
+				IsApply = true;
 				MessageBox.Show("The cleanup process is completed!", "IxroRix PIM", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			else

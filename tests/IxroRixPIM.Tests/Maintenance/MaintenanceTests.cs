@@ -88,7 +88,8 @@ namespace IxroRix.Tests.Maintenance
 		}
 
 		/// <summary>
-		/// Repair/Compact compacts the database that General\Path2DB names; its rows stay readable.
+		/// Repair/Compact compacts the database that General\Path2DB names; its rows stay readable, and the dialog can be
+		/// closed after.
 		/// </summary>
 		[Fact]
 		public void RepairCompactKeepsTheDataReadable()
@@ -98,17 +99,20 @@ namespace IxroRix.Tests.Maintenance
 				int contact = AddContact(false);
 				InsertPadding();
 				long length = new FileInfo(database.FilePath).Length;
+				bool closable = false;
 
 				using (MainForm mainForm = StartMainWindow())
 				{
 					OpenAndUse(mainForm, "menuToolsDBMaintenance", typeof(DBMaintenanceForm), delegate(Form dialog)
 					{
 						((IButtonControl)Field(dialog, "btnRepairCompact")).PerformClick();
+						closable = ((Control)Field(dialog, "btnCancel")).Enabled;
 						dialog.Close();
 					});
 				}
 
 				Assert.True(new FileInfo(database.FilePath).Length < length);
+				Assert.True(closable);
 				IxroRix.PIM.DataAccessLayer.Contact loaded = Contact();
 				Assert.True(loaded.LoadByPrimaryKey(contact));
 				Assert.Equal("Ann", loaded.FirstName);

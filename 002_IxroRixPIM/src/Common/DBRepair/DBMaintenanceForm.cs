@@ -169,11 +169,18 @@ namespace IxroRix.PIM.Common.DBRepair
 			
 			try
 			{
-				DBManipulate.CompactAccessDB(strDBFile);
+				if (DBManipulate.CompactAccessDB(strDBFile) != 0)
+					MessageBox.Show(this, "Repair/Compact failed: " + strDBFile + " was not found.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(this, "Repair/Compact failed: " + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			finally
+			{
+				this.btnRepairCompact.Enabled = true;
+				this.btnCancel.Enabled = true;
 			}
 	
 

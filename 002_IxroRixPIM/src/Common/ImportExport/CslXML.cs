@@ -62,12 +62,19 @@ namespace IxroRix.PIM.Common.ImportExport{
 			
 			strExportTable = Properties.ExportTableName;
 			
-			OpenConnection();
+			DataSet dtst;
+			try
+			{
+				OpenConnection();
 
-			// Every row and column of the table is read, and the table name also names the
-			// DataTable, so the XML elements carry the table's name.
-			DataSet dtst=DBManipulate.GetDataSet("SELECT * FROM "+strExportTable,strExportTable,conn);
-			CloseConnection() ;
+				// Every row and column of the table is read, and the table name also names the
+				// DataTable, so the XML elements carry the table's name.
+				dtst=DBManipulate.GetDataSet("SELECT * FROM "+strExportTable,strExportTable,conn);
+			}
+			finally
+			{
+				CloseConnection() ;
+			}
 
 			try
 			{
@@ -99,10 +106,13 @@ namespace IxroRix.PIM.Common.ImportExport{
 			// The importers look up the table by _strTableName, so the XML must contain a table
 			// with exactly that name.
 			DataSet dtst=new DataSet(_strTableName);
+			FileStream fsReadXml = null;
+			try
+			{
 			// Both the handler and ImportContact2DB use conn, so it must point at the adapter's
 			// connection before Update or the contact loop runs.
 			conn=_da.InsertCommand.Connection;
-			FileStream fsReadXml = new FileStream(strPath, FileMode.Open);
+			fsReadXml = new FileStream(strPath, FileMode.Open);
 			// ReadXml loads the rows in the Added state, which is why Update sends an INSERT for
 			// each of them.
 			dtst.ReadXml(fsReadXml);
@@ -129,17 +139,24 @@ namespace IxroRix.PIM.Common.ImportExport{
 				// After the inserts, copies ID into ID2 for every appointment where they differ,
 				// over a separate connection built from ConnMSA.
 				DBManipulate.ExecuteQuery("UPDATE CalendarAppointment SET ID2=ID WHERE ID2<>ID",ConnMSA);
-
-                // Unhooked so that a later Update on the same adapter does not add relations
-                // again. A new delegate removes the earlier one because delegates to the same
-                // method and target compare equal.
-                _da.RowUpdated-=new OleDbRowUpdatedEventHandler(_dataAdapterCalendar_RowUpdated);
 				
 			 
 			}
             
            
-			fsReadXml.Close();
+			}
+			finally
+			{
+				if (fsReadXml!=null)
+					fsReadXml.Close();
+				if (!ImportContact)
+				{
+					// Unhooked so that a later Update on the same adapter does not add relations
+					// again. A new delegate removes the earlier one because delegates to the same
+					// method and target compare equal.
+					_da.RowUpdated-=new OleDbRowUpdatedEventHandler(_dataAdapterCalendar_RowUpdated);
+				}
+			}
 
 			// Returns true whenever it is reached; exceptions from opening or reading the file or
 			// from Update go to the caller.
@@ -154,8 +171,8 @@ namespace IxroRix.PIM.Common.ImportExport{
 		
 		
 			// Each row becomes a new Contact that is saved on its own and then linked to group 1.
-			// The catch ends the loop at the first failing row, so rows before it stay saved and
-			// later rows are not imported.
+			// The first failing row ends the loop and its error goes on to the caller, so rows before
+			// it stay saved and later rows are not imported.
 			try
 			{
 				foreach(DataRow dr in dsContact.Tables[_strTableName].Rows)
@@ -248,6 +265,7 @@ namespace IxroRix.PIM.Common.ImportExport{
 			}
 			catch (Exception)
 			{
+				throw;
 
 			}	
 

@@ -336,11 +336,11 @@ namespace IxroRix.PIM.Common.NotesForm
 			
 			//Changed START/End Time of Note = date selected
 			DateTime d=DateTime.Parse(btnDayNote.Text);
-			//from 00:00:00 to 11:59:59
+			//from 00:00:00 to 23:59:59
 			d=new DateTime(d.Year,d.Month,d.Day,0,0,0);
 
 			this.controller.StartDate=d;
-			d=new DateTime(d.Year,d.Month,d.Day,11,59,59);
+			d=new DateTime(d.Year,d.Month,d.Day,23,59,59);
 			this.controller.EndDate=d;
 			
 			// On XML import, TypeOfData 1 puts the appointment in AppointmentGroup 7.

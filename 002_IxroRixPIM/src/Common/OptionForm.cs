@@ -849,6 +849,7 @@ namespace IxroRix.PIM.Common
 				// The early return skips every later SetValue call, so no setting is saved while
 				// the path is invalid.
 				System.Windows.Forms.MessageBox.Show("Database directory doesn't exist.","IxroRix.PIM",MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning);
+				this.DialogResult = DialogResult.None;
 				return;
 			}
 

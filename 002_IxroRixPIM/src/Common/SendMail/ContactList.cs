@@ -426,11 +426,11 @@ namespace IxroRix.PIM.Common.SendMail
 				{
 					if (txtCC.Text.Trim().Length > 0 || txtBCC.Text.Trim().Length > 0)
 					{
-						strMailTo += "&subject=" + m_strMailSubject.Trim();
+						strMailTo += "&subject=" + Uri.EscapeDataString(m_strMailSubject.Trim());
 					}
 					else
 					{
-						strMailTo += "subject=" + m_strMailSubject.Trim();
+						strMailTo += "subject=" + Uri.EscapeDataString(m_strMailSubject.Trim());
 					}
 				}
 
@@ -438,11 +438,11 @@ namespace IxroRix.PIM.Common.SendMail
 				{
 					if (txtCC.Text.Trim().Length > 0 || txtBCC.Text.Trim().Length > 0  || m_strMailSubject.Trim().Length > 0)
 					{
-						strMailTo += "&body=" + m_strMailBody.Trim();
+						strMailTo += "&body=" + Uri.EscapeDataString(m_strMailBody.Trim());
 					}
 					else
 					{
-						strMailTo += "body=" + m_strMailBody.Trim();
+						strMailTo += "body=" + Uri.EscapeDataString(m_strMailBody.Trim());
 					}
 				}
 				
@@ -451,9 +451,10 @@ namespace IxroRix.PIM.Common.SendMail
 				Process.Start("xdg-open", strMailTo);
 			}
 
-			catch
+			catch (Exception ex)
 			{
-				
+				this.DialogResult = DialogResult.None;
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 

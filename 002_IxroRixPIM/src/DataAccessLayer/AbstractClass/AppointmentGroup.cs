@@ -107,6 +107,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			cmd.CommandText = "[proc_AppointmentGroupLoadAll]";
 			cmd.CommandType = CommandType.StoredProcedure;
 			da.SelectCommand = cmd;
+			this.dataTable.Clear();
 			da.Fill(this.dataTable);
 			if (dataTable.Rows.Count > 0)
 			{
@@ -129,6 +130,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			cmd.Parameters.Add(parameterID);
             OleDbDataAdapter da = new OleDbDataAdapter();
             da.SelectCommand = cmd;
+			this.dataTable.Clear();
 			da.Fill(this.dataTable);
 			if (dataTable.Rows.Count > 0)
 			{

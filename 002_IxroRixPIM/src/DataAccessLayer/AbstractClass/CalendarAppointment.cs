@@ -189,6 +189,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 
 			da.SelectCommand = cmd;
 
+			this.dataTable.Clear();
 			da.Fill(this.dataTable);
 
 			if(this.dataTable.Rows.Count > 0)
@@ -220,6 +221,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 
 			da.SelectCommand = cmd;
 
+			this.dataTable.Clear();
 			da.Fill(this.dataTable);
 
 			if(this.dataTable.Rows.Count > 0)

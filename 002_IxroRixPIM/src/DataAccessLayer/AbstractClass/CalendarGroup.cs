@@ -92,6 +92,7 @@ public class ColumnNames
 		// Wire-up the Command
 		dataAdapter.SelectCommand = cmd;
 		// Perform the Query
+		dataTable.Clear();
 		dataAdapter.Fill(dataTable);
 
 		// Were any rows returned?
@@ -135,6 +136,7 @@ public class ColumnNames
 
 		
 		// Perform the Query
+		dataTable.Clear();
 		dataAdapter.Fill(dataTable);
 
 		if (dataTable.Rows.Count > 0)

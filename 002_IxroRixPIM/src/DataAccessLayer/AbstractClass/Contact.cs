@@ -70,6 +70,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			cmd.CommandText = "[proc_ContactLoadAll]";
 			cmd.CommandType = CommandType.StoredProcedure;
 			adapter.SelectCommand = cmd;
+			dataTable.Clear();
 			adapter.Fill(dataTable);
 
 			if(dataTable.Rows.Count > 0)	
@@ -83,7 +84,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 
 		/// <summary>
 		/// 	Loads a single row of DataSource
-		/// 	if datasource is not alredy taken with LoadAll then only the row passed in the Primary key 
+		/// 	Only the row passed in the Primary key 
 		/// 	will be loaded.
 		/// 	This DataSource can be accessed row by row thru all the public property in this class 
 		/// 	Example: To get FirstName of row by row you would do something like this:
@@ -105,6 +106,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 
 			System.Data.OleDb.OleDbDataAdapter adapter = new System.Data.OleDb.OleDbDataAdapter();
 			adapter.SelectCommand = cmd;
+			dataTable.Clear();
 
 			adapter.Fill(dataTable);
 

@@ -68,6 +68,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			select.CommandType = CommandType.StoredProcedure;
 
 			adapter.SelectCommand = select;
+			this.dataTable.Clear();
 			adapter.Fill(this.dataTable);
 
 			if (this.dataTable.Rows.Count > 0)
@@ -95,6 +96,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 		
 			OleDbDataAdapter adapter = new OleDbDataAdapter();
 			adapter.SelectCommand = select;
+			this.dataTable.Clear();
 			adapter.Fill(this.dataTable);
 
 			if (this.dataTable.Rows.Count > 0)
@@ -113,6 +115,9 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			select.Connection = new OleDbConnection(ConnectionString);
 			select.CommandType = CommandType.StoredProcedure;
 			select.CommandText = "[proc_ContactGroupRelationLoadByContactID]";
+			this.dataTable.Clear();
+			this.currentRow = null;
+			this.enumerator = null;
 			OleDbParameter parameter = Parameters.ContactID;
 			parameter.Value = ContactID;
 			select.Parameters.Add(parameter);
@@ -143,6 +148,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 		
 			OleDbDataAdapter adapter = new OleDbDataAdapter();
 			adapter.SelectCommand = select;
+			this.dataTable.Clear();
 			adapter.Fill(this.dataTable);
 
 			if (this.dataTable.Rows.Count > 0)

@@ -74,6 +74,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			select.CommandType = CommandType.StoredProcedure;
 
 			adapter.SelectCommand = select;
+			this.dataTable.Clear();
 			adapter.Fill(this.dataTable);
 
 			if (this.dataTable.Rows.Count > 0)
@@ -98,6 +99,8 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 		
 			OleDbDataAdapter adapter = new OleDbDataAdapter();
 			adapter.SelectCommand = select;
+			this.dataTable.Clear();
+			this.currentRow = null;
 			adapter.Fill(this.dataTable);
 
 			if (this.dataTable.Rows.Count > 0)
@@ -293,13 +296,13 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			OleDbParameter param;
 			param = command.Parameters.Add(Parameters.Id);
 			param.SourceColumn = "Id";
-			param.SourceVersion = DataRowVersion.Original;
+			param.SourceVersion = DataRowVersion.Current;
 			param = command.Parameters.Add(Parameters.Name);
 			param.SourceColumn = "Name";
-			param.SourceVersion = DataRowVersion.Original;
+			param.SourceVersion = DataRowVersion.Current;
 			param = command.Parameters.Add(Parameters.Color);
 			param.SourceColumn = "Color";
-			param.SourceVersion = DataRowVersion.Original;
+			param.SourceVersion = DataRowVersion.Current;
 			
 			return command;
 		}

@@ -425,13 +425,13 @@ namespace IxroRix.WinGui.Dialogs
                     try
                     {
                         // A single space is spoken before the real text. Any exception while
-                        // speaking returns quietly, without an error box and without enabling
-                        // Stop.
+                        // speaking shows the error box and returns without enabling Stop.
                         tts.Speak(" ");
                         tts.Speak(StringHelper.ReplaceSomeHtmlTag(this.TextSpeak));
                     }
                     catch
                     {
+                        MesError();
                         return;
                     }
                 }
@@ -453,6 +453,8 @@ namespace IxroRix.WinGui.Dialogs
                     }
                     catch
                     {
+                        item.SpeakStatus = SpeakStyle.None;
+                        MesError();
                         return;
                     }
                 }

@@ -101,9 +101,9 @@ namespace IxroRix.WinGui.Utility
 		{
 			if(OKflag)
 			{
-                // Stopping earlier requests first keeps new text from queuing behind speech that
+                // Stopping the earlier request first keeps new text from queuing behind speech that
                 // is still playing.
-                if (CharacterEx != null && dwReqID != 0 ) CharacterEx.StopAll(dwReqID);
+                if (CharacterEx != null && dwReqID != 0 ) CharacterEx.Stop(dwReqID);
                 // The new request ID replaces the stored one, so Stop acts on this text.
                 CharacterEx.Speak(text, null, out dwReqID);
 			}

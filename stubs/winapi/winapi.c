@@ -278,12 +278,12 @@ int PlaySound(const char *pszSound, int fdwSound)
 }
 
 /* The stand-in is a wave device of its own, whatever sound cards the machine has. */
-int64_t waveOutGetNumDevs(void)
+unsigned int waveOutGetNumDevs(void)
 {
 	return 1;
 }
 
-int waveOutGetVolume(void *hwo, int64_t *pdwVolume)
+int waveOutGetVolume(void *hwo, uint32_t *pdwVolume)
 {
 	if (!pdwVolume)
 		return 11; /* MMSYSERR_INVALPARAM */
@@ -291,9 +291,9 @@ int waveOutGetVolume(void *hwo, int64_t *pdwVolume)
 	return 0;
 }
 
-int waveOutSetVolume(void *hwo, int64_t dwVolume)
+int waveOutSetVolume(void *hwo, uint32_t dwVolume)
 {
-	volume = (uint32_t) dwVolume;
+	volume = dwVolume;
 	return 0;
 }
 

@@ -645,7 +645,7 @@ namespace IxroRix.WinGui.Dialogs
         private void init()
         {
             // 获取当前音量值
-            long n = 0;
+            uint n = 0;
             WAVSounds.waveOutGetVolume(IntPtr.Zero, out n);
             // Only the low 16 bits of the reading are used. These are divided by 6553 with integer
             // division, so 65535 gives a slider value of 10 and 32767 gives 4.

@@ -11,10 +11,10 @@ namespace IxroRix.WinGui.Utility
     {
         ///Returns the number of waveform-audio output devices present in the system.
         [DllImport("winmm.dll")]
-        public static extern long waveOutGetNumDevs();
+        public static extern uint waveOutGetNumDevs();
         [DllImport("winmm.dll")]
-        public static extern int waveOutGetVolume(IntPtr hwo, out long dwVolume);
+        public static extern int waveOutGetVolume(IntPtr hwo, out uint dwVolume);
         [DllImport("winmm.dll")]
-        public static extern int waveOutSetVolume(IntPtr hwo, long dwVolume);
+        public static extern int waveOutSetVolume(IntPtr hwo, uint dwVolume);
     }
 }

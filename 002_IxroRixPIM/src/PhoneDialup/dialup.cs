@@ -55,7 +55,10 @@ namespace IxroRix.PIM.PhoneDialup {
 						break;
 				}
 				//If not connected Hangup auto the internet connection
-				InternetHangup(i, 0);
+				if (outvalue != 0) {
+					InternetHangup(i, 0);
+					return outvalue;
+				}
 			}
 
 			return 0;

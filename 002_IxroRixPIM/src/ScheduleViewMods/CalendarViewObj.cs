@@ -102,7 +102,7 @@ namespace IxroRix.PIM.ScheduleViewMods
 			// The column list keeps AVGroupID, ID2 and TypeOfData, which the change handler and
 			// the custom field mappings read.
 			this.oleDbSelectCommand1.CommandText = @"SELECT AllDay, AVGroupID, DateAdd, DateModify, Description, Duration, EndTime, EventType, ID, ID2, Label, Location, Priority, RecurrenceInfo, ReminderInfo, 
-	RepeatString, StartTime, Status, Subject, TaskStatus, TypeOfData,Deleted
+	RepeatString, StartTime, Status, Subject, TaskStatus, TypeOfData,Deleted, [Memo], DoneTask
 				FROM CalendarAppointment where Deleted=false";
 
 			// Must run before any Fill or Update, because it overwrites the connection string set
@@ -746,9 +746,14 @@ namespace IxroRix.PIM.ScheduleViewMods
 		private void schedulerStorage_AppointmentsChanged(object sender, DevExpress.XtraScheduler.PersistentObjectsEventArgs e)
 		{
 			// Also wired to AppointmentsInserted. This first Update writes the pending rows, and
-			// daCA_RowUpdated sets m_nCurID and m_uStatementType along the way. AcceptChanges then
-			// clears the row states, so the next Update sends only the fields stamped below.
+			// daCA_RowUpdated sets m_nCurID and m_uStatementType along the way. A row it finds unwritten
+			// gets an error, and then nothing is stamped. Otherwise AcceptChanges clears the row
+			// states, so the next Update sends only the fields stamped below.
+			foreach (System.Data.DataRow row in IxroRix.PIM.Main.MainForm.dsCA.CalendarAppointment.GetErrors())
+				row.ClearErrors();
 			this.daCA.Update(IxroRix.PIM.Main.MainForm.dsCA);
+			if (IxroRix.PIM.Main.MainForm.dsCA.CalendarAppointment.HasErrors)
+				return;
 			IxroRix.PIM.Main.MainForm.dsCA.AcceptChanges();
 			
 			// Only the first object in the event is used.
@@ -1304,10 +1309,10 @@ namespace IxroRix.PIM.ScheduleViewMods
 					}
 
 					regVal = reg.GetValue("Calendar", "TimeStart");
-					this.schedulerControl.DayView.WorkTime.Start = ((regVal != null) ? System.TimeSpan.Parse(regVal.ToString()) : System.TimeSpan.Parse("09:00:00"));
+					this.schedulerControl.WorkWeekView.WorkTime.Start = ((regVal != null) ? System.TimeSpan.Parse(regVal.ToString()) : System.TimeSpan.Parse("09:00:00"));
 					
 					regVal = reg.GetValue("Calendar", "TimeEnd");
-					this.schedulerControl.DayView.WorkTime.End = ((regVal != null) ? System.TimeSpan.Parse(regVal.ToString()) : System.TimeSpan.Parse("18:00:00"));
+					this.schedulerControl.WorkWeekView.WorkTime.End = ((regVal != null) ? System.TimeSpan.Parse(regVal.ToString()) : System.TimeSpan.Parse("18:00:00"));
 
 					break;
 

@@ -42,7 +42,7 @@ namespace DevExpress.XtraScheduler.Printing {
 				summary.Add(dayBuilder.BuildPrintInfo());
 				Rectangle elementPart2Bounds = elementBounds;
 				elementPart2Bounds.Width = Printer.PageSize.Width - 1;
-				elementPart2Bounds.X = Printer.PageSize.Width;
+				elementPart2Bounds.X = elementBounds.X + Printer.PageSize.Width;
 				dayBuilder.InitializeDaysBuilder(interval.Start.Date.Date.AddDays(daysInRow), dprintStyle, elementPart2Bounds, days - daysInRow);
 				summary.Add(dayBuilder.BuildPrintInfo());
 			}
@@ -66,7 +66,7 @@ namespace DevExpress.XtraScheduler.Printing {
 				summary.Add(weekViewBuilder.BuildPrintInfo());
 				Rectangle elementPart2Bounds = elementBounds;
 				elementPart2Bounds.Width = Printer.PageSize.Width - 1;
-				elementPart2Bounds.X = Printer.PageSize.Width;
+				elementPart2Bounds.X = elementBounds.X + Printer.PageSize.Width;
 				weekViewBuilder.InitializeWeekBuilder(interval.Start.Date, elementPart2Bounds, WeekViewInfoPart.Right);
 				summary.Add(weekViewBuilder.BuildPrintInfo());
 			}

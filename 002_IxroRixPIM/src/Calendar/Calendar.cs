@@ -114,7 +114,7 @@ namespace IxroRix.PIM.Calendar
 			InitializeComponent();
 
 			oleDbSelectCommand6.CommandText="SELECT AllDay, AVGroupID, DateAdd, DateModify, Description, Duration, EndTime, EventType, ID, ID2, Label, Location, Priority, RecurrenceInfo, ReminderInfo,  " +
-																"RepeatString, StartTime, Status, Subject,DoneTask, TaskStatus, TypeOfData,Deleted "+
+																"RepeatString, StartTime, Status, Subject,DoneTask, TaskStatus, TypeOfData,Deleted, [Memo] "+
 																"FROM CalendarAppointment WHERE Deleted = false";
             System.Windows.Forms.Application.DoEvents();
 			SetConnectionObject();

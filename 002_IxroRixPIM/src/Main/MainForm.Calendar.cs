@@ -91,7 +91,7 @@ namespace IxroRix.PIM.Main
 			using (OleDbConnection connection = new OleDbConnection(ConnectionString.GetConnectionString()))
 			{
 				FillCalendarTable(connection, dsCA.CalendarAppointment, "SELECT AllDay, AVGroupID, DateAdd, DateModify, Description, Duration, EndTime, EventType, ID, ID2, Label, Location, Priority, RecurrenceInfo, ReminderInfo, " +
-					"RepeatString, StartTime, Status, Subject, DoneTask, TaskStatus, TypeOfData, Deleted FROM CalendarAppointment WHERE Deleted = false");
+					"RepeatString, StartTime, Status, Subject, DoneTask, TaskStatus, TypeOfData, Deleted, [Memo] FROM CalendarAppointment WHERE Deleted = false");
 				FillCalendarTable(connection, dsCA.AppointmentGroup, "SELECT CalendarAppointmentID, GroupID, ID FROM AppointmentGroup");
 				FillCalendarTable(connection, dsCA.CalendarGroup, "SELECT GroupID, GroupName, GroupConst, GroupLevel, GroupParentID FROM CalendarGroup");
 				FillCalendarTable(connection, dsCA.TaskStatus, "SELECT TaskStatusID, TaskStatusName FROM TaskStatus");

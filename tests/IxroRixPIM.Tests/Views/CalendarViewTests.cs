@@ -121,8 +121,8 @@ namespace IxroRix.Tests.Views
 		}
 
 		/// <summary>
-		/// Edit Item on the picked appointment stores what its editor changed, in the same row; Delete Item moves
-		/// it to the recycle bin, and the views no longer show it.
+		/// Edit Item on the picked appointment stores what its editor changed, in the same row, and keeps its memo;
+		/// Delete Item moves it to the recycle bin, and the views no longer show it.
 		/// </summary>
 		[Fact]
 		public void EditIsSavedAndDeleteGoesToTheRecycleBin()
@@ -131,6 +131,9 @@ namespace IxroRix.Tests.Views
 			{
 				((DevExpress.XtraEditors.TextEdit)Field(form, "txtSubject")).Text = "Dentist";
 			});
+			string connection = ConnectionString.GetConnectionString();
+			DBManipulate.ExecuteQuery("UPDATE CalendarAppointment SET [Memo] = 'Bring the card'", connection);
+			OpenView();
 			Appointment apt = m_view.schedulerControl.Storage.Appointments[0];
 			m_view.schedulerControl.ActiveView.SelectAppointment(apt);
 			Answer(delegate(IxroRix.PIM.Common.AppointmentForm.AppointmentForm form)
@@ -140,9 +143,9 @@ namespace IxroRix.Tests.Views
 				((DevExpress.XtraEditors.TimeEdit)Field(form, "tmEnd")).Time = START.AddHours(5);
 			}, delegate { m_view.PerformEditItem(); });
 
-			string connection = ConnectionString.GetConnectionString();
 			Assert.Equal(1, DBManipulate.ExecuteScalar("SELECT Count(*) FROM CalendarAppointment", connection));
 			Assert.Equal("Dentist, moved", DBManipulate.ExecuteScalar("SELECT Subject FROM CalendarAppointment", connection));
+			Assert.Equal("Bring the card", DBManipulate.ExecuteScalar("SELECT [Memo] FROM CalendarAppointment", connection));
 			Assert.Equal(START.AddHours(4), DBManipulate.ExecuteScalar("SELECT StartTime FROM CalendarAppointment", connection));
 			Assert.Equal("4", Groups(DBManipulate.ExecuteScalar("SELECT ID FROM CalendarAppointment", connection)));
 

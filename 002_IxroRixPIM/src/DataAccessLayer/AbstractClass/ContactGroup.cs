@@ -75,6 +75,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 			select.CommandType = CommandType.StoredProcedure;
 
 			adapter.SelectCommand = select;
+			this.dataTable.Clear();
 			adapter.Fill(this.dataTable);
 
 			if (this.dataTable.Rows.Count > 0)
@@ -99,6 +100,7 @@ namespace IxroRix.PIM.DataAccessLayer.AbstractClass
 		
 			OleDbDataAdapter adapter = new OleDbDataAdapter();
 			adapter.SelectCommand = select;
+			this.dataTable.Clear();
 			adapter.Fill(this.dataTable);
 
 			if (this.dataTable.Rows.Count > 0)

@@ -308,14 +308,14 @@ namespace IxroRix.PIM.Calendar
         {
             // Picks rows that overlap today: StartTime before midnight tomorrow and EndTime at or
             // after midnight today. For example, an entry from 22:00 yesterday to 01:00 today
-            // matches. Dates use the current culture's short date format inside # literals.
+            // matches. Dates go in # literals as month/day/year, which is how the database reads them.
             string strQuery = "SELECT  CalendarAppointment.Subject, CalendarAppointment.StartTime, CalendarAppointment.EndTime, CalendarAppointment.Description,"
                 + "CalendarAppointment.Duration,CalendarAppointment.Location FROM   CalendarAppointment   WHERE Deleted = False AND TypeOfData = " + ((int)UID.PIMEntry.PIMCalendar.CalendarAppointmentAppt).ToString()
-                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToShortDateString() + "#\t\tAND EndTime >=#" + DateTime.Today.ToShortDateString() + "#)";
+                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#\t\tAND EndTime >=#" + DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#)";
             // Same filter as the appointment query; only the TypeOfData value differs.
             string strEvent = "SELECT  CalendarAppointment.Subject, CalendarAppointment.StartTime, CalendarAppointment.EndTime, CalendarAppointment.Description,"
                 + "CalendarAppointment.Duration,CalendarAppointment.Location FROM   CalendarAppointment   WHERE Deleted = False AND TypeOfData = " + ((int)UID.PIMEntry.PIMCalendar.CalendarAppointmentEvent).ToString()
-                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToShortDateString() + "#\t\tAND EndTime >=#" + DateTime.Today.ToShortDateString() + "#)";
+                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#\t\tAND EndTime >=#" + DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#)";
             // DDiff is DateDiff 'd' from now to the end time, so a task due two days from today
             // gives 2. The inner joins leave out any task whose status or priority has no matching
             // row, and DoneTask = false keeps only unfinished tasks.
@@ -325,7 +325,7 @@ namespace IxroRix.PIM.Calendar
                 + "\t\t\tON CalendarAppointment.TaskStatus = TaskStatus.TaskStatusID)  "
                 + "\t\tINNER JOIN  TaskPriority"
                 + "\t\tON CalendarAppointment.Priority = TaskPriority.TaskPriorityID) WHERE Deleted = False AND TypeOfData = " + ((int)UID.PIMEntry.PIMCalendar.CalendarAppointmentTask).ToString()
-                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToShortDateString() + "#\t\tAND EndTime >=#" + DateTime.Today.ToShortDateString() + "#)"
+                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#\t\tAND EndTime >=#" + DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#)"
                 + "\t\tAND DoneTask = false";
 
             // The connection is open only across the three reads. The DataViews work on the

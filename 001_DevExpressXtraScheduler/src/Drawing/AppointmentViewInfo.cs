@@ -1,5 +1,5 @@
 /*
- * The text layout of an appointment view info (the rest of the class is in MainForm_Timeline.cs):
+ * The text layout of an appointment view info (the rest of the class is in AppointmentViewInfo.Core.cs):
  * the appointment's images take the left of the given area, one column after another, and the
  * text the rest.
  */

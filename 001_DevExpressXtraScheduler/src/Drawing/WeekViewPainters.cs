@@ -1,6 +1,6 @@
 /*
  * The week view painters of the Windows XP, ultra flat, Office 2003 and skin styles, the twins of
- * the month view painters in ViewLayoutCalc.2.cs. Each lists the ten default appearances of the
+ * the month view painters in WeekViewLayoutCalc.cs. Each lists the ten default appearances of the
  * week view in its style and builds the header and separator painters of that style; the skin
  * painter, which builds on the flat one, also paints the weeks, more buttons and appointments
  * with the skin.

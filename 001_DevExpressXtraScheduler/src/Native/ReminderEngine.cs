@@ -205,8 +205,7 @@ namespace DevExpress.XtraScheduler.Native {
         protected internal void OnAppointmentCollectionLoaded(AppointmentCollection appointments) {
             // Rebuilds the list, adding each appointment's reminder and those of its exceptions
             // wherever HasReminder is set.
-            for (int i = Reminders.Count - 1; i >= 0; i--)
-                RemoveReminder(Reminders[i]);
+            OnAppointmentCollectionCleared();
             for (int i = 0, count = appointments.Count; i < count; i++) {
                 Appointment apt = appointments[i];
                 if (apt.HasReminder)

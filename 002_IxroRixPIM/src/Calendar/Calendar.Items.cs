@@ -100,7 +100,7 @@ namespace IxroRix.PIM.Calendar
                     break;
 
                 case GroupType.UPCOMING:
-                    sqlSearch = "TypeOfData <> 1 AND (StartTime>=#" + System.DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#  OR ( DoneTask = false AND TypeOfData = 2))";
+                    sqlSearch = "TypeOfData <> 1 AND (StartTime>=#" + DBManipulate.ToDateLiteral(System.DateTime.Now) + "#  OR ( DoneTask = false AND TypeOfData = 2))";
 
                     break;
 
@@ -174,7 +174,7 @@ namespace IxroRix.PIM.Calendar
 						{
 							System.DateTime dt = System.DateTime.Now;
 							dt = dt.AddDays(-int.Parse(objAutoDelete.ToString()));
-							string sqlDate = dt.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+							string sqlDate = DBManipulate.ToDateLiteral(dt);
 							sqlSearch = "GroupId = " +
 									Convert.ToInt32(GroupType.NOTES).ToString() +
 									" AND StartTime >=#" + sqlDate + "#";

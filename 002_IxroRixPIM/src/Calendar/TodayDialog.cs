@@ -311,11 +311,11 @@ namespace IxroRix.PIM.Calendar
             // matches. Dates go in # literals as month/day/year, which is how the database reads them.
             string strQuery = "SELECT  CalendarAppointment.Subject, CalendarAppointment.StartTime, CalendarAppointment.EndTime, CalendarAppointment.Description,"
                 + "CalendarAppointment.Duration,CalendarAppointment.Location FROM   CalendarAppointment   WHERE Deleted = False AND TypeOfData = " + ((int)UID.PIMEntry.PIMCalendar.CalendarAppointmentAppt).ToString()
-                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#\t\tAND EndTime >=#" + DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#)";
+                + "\t\tAND (StartTime <#" + IxroRix.PIM.Common.DBManipulate.ToDateLiteral(DateTime.Today.AddDays(1)) + "#\t\tAND EndTime >=#" + IxroRix.PIM.Common.DBManipulate.ToDateLiteral(DateTime.Today) + "#)";
             // Same filter as the appointment query; only the TypeOfData value differs.
             string strEvent = "SELECT  CalendarAppointment.Subject, CalendarAppointment.StartTime, CalendarAppointment.EndTime, CalendarAppointment.Description,"
                 + "CalendarAppointment.Duration,CalendarAppointment.Location FROM   CalendarAppointment   WHERE Deleted = False AND TypeOfData = " + ((int)UID.PIMEntry.PIMCalendar.CalendarAppointmentEvent).ToString()
-                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#\t\tAND EndTime >=#" + DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#)";
+                + "\t\tAND (StartTime <#" + IxroRix.PIM.Common.DBManipulate.ToDateLiteral(DateTime.Today.AddDays(1)) + "#\t\tAND EndTime >=#" + IxroRix.PIM.Common.DBManipulate.ToDateLiteral(DateTime.Today) + "#)";
             // DDiff is DateDiff 'd' from now to the end time, so a task due two days from today
             // gives 2. The inner joins leave out any task whose status or priority has no matching
             // row, and DoneTask = false keeps only unfinished tasks.
@@ -325,7 +325,7 @@ namespace IxroRix.PIM.Calendar
                 + "\t\t\tON CalendarAppointment.TaskStatus = TaskStatus.TaskStatusID)  "
                 + "\t\tINNER JOIN  TaskPriority"
                 + "\t\tON CalendarAppointment.Priority = TaskPriority.TaskPriorityID) WHERE Deleted = False AND TypeOfData = " + ((int)UID.PIMEntry.PIMCalendar.CalendarAppointmentTask).ToString()
-                + "\t\tAND (StartTime <#" + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#\t\tAND EndTime >=#" + DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#)"
+                + "\t\tAND (StartTime <#" + IxroRix.PIM.Common.DBManipulate.ToDateLiteral(DateTime.Today.AddDays(1)) + "#\t\tAND EndTime >=#" + IxroRix.PIM.Common.DBManipulate.ToDateLiteral(DateTime.Today) + "#)"
                 + "\t\tAND DoneTask = false";
 
             // The connection is open only across the three reads. The DataViews work on the

@@ -398,8 +398,8 @@ namespace IxroRix.PIM.Common
 						// 1, an all-day task that ended exactly one month ago is removed. The
 						// group-link query must run before the task delete so that its subquery
 						// still matches.
-						DBManipulate.ExecuteQuery("DELETE FROM AppointmentGroup WHERE CalendarAppointmentID IN (SELECT ID FROM CalendarAppointment WHERE TypeOfData = " + ((int)AppointmentType.Task).ToString() + " AND AllDay = true AND EndTime <=#" + ToDateLiteral(DateTime.Now.AddMonths(-m_nRemoveDoneTaskOlderMonths)) + "#)", conStr);
-						DBManipulate.ExecuteQuery("DELETE FROM CalendarAppointment WHERE TypeOfData = " + ((int)AppointmentType.Task).ToString() + " AND AllDay = true AND EndTime <=#" + ToDateLiteral(DateTime.Now.AddMonths(-m_nRemoveDoneTaskOlderMonths)) + "#", conStr);
+						DBManipulate.ExecuteQuery("DELETE FROM AppointmentGroup WHERE CalendarAppointmentID IN (SELECT ID FROM CalendarAppointment WHERE TypeOfData = " + ((int)AppointmentType.Task).ToString() + " AND AllDay = true AND EndTime <=#" + DBManipulate.ToDateLiteral(DateTime.Now.AddMonths(-m_nRemoveDoneTaskOlderMonths)) + "#)", conStr);
+						DBManipulate.ExecuteQuery("DELETE FROM CalendarAppointment WHERE TypeOfData = " + ((int)AppointmentType.Task).ToString() + " AND AllDay = true AND EndTime <=#" + DBManipulate.ToDateLiteral(DateTime.Now.AddMonths(-m_nRemoveDoneTaskOlderMonths)) + "#", conStr);
 
 					}
 					progressBarControl1.Position = 50;
@@ -408,8 +408,8 @@ namespace IxroRix.PIM.Common
 					{
 						// Only appointments and events with empty or null RecurrenceInfo match, so
 						// recurring series are kept whatever their EndTime.
-						DBManipulate.ExecuteQuery("DELETE FROM AppointmentGroup WHERE CalendarAppointmentID IN (SELECT ID FROM CalendarAppointment WHERE TypeOfData IN (" + ((int)AppointmentType.Appointment).ToString() + "," + ((int)AppointmentType.Event).ToString() + ") AND (RecurrenceInfo IS NULL OR RecurrenceInfo = '') AND EndTime <=#" + ToDateLiteral(DateTime.Now.AddMonths(-m_nRemoveApptEventsOlderMonths)) + "#)", conStr);
-						DBManipulate.ExecuteQuery("DELETE FROM CalendarAppointment WHERE TypeOfData IN (" + ((int)AppointmentType.Appointment).ToString() + "," + ((int)AppointmentType.Event).ToString() + ") AND (RecurrenceInfo IS NULL OR RecurrenceInfo = '') AND EndTime <=#" + ToDateLiteral(DateTime.Now.AddMonths(-m_nRemoveApptEventsOlderMonths)) + "#", conStr);
+						DBManipulate.ExecuteQuery("DELETE FROM AppointmentGroup WHERE CalendarAppointmentID IN (SELECT ID FROM CalendarAppointment WHERE TypeOfData IN (" + ((int)AppointmentType.Appointment).ToString() + "," + ((int)AppointmentType.Event).ToString() + ") AND (RecurrenceInfo IS NULL OR RecurrenceInfo = '') AND EndTime <=#" + DBManipulate.ToDateLiteral(DateTime.Now.AddMonths(-m_nRemoveApptEventsOlderMonths)) + "#)", conStr);
+						DBManipulate.ExecuteQuery("DELETE FROM CalendarAppointment WHERE TypeOfData IN (" + ((int)AppointmentType.Appointment).ToString() + "," + ((int)AppointmentType.Event).ToString() + ") AND (RecurrenceInfo IS NULL OR RecurrenceInfo = '') AND EndTime <=#" + DBManipulate.ToDateLiteral(DateTime.Now.AddMonths(-m_nRemoveApptEventsOlderMonths)) + "#", conStr);
 
 					}
 					progressBarControl1.Position = 75;
@@ -418,8 +418,8 @@ namespace IxroRix.PIM.Common
 					{
 						// Notes use a cutoff in years (AddYears) rather than months, and they have
 						// no AllDay or recurrence filter.
-						DBManipulate.ExecuteQuery("DELETE FROM AppointmentGroup WHERE CalendarAppointmentID IN (SELECT ID FROM CalendarAppointment WHERE TypeOfData = " + ((int)AppointmentType.Notes).ToString() + " AND EndTime <=#" + ToDateLiteral(DateTime.Now.AddYears(-m_nRemoveNotesOlderYears)) + "#)", conStr);
-						DBManipulate.ExecuteQuery("DELETE FROM CalendarAppointment WHERE TypeOfData = " + ((int)AppointmentType.Notes).ToString() + " AND EndTime <=#" + ToDateLiteral(DateTime.Now.AddYears(-m_nRemoveNotesOlderYears)) + "#", conStr);
+						DBManipulate.ExecuteQuery("DELETE FROM AppointmentGroup WHERE CalendarAppointmentID IN (SELECT ID FROM CalendarAppointment WHERE TypeOfData = " + ((int)AppointmentType.Notes).ToString() + " AND EndTime <=#" + DBManipulate.ToDateLiteral(DateTime.Now.AddYears(-m_nRemoveNotesOlderYears)) + "#)", conStr);
+						DBManipulate.ExecuteQuery("DELETE FROM CalendarAppointment WHERE TypeOfData = " + ((int)AppointmentType.Notes).ToString() + " AND EndTime <=#" + DBManipulate.ToDateLiteral(DateTime.Now.AddYears(-m_nRemoveNotesOlderYears)) + "#", conStr);
 					}
 
 					// Compacting runs whether or not any rows were deleted.
@@ -437,16 +437,6 @@ namespace IxroRix.PIM.Common
 				return false;
 			}
 
-		}
-
-		/// <summary>
-		/// Formats a date as two-digit month, two-digit day and four-digit year for the #...#
-		/// literals in the queries. The quoted slashes stay as slashes, and the invariant culture
-		/// keeps the digits and calendar fixed whatever the user's locale.
-		/// </summary>
-		private static string ToDateLiteral(DateTime date)
-		{
-			return date.ToString("MM'/'dd'/'yyyy", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>

@@ -190,6 +190,16 @@ namespace IxroRix.PIM.Common
         }
 
         /// <summary>
+        /// Formats a date as two-digit month, two-digit day and four-digit year for the #...#
+        /// literals in the queries. The quoted slashes stay as slashes, and the invariant culture
+        /// keeps the digits and calendar fixed whatever the user's locale.
+        /// </summary>
+        public static string ToDateLiteral(DateTime date)
+        {
+            return date.ToString("MM'/'dd'/'yyyy", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// 压缩Access2000数据库(.mdb)
         /// </summary>
         public static int CompactAccessDB(string mdwfilename)

@@ -585,18 +585,15 @@ namespace IxroRix.PIM.Calendar
 
 		}
 
-		private bool m_bTaskFieldsMapped = false;
-
 		public void AddNewTaskForm()
 		{
 			this.schedulerStorage.Appointments.Clear();
 
 			//Mapping CustomFields with Priority and TaskStatus columns in CalendarAppointment of database
-			if (!m_bTaskFieldsMapped)
+			if (this.schedulerStorage.Appointments.CustomFieldMappings["Priority"] == null)
 			{
 				this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("Priority", "Priority"));
 				this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("TaskStatus", "TaskStatus"));
-				m_bTaskFieldsMapped = true;
 			}
 			
 			this.scheduleControl.Storage = this.schedulerStorage;
@@ -640,11 +637,10 @@ namespace IxroRix.PIM.Calendar
 			this.schedulerStorage.Appointments.Clear();
 
 			//Mapping CustomFields with Priority and TaskStatus columns in CalendarAppointment of database
-			if (!m_bTaskFieldsMapped)
+			if (this.schedulerStorage.Appointments.CustomFieldMappings["Priority"] == null)
 			{
 				this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("Priority", "Priority"));
 				this.schedulerStorage.Appointments.CustomFieldMappings.Add(new DevExpress.XtraScheduler.AppointmentCustomFieldMapping("TaskStatus", "TaskStatus"));
-				m_bTaskFieldsMapped = true;
 			}
 
 			this.scheduleControl.Storage = this.schedulerStorage;

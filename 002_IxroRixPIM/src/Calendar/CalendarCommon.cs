@@ -20,5 +20,8 @@ namespace IxroRix.PIM.Calendar
 		public const string SHOWINFO_PRIORITY = "Priority:";
 		public const string SHOWINFO_STATUS = "Status:";		
 		public const string SHOWINFO_DATE_NOTES = "Day_Notes:";
+		// The font of the calendar and contact grids' cells, and the one of a task that is done.
+		public static readonly System.Drawing.Font GRID_FONT = new System.Drawing.Font("Arial", 8.0F, System.Drawing.FontStyle.Regular);
+		public static readonly System.Drawing.Font GRID_FONT_STRIKEOUT = new System.Drawing.Font("Arial", 8.0F, System.Drawing.FontStyle.Strikeout);
 	}
 }

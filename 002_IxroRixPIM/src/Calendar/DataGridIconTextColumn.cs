@@ -12,8 +12,6 @@ namespace IxroRix.PIM.Calendar
 
         ImageList _icons;
         delegateGetIconIndexForRow _getIconIndex;
-        static readonly Font _regularFont = new Font("Arial", 8.0f, FontStyle.Regular);
-        static readonly Font _strikeoutFont = new Font("Arial", 8.0f, FontStyle.Strikeout);
         public DataGridIconTextColumn(ImageList Icons,delegateGetIconIndexForRow getIconIndex)
         {
             _icons = Icons;
@@ -73,11 +71,11 @@ namespace IxroRix.PIM.Calendar
                   bounds.X = bounds.X + adjustBounds.Width;
                   bounds.Width = bounds.Width - adjustBounds.Width;
               }
-                Font _font = _regularFont;
+                Font _font = CalendarCommon.GRID_FONT;
                 
                 bool _blnAllDay = bool.Parse(_dataRowView["AllDay"].ToString());
                 if(_blnAllDay && _typeOfData == (int)TaskType.TASK && PIMUtils.IsStrikeOut())
-                     _font = _strikeoutFont;
+                     _font = CalendarCommon.GRID_FONT_STRIKEOUT;
 
                 SizeF _sizeF = g.MeasureString(_strColumnValue,_font);
                 if(this.Alignment== HorizontalAlignment.Left)

@@ -35,7 +35,6 @@ namespace IxroRix.PIM.Calendar
 			System.Drawing.Brush foreBrush, 
 			bool alignToRight)
 		{
-			Font fontTmp = null;
 			try
 			{
 				g.FillRectangle(backBrush, bounds);
@@ -45,13 +44,12 @@ namespace IxroRix.PIM.Calendar
 				DataRow[] rows = dtCalendarAppointment.Select("ID = "+ nID.ToString());
 				DataRow r = rows[0];
 			
-				fontTmp = new Font("Arial",8.0F, FontStyle.Regular);
+				Font fontTmp = CalendarCommon.GRID_FONT;
 				int nColorStatus = int.Parse(r["TypeOfData"].ToString());
 			
 				if(bool.Parse(r["AllDay"].ToString()) && nColorStatus == 2 && PIMUtils.IsStrikeOut())
 				{
-					fontTmp.Dispose();
-					fontTmp = new Font("Arial",8.0F, FontStyle.Strikeout);
+					fontTmp = CalendarCommon.GRID_FONT_STRIKEOUT;
 				}
 			
 				string str = this.GetColumnValueAtRow(source, rowNum).ToString();
@@ -101,13 +99,6 @@ namespace IxroRix.PIM.Calendar
 			catch(Exception)
 			{
 				return;
-			}
-			finally
-			{
-				if(fontTmp != null)
-				{
-					fontTmp.Dispose();
-				}
 			}
 		}
 		

@@ -54,8 +54,7 @@ namespace IxroRix.PIM.Calendar
 					bounds.Width = bounds.Width - rect.Width;
 				}
 												
-				using(Font fontTmp = new Font("Arial",8.0F, FontStyle.Regular))
-				{
+				Font fontTmp = CalendarCommon.GRID_FONT;
 				string str = this.GetColumnValueAtRow(source, rowNum).ToString();
 				SizeF sizeTemp = g.MeasureString(str, fontTmp);
 				
@@ -78,7 +77,6 @@ namespace IxroRix.PIM.Calendar
 				else if(this.Alignment == HorizontalAlignment.Right)
 				{
 					g.DrawString(str, fontTmp, foreBrush, bounds.X + bounds.Width - (int)sizeTemp.Width - 2, bounds.Y);
-				}
 				}
 			}
 			catch(Exception)

@@ -41,8 +41,7 @@ namespace IxroRix.PIM.Calendar
 				DataTable dtContact = ((DataView)source.List).Table;
 				DataRow[] rows = dtContact.Select("ContactID = "+ nContactID.ToString());
 				DataRow r = rows[0];
-				using (Font fontTmp = new Font("Arial",8.0F, FontStyle.Regular))
-				{
+				Font fontTmp = CalendarCommon.GRID_FONT;
 				string str = this.GetColumnValueAtRow(source, rowNum).ToString();
 				if(this.Format != String.Empty)
 				{
@@ -73,7 +72,6 @@ namespace IxroRix.PIM.Calendar
 				else if(this.Alignment == HorizontalAlignment.Right)
 				{
 					g.DrawString(str, fontTmp, foreBrush, bounds.X + bounds.Width - (int)sizeTemp.Width - 2, bounds.Y) ;
-				}
 				}
 			}
 			catch(Exception)

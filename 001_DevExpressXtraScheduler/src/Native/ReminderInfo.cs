@@ -213,12 +213,11 @@ namespace DevExpress.XtraScheduler {
 			if (doc.DocumentElement == null || doc.DocumentElement.Attributes.Count == 0)
 				return;
 			XmlDeserializeHelper helper = new XmlDeserializeHelper(doc.DocumentElement.Attributes);
-			// Missing attributes fall back to DateTime.MinValue, which is due at once, and to a
-			// fifteen-minute lead. If the loaded lead differs from the current one, the
-			// TimeBeforeStart setter then recomputes the alert time from Now and replaces the
-			// loaded value.
-			this.SetAlertTime(helper.DeserializeDateTime(ReminderSR.AlertTime, DateTime.MinValue));
+			// Missing attributes fall back to a fifteen-minute lead and to DateTime.MinValue, which
+			// is due at once. The lead goes first, so that the loaded alert time replaces the one
+			// that the TimeBeforeStart setter recomputes from Now.
 			TimeBeforeStart = helper.DeserializeTimeSpan(ReminderSR.TimeBeforeStart, DateTimeHelper.FifteenMinutesSpan);
+			this.SetAlertTime(helper.DeserializeDateTime(ReminderSR.AlertTime, DateTime.MinValue));
 		}
 	}
 	#endregion

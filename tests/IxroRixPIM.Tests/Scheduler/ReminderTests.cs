@@ -54,6 +54,12 @@ namespace IxroRix.Tests.Scheduler
 				DateTime callAlert = call.Reminder.AlertTime;
 				call.Reminder.Snooze(TimeSpan.FromMinutes(3));
 				Assert.Equal(callAlert.AddMinutes(3), call.Reminder.AlertTime);
+				// Loaded again, with its ten-minute lead, the snoozed reminder keeps its alert time.
+				Appointment copy = storage.CreateAppointment(AppointmentType.Normal);
+				copy.Start = start;
+				copy.HasReminder = true;
+				copy.Reminder.FromXml(call.Reminder.ToXml());
+				Assert.Equal(callAlert.AddMinutes(3), copy.Reminder.AlertTime);
 				WaitFor(rounds, 2);
 				Assert.Equal("Call", rounds[1]);
 

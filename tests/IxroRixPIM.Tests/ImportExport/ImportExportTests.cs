@@ -105,7 +105,7 @@ namespace IxroRix.Tests.ImportExport
 		/// <summary>
 		/// Calendar items exported to a CSV file are imported into a fresh database through the text driver:
 		/// quoted text comes back whole, dates and Yes/No values become Jet's, and each item gets ID2 = ID and
-		/// the default group of its kind.
+		/// the default group of its kind. A missing table or file fails with its cause.
 		/// </summary>
 		[Fact]
 		public void CalendarItemsImportedFromCsvGetID2AndDefaultGroup()
@@ -120,6 +120,9 @@ namespace IxroRix.Tests.ImportExport
 					SaveItem("Holiday", new DateTime(2026, 7, 1), true, 0, null);
 					SaveItem("Report", new DateTime(2026, 7, 2), false, 2, null);
 					SetProperties properties = new SetProperties();
+					// A table that is not there fails with its cause.
+					properties.ExportTableName = "NoSuchTable";
+					Assert.Contains("NoSuchTable", Assert.ThrowsAny<Exception>(() => new ClsMSACSV().GenerateCSVFile(properties, strPath)).Message);
 					properties.ExportTableName = "CalendarAppointment";
 					properties.ExportCSVasName = Path.GetFileName(strPath);
 					Assert.Contains("3 rows created", new ClsMSACSV().GenerateCSVFile(properties, strPath));
@@ -129,8 +132,12 @@ namespace IxroRix.Tests.ImportExport
 					SaveItem("Already here", new DateTime(2026, 1, 1), false, 1, null);
 					SetProperties properties = new SetProperties();
 					properties.TableName = "CalendarAppointment";
+					// A file that is not there fails with its name, and the same importer then reads the real one.
+					ClsMSACSV csv = new ClsMSACSV();
+					properties.FileInformation = new FileInfo(strPath + ".missing");
+					Assert.Contains(properties.FileInformation.Name, Assert.ThrowsAny<Exception>(() => csv.ImportCSV(properties, false)).Message);
 					properties.FileInformation = new FileInfo(strPath);
-					Assert.Contains("3 rows created", new ClsMSACSV().ImportCSV(properties, false));
+					Assert.Contains("3 rows created", csv.ImportCSV(properties, false));
 
 					CalendarAppointment item = new CalendarAppointment();
 					item.ConnectionString = ConnectionString.GetConnectionString();

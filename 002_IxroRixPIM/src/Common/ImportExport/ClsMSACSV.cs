@@ -119,8 +119,7 @@ namespace IxroRix.PIM.Common.ImportExport
 			DataSet ds = new DataSet();
 			try
 			{
-				ConnCSV = ConnCSV + filetable.DirectoryName.ToString();
-				OleDbConnection objConnection = new OleDbConnection(ConnCSV);
+				OleDbConnection objConnection = new OleDbConnection(ConnCSV + filetable.DirectoryName.ToString());
 				objConnection.Open();
 
 				sql = "select * from [" + filetable.Name.ToString() + "]";
@@ -131,9 +130,9 @@ namespace IxroRix.PIM.Common.ImportExport
 
 				objConnection.Close();
 			}
-			catch (Exception ex )
+			catch (Exception)
 			{
-				string strError = ex.Message;
+				throw;
 			}
 			return ds;
 		}
@@ -538,7 +537,6 @@ namespace IxroRix.PIM.Common.ImportExport
  
 				ada.Fill(ds);
 			}
-			catch{}
 			finally
 			{CloseConnection();}	
 			return ds;

@@ -346,14 +346,14 @@ namespace DevExpress.XtraScheduler.Drawing {
 			info.Header.Painter.DrawHeader(info.Header);
 		}
 		protected virtual Brush GetBorderBrush(WeekViewCell info) {
-			return info.BackAppearance.GetBorderBrush(info.Cache);
+			return info.Cache.GetSolidBrush(info.BorderColor);
 		}
 		/// <summary>
 		/// Every column but the first gets a left strip, so the two columns share one divider. A
 		/// bottom strip is drawn only where BottomBorder is set.
 		/// </summary>
 		protected virtual void DrawBorders(WeekViewCell info) {
-			Brush brush = info.Cache.GetSolidBrush(info.BorderColor);
+			Brush brush = GetBorderBrush(info);
 			if (info.ColumnIndex != 0)
 				info.Cache.FillRectangle(brush, RectUtils.GetLeftSideRect(info.Bounds));
 			if (info.BottomBorder)

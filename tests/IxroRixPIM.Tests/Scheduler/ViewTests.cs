@@ -177,6 +177,12 @@ namespace IxroRix.Tests.Scheduler
 							string look = Look(bitmap);
 							Assert.False(looks.ContainsKey(look), style + " draws the " + view + " view as " + looks[look] + " does");
 							looks[look] = style;
+							if (style == "Skin" && view == SchedulerViewType.Week)
+							{
+								// The skin's cell border divides the week's two columns.
+								Rectangle bounds = ((WeekViewInfo)form.Control.ActiveView.ViewInfo).Weeks[0].WeekDays.Select(cell => cell.Bounds).OrderBy(cell => cell.Left).Last();
+								Assert.Equal(Color.FromArgb(213, 225, 241).ToArgb(), bitmap.GetPixel(bounds.Left, bounds.Top + bounds.Height / 2).ToArgb());
+							}
 						}
 					}
 				}

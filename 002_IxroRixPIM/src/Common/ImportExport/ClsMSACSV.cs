@@ -117,23 +117,16 @@ namespace IxroRix.PIM.Common.ImportExport
 		{
 			string sql;
 			DataSet ds = new DataSet();
-			try
-			{
-				OleDbConnection objConnection = new OleDbConnection(ConnCSV + filetable.DirectoryName.ToString());
-				objConnection.Open();
+			OleDbConnection objConnection = new OleDbConnection(ConnCSV + filetable.DirectoryName.ToString());
+			objConnection.Open();
 
-				sql = "select * from [" + filetable.Name.ToString() + "]";
+			sql = "select * from [" + filetable.Name.ToString() + "]";
 
-				OleDbDataAdapter ada = new OleDbDataAdapter(sql, objConnection);
+			OleDbDataAdapter ada = new OleDbDataAdapter(sql, objConnection);
  
-				ada.Fill(ds);
+			ada.Fill(ds);
 
-				objConnection.Close();
-			}
-			catch (Exception)
-			{
-				throw;
-			}
+			objConnection.Close();
 			return ds;
 		}
 
